@@ -1,0 +1,137 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using MiriDor.Editor;
+using MiriDor.Editor.Types;
+using WebDesignerBL;
+
+namespace MiriDor
+{
+    /// <summary>
+    /// Hosts the package list, the tree and the current edit form, and routes toolbar clicks to
+    /// that form.
+    /// </summary>
+    public class BraveVik : UserControl
+    {
+        #region Controls
+
+        protected PackageList pkgList;
+        protected PackageTree pkgTree;
+        protected PlaceHolder placeEditor;
+        protected Panel pnlToolbar;
+        protected Button btnAdd;
+        protected Button btnUpdate;
+        protected Button btnReset;
+        protected Button btnRemove;
+
+        #endregion
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            // Handlers are cleared first so that each request registers only its own, with no
+            // duplicates from earlier requests.
+            DataController.Instance.ClearAllEvents();
+            pkgList.SetDataController(DataController.Instance);
+            pkgTree.SetDataController(DataController.Instance);
+
+            DataController.Instance.RegisterEvent(DataController.Events.OnEditorChanged, Instance_OnEditorChanged);
+
+            // Dynamically loaded controls are not kept between requests, so on postback the editor
+            // is reloaded before its button events fire.
+            if (IsPostBack)
+            {
+                if (Session["editorName"] != null)
+                {
+                    string editorName = Session["editorName"].ToString();
+                    // The editor is rebuilt only while the tree selection still matches the stored
+                    // editor name; on a new selection OnEditorChanged loads it instead.
+                    if (editorName == pkgTree.SelectedValue)
+                    {
+                        string fullPath = ToolbarManager.CreatePath(editorName);
+                        if (System.IO.File.Exists(Server.MapPath(fullPath)))
+                        {
+                            // LoadData is not called here, so values posted from the form are not
+                            // overwritten before Save reads them.
+                            ctrlEdit = (BaseControl) LoadControl(fullPath);
+                            ToolbarManager.Manage(ctrlEdit, pnlToolbar, pkgTree.SelectedValue);
+                            ctrlEdit.SetDataController(DataController.Instance);
+                            if (ctrlEdit is ICollectionEditor)
+                            {
+                                ((ICollectionEditor) ctrlEdit).SetCollectionName(pkgTree.SelectedValue);
+                            }
+
+                            placeEditor.Controls.Add(ctrlEdit);
+                        }
+                    }
+                }
+            }
+        }
+
+        void Instance_OnEditorChanged(object sender, EventArgs e)
+        {
+            var args = (EditorChangeArgs)e;
+            placeEditor.Controls.Clear();
+            string fullPath = ToolbarManager.CreatePath(args.NodeValue);
+            Session["editorName"] = args.NodeValue;
+            if (System.IO.File.Exists(Server.MapPath(fullPath)))
+            {
+                // Type and data field editors start from a reset build state so leftover
+                // type-building data is not reused.
+                if (args.NodeValue.IndexOf("DefinedType") > -1 ||
+                    args.NodeValue.IndexOf("DataField") > -1)
+                {
+                    var btcntr = new BuildTypesController(Session);
+                    btcntr.Reset();
+                }
+                ctrlEdit = (BaseControl)LoadControl(fullPath);
+                ToolbarManager.Manage(ctrlEdit, pnlToolbar, args.NodeValue);
+                ctrlEdit.SetDataController(DataController.Instance);
+                if (ctrlEdit is ICollectionEditor)
+                {
+                    ((ICollectionEditor) ctrlEdit).SetCollectionName(args.NodeValue);
+                }
+                ctrlEdit.LoadData();
+                placeEditor.Controls.Add(ctrlEdit);
+            }
+            else
+            {
+                // With no form file for this node, the toolbar is hidden so no button acts on a
+                // missing editor.
+                ToolbarManager.HideToolbar(pnlToolbar);
+            }
+        }
+
+        private BaseControl ctrlEdit;
+
+        /// <summary>
+        /// Assumes the current editor is a collection editor, otherwise the cast throws.
+        /// </summary>
+        protected void btnRemove_Click(object sender, EventArgs e)
+        {
+            ((ICollectionEditor) ctrlEdit).Remove();
+            pkgTree.Refresh();
+        }
+
+        protected void btnAdd_Click(object sender, EventArgs e)
+        {
+            ((ICollectionEditor) ctrlEdit).Add();
+            pkgTree.Refresh();
+        }
+
+
+        /// <summary>
+        /// Only collection edits can change tree labels, so only those refresh the tree.
+        /// </summary>
+        protected void btnUpdate_Click(object sender, EventArgs e)
+        {
+            ctrlEdit.Save();
+            if (ctrlEdit is ICollectionEditor)
+                pkgTree.Refresh();
+        }
+
+        protected void btnReset_Click(object sender, EventArgs e)
+        {
+            ctrlEdit.LoadData();
+        }
+    }
+}

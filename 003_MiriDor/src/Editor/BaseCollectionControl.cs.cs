@@ -1,0 +1,5 @@
+using Aspose.Workflow.Xpdl.Elements;
+
+namespace MiriDor.Editor
+{
+}

@@ -1,0 +1,7 @@
+namespace MiriDor.Editor.Types
+{
+    public partial class DeclaredTypeControl
+    {
+        protected System.Web.UI.WebControls.DropDownList cmbTypes;
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Data;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using WebDesignerBL;
+
+namespace MiriDor.Editor.Types
+{
+    public partial class MainType : BaseTypeControl
+    {
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            InitTypes();
+            if (String.IsNullOrEmpty(cmbTypes.SelectedValue))
+            {
+                string selectedValue = _buildController.GetEditorForLoad();
+                if (!String.IsNullOrEmpty(selectedValue))
+                {
+                    cmbTypes.SelectedValue = selectedValue;
+                    string path = ToolbarManager.CreateTypeEditorPath(selectedValue);
+                    typeEditor_ = (BaseTypeControl)LoadControl(path);
+                    placeType.Controls.Clear();
+                    placeType.Controls.Add(typeEditor_);
+                }
+            }
+        }
+
+        private void InitTypes()
+        {
+            List<string> typeNames = new List<string>(Enum.GetNames(typeof(Aspose.Workflow.Xpdl.Elements.TypeEnum)));
+            for (int i = 0; i < typeNames.Count; i++)
+            {
+                if (typeNames[i] == "SchemaType")
+                {
+                    typeNames[i] = "SchemaDataType";
+                    break;
+                }
+            }
+            typeNames.Insert(0, "");
+            cmbTypes.DataSource = typeNames.ToArray();
+            cmbTypes.DataBind();
+        }
+
+        public override void LoadData()
+        {
+            if (_buildController == null)
+                _buildController = new BuildTypesController(Session);
+            string tp = _editedDataType.GetType().Name;
+            cmbTypes.SelectedValue = tp;
+            string path = String.Format(@"~/Editor/Types/{0}Control.ascx", tp);
+            _buildController.RegisterEditorName(tp);
+            typeEditor_ = (BaseTypeControl)LoadControl(path);
+            placeType.Controls.Clear();
+            placeType.Controls.Add(typeEditor_);
+            typeEditor_.SetDataType(_editedDataType);
+            typeEditor_.LoadData();
+        }
+
+        protected void cmbTypes_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cmbTypes.SelectedIndex > -1)
+            {   
+                if (_buildController.IsEditorChanged(cmbTypes.SelectedValue))
+                {
+                    _buildController.RegisterEditorName(cmbTypes.SelectedValue);
+                    string path = ToolbarManager.CreateTypeEditorPath(_buildController.GetEditorName());
+                    typeEditor_ = (BaseTypeControl)LoadControl(path);
+                    placeType.Controls.Clear();
+                    placeType.Controls.Add(typeEditor_);
+                }
+            }
+        }
+
+        public override Aspose.Workflow.Xpdl.Elements.DataType DataType
+        {
+            get
+            {
+                return typeEditor_.DataType;
+            }
+        }
+
+        #region declarations
+        private BaseTypeControl typeEditor_ = null;
+        #endregion
+    }
+}

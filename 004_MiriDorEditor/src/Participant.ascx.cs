@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using Aspose.Workflow.Xpdl.Elements;
+using WebDesignerBL;
+
+namespace MiriDor.Editor
+{
+    public partial class Participant : BaseCollectionControl
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Fills the form from the matched participant; external reference boxes are left as they
+        /// were when it has none.
+        /// </summary>
+        public override void LoadData()
+        {
+            var participant = (Aspose.Workflow.Xpdl.Elements.Participant) GetCollectionElement(CurrentPackage,
+                                                                                                collectionName_);
+            if (participant != null)
+            {
+                txtId.Text = participant.Id;
+                txtName.Text = participant.Name;
+                txtDesc.Text = participant.Description;
+                if (participant.ExternalReference != null)
+                {
+                    txtLocation.Text = participant.ExternalReference.Location;
+                    txtNamespace.Text = participant.ExternalReference.Namespace;
+                    txtXref.Text = participant.ExternalReference.Xref;
+                }
+                // Types outside the six listed leave every radio button as it was.
+                switch (participant.ParticipantType)
+                {
+                    case ParticipantTypeEnum.Human:
+                        rbHuman.Checked = true;
+                        break;
+                    case ParticipantTypeEnum.OrganizationalUnit:
+                        rbOrganizationUnit.Checked = true;
+                        break;
+                    case ParticipantTypeEnum.Resource:
+                        rbResource.Checked = true;
+                        break;
+                    case ParticipantTypeEnum.ResourceSet:
+                        rbResourceSet.Checked = true;
+                        break;
+                    case ParticipantTypeEnum.Role:
+                        rbRole.Checked = true;
+                        break;
+                    case ParticipantTypeEnum.System:
+                        rbSystem.Checked = true;
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// A single-part path or a "Package" root means package participants; anything else reads
+        /// the first process, which must exist.
+        /// </summary>
+        protected Aspose.Workflow.Xpdl.Elements.Participants.PerformerEnumerator GetEnumerator()
+        {
+            string[] path = collectionName_.Split('$');
+            if (path.Length == 1 || path[0] == "Package")
+                return CurrentPackage.Participants.GetEnumerator();
+
+            return CurrentPackage.WorkflowProcesses[0].Participants.GetEnumerator();
+        }
+
+        /// <summary>
+        /// A two-part path such as "Process$Participants" names the collection itself and yields
+        /// null, which Save treats as add. Three or more parts use the third as participant id.
+        /// </summary>
+        public override object GetCollectionElement(Aspose.Workflow.Xpdl.Elements.Package package, string name)
+        {
+            Aspose.Workflow.Xpdl.Elements.Participant returnParticipant = null;
+            string[] path = name.Split('$');
+            if (path.Length == 2)
+            {
+                return null;
+            }
+            // A one-part path skips the search and returns null.
+            if (path.Length > 1)
+            {
+                string participantName = path[2];
+                Aspose.Workflow.Xpdl.Elements.Participants.PerformerEnumerator participantsEnum = GetEnumerator();
+                while (participantsEnum.MoveNext())
+                {
+                    if (participantsEnum.Current.Id == participantName)
+                    {
+                        returnParticipant = participantsEnum.Current;
+                        break;
+                    }
+                }
+            }
+            return returnParticipant;
+        }
+
+        public override void Save()
+        {
+            Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
+            var participant = (Aspose.Workflow.Xpdl.Elements.Participant) GetCollectionElement(CurrentPackage,
+                                                                                                collectionName_);
+            if (participant == null)
+            {
+                Add();
+                return;
+            }
+            DataToEntity(participant);
+            SaveData(package);
+        }
+
+        /// <summary>
+        /// Uses the same scope rule as GetEnumerator, so lookup and add/remove act on the same
+        /// collection.
+        /// </summary>
+        private Participants GetParticipants()
+        {
+            string[] path = collectionName_.Split('$');
+            if (path.Length == 1 || path[0] == "Package")
+                return CurrentPackage.Participants;
+
+            return CurrentPackage.WorkflowProcesses[0].Participants;
+        }
+
+        public override void Add()
+        {
+            Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
+            var participant = new Aspose.Workflow.Xpdl.Elements.Participant();
+            DataToEntity(participant);
+            Participants participants = GetParticipants();
+            participants.Add(participant);
+            SaveData(package);
+        }
+
+        private void DataToEntity(Aspose.Workflow.Xpdl.Elements.Participant participant)
+        {
+            participant.Id = txtId.Text;
+            participant.Name = txtName.Text;
+            participant.Description = txtDesc.Text;
+            // Creates an external reference when missing, so after any save it exists even with
+            // all three boxes empty.
+            participant.ExternalReference = participant.ExternalReference ?? new ExternalReference();
+            participant.ExternalReference.Location = txtLocation.Text;
+            participant.ExternalReference.Namespace = txtNamespace.Text;
+            participant.ExternalReference.Xref = txtXref.Text;
+            // With no button checked the type falls through to System.
+            if (rbHuman.Checked)
+                participant.ParticipantType = ParticipantTypeEnum.Human;
+            else if (rbOrganizationUnit.Checked)
+                participant.ParticipantType = ParticipantTypeEnum.OrganizationalUnit;
+            else if (rbResource.Checked)
+                participant.ParticipantType = ParticipantTypeEnum.Resource;
+            else if (rbResourceSet.Checked)
+                participant.ParticipantType = ParticipantTypeEnum.ResourceSet;
+            else if (rbRole.Checked)
+                participant.ParticipantType = ParticipantTypeEnum.Role;
+            else participant.ParticipantType = ParticipantTypeEnum.System;
+        }
+
+        /// <summary>
+        /// A null lookup is passed straight to Remove; its behaviour then depends on the library
+        /// collection.
+        /// </summary>
+        public override void Remove()
+        {
+            Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
+            var participant = (Aspose.Workflow.Xpdl.Elements.Participant) GetCollectionElement(CurrentPackage,
+                                                                                                collectionName_);
+            Participants participants = GetParticipants();
+            participants.Remove(participant);
+            SaveData(package);
+        }
+    }
+}

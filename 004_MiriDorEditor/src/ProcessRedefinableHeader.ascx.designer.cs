@@ -1,0 +1,15 @@
+namespace MiriDor.Editor
+{
+    public partial class ProcessRedefinableHeader
+    {
+        protected global::System.Web.UI.WebControls.TextBox txtAuthor;
+
+        protected global::System.Web.UI.WebControls.TextBox txtVersion;
+
+        protected global::System.Web.UI.WebControls.TextBox txtCodepage;
+
+        protected global::System.Web.UI.WebControls.TextBox CountryKey;
+
+        protected global::System.Web.UI.WebControls.DropDownList cmbPubStatus;
+    }
+}

@@ -1,0 +1,34 @@
+namespace Aspose.Workflow.Xpdl
+{
+    /// <summary>
+    /// Represents event arguments when a property value is changing
+    /// </summary>
+    public sealed class ValueChangingEventArgs
+    {
+        /// <summary>
+        /// Gets or sets the name of the changed property
+        /// </summary>
+        public string PropertyName;
+
+        /// <summary>
+        /// The object that initialized the event
+        /// </summary>
+        public ISubject Source;
+
+        /// <summary>
+        /// Gets or sets the value of the property before the change
+        /// </summary>
+        public object PropertyOldValue;
+
+        /// <summary>
+        /// Gets or sets the new value of the property after the change
+        /// </summary>
+        public object PropertyNewValue;
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the value can be modified
+        /// </summary>
+        public bool Cancel;
+
+    }    
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Xml.Serialization;
+using Aspose.Workflow.Xpdl.Impl;
+namespace Aspose.Workflow.Xpdl.Elements
+{
+	/// <summary>
+	/// Summary description for Script.
+	/// </summary>
+    [XmlRoot(Namespace = "http://www.wfmc.org/2002/XPDL1.0", IsNullable = false)]
+    [XmlType(Namespace = "http://www.wfmc.org/2002/XPDL1.0")]
+    public class Script : BaseElementImpl
+	{
+		[XmlIgnoreAttribute()] 
+		public ScriptTypeEnum Type;
+
+        /// <summary>
+        /// Default grammar used whenever no non-blank value is supplied.
+        /// </summary>
+        protected string grammar_ = "http://www.microsoft.com";
+        string Version_;
+		
+		[XmlAttribute("Type")] 
+		public virtual string TypeString
+		{
+			get
+			{
+				return "VB";
+			}
+			set
+			{
+                Type = ScriptTypeEnum.VB;
+			}
+		}
+
+        [XmlAttribute]
+        public virtual string Version
+        {
+            get
+            {
+                return Version_;
+            }
+            set
+            {
+                Version_ = value;
+            }
+        }
+
+        [XmlAttribute(DataType = "anyURI")]
+        public virtual string Grammar
+        {
+            get
+            {
+                return grammar_;
+            }
+            // Only blank or null input changes the field, resetting it to the default. A non-blank
+            // value is ignored.
+            set
+            {
+                if (value == null || value.Trim().Length == 0)
+                {
+                    grammar_ = "http://www.microsoft.com";
+                }
+            }
+        }
+
+		public Script()
+		{}
+	}
+}

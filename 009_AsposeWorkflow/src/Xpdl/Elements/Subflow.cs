@@ -1,0 +1,195 @@
+using System;
+using System.Xml.Serialization;
+using Aspose.Workflow.Xpdl.Impl;
+using Aspose.Workflow.Xpdl.Utils;
+
+namespace Aspose.Workflow.Xpdl.Elements
+{
+	public class Subflow : ParentElementImpl
+	{
+		public Subflow() : base()
+        {
+
+		}
+
+		public override string ToString() 
+		{
+			if (WorkflowProcess == null)
+				return base.ToString();
+
+			return WorkflowProcess.ToString();
+		}
+		
+		#region Public Member
+		
+		/// <summary>
+		/// Referenced workflow process
+		/// </summary>
+		[XmlIgnore]
+		public Process WorkflowProcess
+		{
+			set 
+			{
+				SetFieldValue("workflowProcess_", value);
+			}
+			get
+			{
+				return (Process) GetFieldValue("workflowProcess_");
+			}
+		}
+
+		[XmlAttribute()]
+		public string Id
+		{
+			get
+			{ 
+				if (WorkflowProcess != null)
+					return WorkflowProcess.Id;
+				return null;
+			}
+			set
+			{ 
+				workflowId_ = value ;
+			}
+		}
+
+		[XmlIgnore]
+		public ExecutionTypeEnum Execution 
+		{
+			get { return  (ExecutionTypeEnum) GetFieldValue("execution_"); }
+			set { SetFieldValue("execution_" , value); }
+		}
+		[XmlAttribute("Execution")]
+		public string ExecutionSerialize
+		{
+			get
+			{
+				return Execution.ToString();
+			}
+			set
+			{
+				if (String.Compare(value, "Asynchronous" ,true) == 0)
+				{
+					Execution = ExecutionTypeEnum.ASYNCHR ;
+				}
+				else if (String.Compare(value, "Synchronous", true) == 0)
+				{
+					Execution = ExecutionTypeEnum.SYNCHR ;
+				}
+				else if (String.Compare(value, ExecutionTypeEnum.ASYNCHR.ToString(), true) == 0)
+				{
+					Execution = ExecutionTypeEnum.ASYNCHR ;
+				}
+				else if (String.Compare(value, ExecutionTypeEnum.SYNCHR.ToString(), true) == 0)
+				{
+					Execution = ExecutionTypeEnum.SYNCHR ;
+				}
+				else
+				{
+					Execution = ExecutionTypeEnum.ASYNCHR ;
+				}
+
+			}
+		}
+
+		/// <summary>
+		/// Parameters passed to the sub-workflow
+		/// </summary>
+		public ActualParameter[] ActualParameters
+		{
+			set { SetFieldValue("actualParameters_" , value); }
+			get { return (ActualParameter[]) GetFieldValue("actualParameters_"); }
+		}
+
+		#endregion
+
+		#region Members
+		private ActualParameter[] actualParameters_ = null ;
+		private string workflowId_ = null ;
+		private Process workflowProcess_ ;
+		private ExecutionTypeEnum execution_;
+		#endregion
+
+		public override void Normalize()
+		{
+			base.Normalize();
+
+			if (workflowId_ != null)
+			{
+				Process p ;
+				Process[] ps = this.GetChildren(typeof(Process)) as Process[];
+				bool finded = false ;
+				if (ps != null)
+				{
+					foreach (Process child in ps)
+					{
+						p = child as Process ;
+						if (p.Id.Equals(workflowId_))
+						{
+							WorkflowProcess = p ;
+							finded = true ;
+							break ;
+						}
+					}
+				}
+
+				if (! finded)
+				{
+					Package pkg = GetParent(typeof(Package)) as Package ;
+					if (pkg != null)
+					{
+						finded = false ;
+						foreach (ExternalPackage ep in pkg.ExternalPackages)
+						{
+							Package p1 = ep.PackageReference ;
+							if (p1 != null)
+							{
+								ps = p1.GetChildren(typeof(Process)) as Process[] ;
+								if (ps != null)
+								{
+									foreach (Process child in ps)  
+									{
+										p = child as Process ;
+										if (p.Id.Equals(workflowId_))
+										{
+											WorkflowProcess = p ;
+											finded = true ;
+											break ;
+										}
+									} 
+								}									
+							}
+							if (finded)  
+							{
+								break;
+							}
+						}
+					}
+				}
+
+			}
+			if (actualParameters_ != null)
+			{
+				foreach (ActualParameter child in actualParameters_)
+				{
+					child.Normalize();
+				}
+			}
+		}
+		public override void ResetParent(IParent parent)
+		{
+			base.ResetParent(parent);
+			if (actualParameters_ != null)
+			{
+				foreach (ActualParameter p in actualParameters_)
+				{
+					p.ResetParent(this);
+				}
+				
+			}
+		}
+	}
+
+
+
+}

@@ -1,0 +1,90 @@
+    using System;
+    using System.Xml;
+    using System.Xml.Serialization;
+    using Aspose.Workflow.Xpdl.Elements;
+    using Aspose.Workflow.Xpdl.Impl;
+
+namespace Aspose.Workflow.Xpdl21
+{
+	[XmlRoot("Implementation")] 
+	public class ImplementationSerialize : BaseElementImpl
+	{
+		public ImplementationSerialize()
+		{
+		}
+
+
+        private Object item_;
+		[XmlElement("Task", typeof(Task))]
+        [XmlElement("SubFlow", typeof(Aspose.Workflow.Xpdl.Elements.Subflow))]
+		[XmlElement("No", typeof(Aspose.Workflow.Xpdl.Elements.No))]
+		public Object Item 
+		{
+			get {return item_;}
+			set {item_ = value;}		
+		}
+
+		/// <summary>
+		/// Only the last child is inspected. For a task, the expression is taken three levels down,
+		/// at Task, then TaskScript, then its last child. An element with no children throws.
+		/// </summary>
+		public override void ReadXml(XmlNode currentElement)
+		{
+			if(currentElement.LastChild.Name == "Task")
+			{
+				Task task = new Task();
+				TaskScript script = new TaskScript();
+				ExpressionType exp = new ExpressionType();
+				XmlElement expression = currentElement.LastChild.LastChild.LastChild as XmlElement;
+				exp.ReadXml(expression);
+				task.Item = script;
+				script.Script = exp;
+
+				this.Item = task;
+			}
+			else if(currentElement.LastChild.Name == "Subflow")
+			{
+                Item = new Aspose.Workflow.Xpdl.Elements.Subflow();
+			}
+			else if(currentElement.LastChild.Name == "No")
+			{
+                Item = new Aspose.Workflow.Xpdl.Elements.No();
+			}
+		}
+
+		/// <summary>
+		/// Task, Subflow and No get child elements; any other Item writes an empty Implementation
+		/// element.
+		/// </summary>
+		public override void WriteXml(XmlNode parent)
+		{
+			XmlElement me = parent.OwnerDocument.CreateElement("Implementation");
+			if(this.Item is Task)
+			{
+				XmlElement task = parent.OwnerDocument.CreateElement("Task");
+				XmlElement taskScript = parent.OwnerDocument.CreateElement("TaskScript");
+				
+				// A task is assumed to hold a TaskScript with an ExpressionType script; any other
+				// shape throws here.
+				ExpressionType exp = (((this.Item as Task).Item as TaskScript)).Script as ExpressionType;
+
+				exp.WriteXml(taskScript);
+				
+				task.AppendChild(taskScript);
+				me.AppendChild(task);
+			}
+			else if(Item is Aspose.Workflow.Xpdl.Elements.Subflow)
+			{
+				XmlElement subflow = parent.OwnerDocument.CreateElement("Subflow");
+				me.AppendChild(subflow);
+			}
+			else if(Item is Aspose.Workflow.Xpdl.Elements.No)
+			{
+				XmlElement no = parent.OwnerDocument.CreateElement("No");
+				me.AppendChild(no);
+			}
+			parent.AppendChild(me);
+		}
+
+	}
+}

@@ -1,0 +1,46 @@
+using System;
+using Aspose.Workflow.Xpdl.Elements;
+using System.Xml.Serialization;
+using Aspose.Workflow.Xpdl.Impl;
+namespace Aspose.Workflow.Xpdl21
+{
+	/// <summary>
+	/// Summary description for Script.
+	/// </summary>
+    [XmlRoot(Namespace = "http://www.wfmc.org/2008/XPDL2.1", IsNullable = false)]
+    [XmlType(Namespace = "http://www.wfmc.org/2008/XPDL2.1")]
+    public class Script : Aspose.Workflow.Xpdl.Elements.Script
+	{
+		private string Text_;
+
+        [XmlAttribute("Type")]
+        public override string TypeString
+        {
+            get
+            {
+                // Writes the enum name, not the "text/..." form accepted on read.
+                return Enum.GetName(typeof(ScriptTypeEnum), Type);
+            }
+            set
+            {
+                // Matching is case-insensitive. An unrecognized value leaves Type unchanged.
+                if (string.Compare(value, "text/vb", true) == 0)
+                    Type = ScriptTypeEnum.VB;
+                else if (string.Compare(value, "text/js", true) == 0)
+                    Type = ScriptTypeEnum.JS;
+                else if (string.Compare(value, "text/cs", true) == 0)
+                    Type = ScriptTypeEnum.CS;
+            }
+        }
+
+        [XmlText]
+		public string Text
+		{ 
+			get { return Text_; }
+			set { Text_ = value; }
+		}
+
+		public Script()
+		{}
+	}
+}
