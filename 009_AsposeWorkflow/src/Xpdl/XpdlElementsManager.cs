@@ -1,7 +1,6 @@
 #region
 
 using System.Runtime.CompilerServices;
-using Aspose.Workflow.Xpdl.Interface;
 
 #endregion
 

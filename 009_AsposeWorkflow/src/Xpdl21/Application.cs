@@ -40,7 +40,7 @@ namespace Aspose.Workflow.Xpdl21
                 // reference; a value of another type becomes a null reference.
                 if (value is FormalParameters)
                 {
-                    FormalParameters = ((FormalParameters)value).ToArray();
+                    FormalParameters = (FormalParameter[])((FormalParameters)value).ToArray();
                     ChoiceType = ChoiceTypeEnum.FormalParameters;
                 }
                 else

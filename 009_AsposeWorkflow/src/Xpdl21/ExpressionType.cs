@@ -6,10 +6,7 @@ namespace Aspose.Workflow.Xpdl21{
 	using Aspose.Workflow.Xpdl.Attributes;
 	using Aspose.Workflow.Xpdl.Utils;
 	using Aspose.Workflow.Xpdl.Property.Converters;
-	using Aspose.Workflow.Xpdl.Property.TypeDescriptor;
 	using Aspose.Workflow.Xpdl.Property.Editors;
-	using Aspose.Workflow.Xpdl.Constants;
-	using Aspose.Workflow.Xpdl.Validator;
 	using Aspose.Workflow.Xpdl.Elements;
 	using Xpdl_2._0.Impl;
 

@@ -2,11 +2,8 @@ using System.Xml.Serialization;
 using System.Drawing.Design;
 using System.Xml;
 
-using Aspose.Workflow.Xpdl.Constants;
 using Aspose.Workflow.Xpdl.Attributes;
 using Aspose.Workflow.Xpdl.Impl;
-using Aspose.Workflow.Xpdl.Types;
-using Xpdl_2._0.Attributes;
 
 namespace Aspose.Workflow.Xpdl21
 {

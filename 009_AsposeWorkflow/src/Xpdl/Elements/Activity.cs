@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Xml.Serialization;
 using Aspose.Workflow.Xpdl.Attributes;
-using Aspose.Workflow.Xpdl.Interface;
 using Aspose.Workflow.Xpdl.Property.Converters;
 using Aspose.Workflow.Xpdl.Property.Editors;
 

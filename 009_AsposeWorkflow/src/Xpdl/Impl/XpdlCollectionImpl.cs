@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 
 using Aspose.Workflow.Xpdl ;
 using Aspose.Workflow.Xpdl.Attributes ;
+using Xpdl_2._0.Impl;
 
 namespace Aspose.Workflow.Xpdl.Impl
 {
