@@ -34,7 +34,7 @@ namespace MiriDor
             pkgList.SetDataController(DataController.Instance);
             pkgTree.SetDataController(DataController.Instance);
 
-            DataController.Instance.RegisterEvent(DataController.Events.OnEditorChanged, Instance_OnEditorChanged);
+            DataController.Instance.RegisterEvent(DataController.Events.ElementEdit, Instance_OnEditorChanged);
 
             // Dynamically loaded controls are not kept between requests, so on postback the editor
             // is reloaded before its button events fire.

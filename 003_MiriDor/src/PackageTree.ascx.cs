@@ -214,7 +214,7 @@ namespace MiriDor
         public void SetDataController(DataController dc)
         {
             _dataController = dc;
-            _dataController.RegisterEvent(DataController.Events.OnCurrentPackageChanged, _dataController_OnCurrentPackageChanged);
+            _dataController.RegisterEvent(DataController.Events.PackageChanged, _dataController_OnCurrentPackageChanged);
         }
 
         void _dataController_OnCurrentPackageChanged(object sender, EventArgs e)

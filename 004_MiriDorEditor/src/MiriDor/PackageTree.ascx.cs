@@ -182,7 +182,7 @@ namespace MiriDor
         public void SetDataController(DataController dc)
         {
             this._dataController = dc;
-            this._dataController.RegisterEvent(DataController.Events.OnCurrentPackageChanged, this._dataController_OnCurrentPackageChanged);
+            this._dataController.RegisterEvent(DataController.Events.PackageChanged, this._dataController_OnCurrentPackageChanged);
         }
 
         private void _dataController_OnCurrentPackageChanged(object sender, EventArgs e)
