@@ -60,9 +60,8 @@ namespace Aspose.Workflow.Xpdl21
         }
 
         /// <summary>
-        /// Serializes this object to text, then strips the exact XML declaration and root tag that
-        /// XmlSerializer emits through a StringWriter. If that prefix differs, for example with
-        /// other namespace declarations, the wrapper stays in InnerXml.
+        /// Serializes this object to text and copies the content of the serialized root element,
+        /// whatever declarations the serializer writes on it.
         /// </summary>
         public override void WriteXml(XmlNode parent)
         {
@@ -73,9 +72,9 @@ namespace Aspose.Workflow.Xpdl21
             StringWriter textWriter = new StringWriter(stringBuilder);
             XmlTextWriter writer = new XmlTextWriter(textWriter);
             xmlSerializer.Serialize(writer, this);
-            string text = stringBuilder.ToString();
-            text = text.Replace("<?xml version=\"1.0\" encoding=\"utf-16\"?><DataType xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\">", "").Replace("</DataType>", "");
-            xmlElement.InnerXml = text;
+            XmlDocument serialized = new XmlDocument();
+            serialized.LoadXml(stringBuilder.ToString());
+            xmlElement.InnerXml = serialized.DocumentElement.InnerXml;
         }
 	}
 }

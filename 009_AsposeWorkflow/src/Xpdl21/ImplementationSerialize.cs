@@ -26,10 +26,12 @@ namespace Aspose.Workflow.Xpdl21
 
 		/// <summary>
 		/// Only the last child is inspected. For a task, the expression is taken three levels down,
-		/// at Task, then TaskScript, then its last child. An element with no children throws.
+		/// at Task, then TaskScript, then its last child. An empty element leaves Item null, as
+		/// WriteXml writes it for an activity without an implementation.
 		/// </summary>
 		public override void ReadXml(XmlNode currentElement)
 		{
+			if(currentElement.LastChild == null) return;
 			if(currentElement.LastChild.Name == "Task")
 			{
 				Task task = new Task();

@@ -52,13 +52,16 @@ namespace Aspose.Workflow.Xpdl.Elements
             {
                 return grammar_;
             }
-            // Only blank or null input changes the field, resetting it to the default. A non-blank
-            // value is ignored.
+            // A null, empty or whitespace-only grammar is replaced by the default.
             set
             {
                 if (value == null || value.Trim().Length == 0)
                 {
                     grammar_ = "http://www.microsoft.com";
+                }
+                else
+                {
+                    grammar_ = value;
                 }
             }
         }

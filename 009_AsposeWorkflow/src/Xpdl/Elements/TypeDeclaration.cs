@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Xml;
 using System.Xml.Serialization;
 
 namespace Aspose.Workflow.Xpdl.Elements
@@ -119,6 +121,33 @@ namespace Aspose.Workflow.Xpdl.Elements
 			{
 				DataType.Normalize();
 			}
+		}
+
+		/// <summary>
+		/// The 2.1 reader and writer go through XmlSerializer here, as DataTypeSerialized does, because
+		/// the data type choice is not an element of this model.
+		/// </summary>
+		public override void ReadXml(XmlNode currentElement)
+		{
+			string text = currentElement.OuterXml.Replace(" xmlns=\"http://www.wfmc.org/2008/XPDL2.1\"", "");
+			TypeDeclaration read = (TypeDeclaration)new XmlSerializer(GetType()).Deserialize(new StringReader(text));
+			Id = read.Id;
+			Name = read.Name;
+			Description = read.Description;
+			DataType = read.DataType;
+			ExtendedAttributes = read.ExtendedAttributes;
+		}
+
+		public override void WriteXml(XmlNode parent)
+		{
+			XmlDocument serialized = new XmlDocument();
+			using (XmlWriter writer = serialized.CreateNavigator().AppendChild())
+			{
+				XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
+				namespaces.Add("", "");
+				new XmlSerializer(GetType()).Serialize(writer, this, namespaces);
+			}
+			parent.AppendChild(parent.OwnerDocument.ImportNode(serialized.DocumentElement, true));
 		}
 
 		public override void ResetParent( IParent parent )

@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Concurrent;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Xml;
+using System.Xml.Serialization;
+using Aspose.Workflow.Xpdl;
+using Aspose.Workflow.Xpdl.Elements;
+using Aspose.Workflow.Xpdl.Property.Converters;
+using Aspose.Workflow.Xpdl.Property.Editors;
+using Xunit;
+using X21 = Aspose.Workflow.Xpdl21;
+
+public class XpdlTests
+{
+    static string DataFile(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name);
+
+    static Package Read10(TextReader reader)
+    {
+        Package package = (Package)new XmlSerializer(typeof(Package)).Deserialize(reader);
+        package.Normalize();
+        return package;
+    }
+
+    static X21.Package Read21(XmlDocument document)
+    {
+        X21.Package package = new X21.Package();
+        package.ReadXml(document.DocumentElement);
+        package.Normalize();
+        return package;
+    }
+
+    static XmlDocument Write21(X21.Package package)
+    {
+        XmlDocument document = new XmlDocument();
+        package.WriteXml(document);
+        return document;
+    }
+
+    // What both versions must keep: package, declarations, participants, applications, data fields, process.
+    static string Describe(Package p)
+    {
+        Process proc = p.WorkflowProcesses[0];
+        return string.Join("|",
+            p.Id, p.Name,
+            string.Join(",", p.TypeDeclarations.Cast<TypeDeclaration>().Select(t => t.Id + ":" + string.Join("/", ((EnumerationType)t.DataType).EnumNames))),
+            string.Join(",", p.Participants.Cast<Participant>().Select(x => x.Id + ":" + x.ParticipantType)),
+            string.Join(",", p.Applications.Cast<WfmcApplication>().Select(a => a.Id + ":" + string.Join("/", a.FormalParameters.Cast<FormalParameter>().Select(f => f.Id + f.Mode + f.DataType)))),
+            string.Join(",", p.DataFields.Cast<DataField>().Select(d => d.Id + ":" + d.DataType + ":" + d.InitialValue)),
+            proc.Id,
+            string.Join(",", ((Activity[])proc.GetChildren(typeof(Activity))).Select(a => a.Id + ":" + a.Performer + ":" + string.Join("/", (a.TargetTransitions ?? new Transition[0]).Select(t => t.ToActivity.Id)))));
+    }
+
+    [Fact]
+    public void Xpdl10_ReadNormalizeWrite_KeepsValues()
+    {
+        Package package;
+        using (StreamReader reader = File.OpenText(DataFile("Package10.xpdl"))) package = Read10(reader);
+
+        Activity pack = package.WorkflowProcesses[0].Activities[0];
+        Assert.Equal("PackToSend", Assert.Single(pack.TargetTransitions).Id);
+        Assert.Equal("http://example.org/vb", package.Script.Grammar);
+        string before = Describe(package);
+        Assert.Equal("Orders|Orders|Size:Small/Large|Clerk:ROLE|Printer:DocINBasicType-STRING|Total:BasicType-FLOAT:0|Ship|Pack:Clerk:Send,Send::", before);
+
+        package.Script.Grammar = "http://example.org/js";
+        StringWriter written = new StringWriter();
+        new XmlSerializer(typeof(Package)).Serialize(written, package);
+        Package again = Read10(new StringReader(written.ToString()));
+
+        Assert.Equal(before, Describe(again));
+        Assert.Equal("http://example.org/js", again.Script.Grammar);
+    }
+
+    [Fact]
+    public void ScriptGrammar_BlankGivesTheDefault()
+    {
+        Script script = new Script();
+        script.Grammar = "http://example.org/js";
+        script.Grammar = "  ";
+        Assert.Equal("http://www.microsoft.com", script.Grammar);
+    }
+
+    [Fact]
+    public void Xpdl21_WriteAndReadBack_GivesSamePackage()
+    {
+        XmlDocument source = new XmlDocument();
+        source.Load(DataFile("Package21.xpdl"));
+        X21.Package package = Read21(source);
+        string before = Describe(package);
+        Assert.Equal("Hiring|Hiring|Grade:Junior/Senior|Recruiter:ROLE|Mailer:ToINBasicType-STRING|Salary:BasicType-FLOAT:1000,Level:DeclaredType-Grade(EnumerationType):|Hire|Interview:Recruiter:Offer,Offer::Welcome,Welcome::", before);
+
+        XmlDocument written = Write21(package);
+        X21.Package again = Read21(written);
+
+        Assert.Equal(before, Describe(again));
+        Assert.Equal(written.OuterXml, Write21(again).OuterXml);
+        Assert.IsType<No>(((X21.Activity)again.WorkflowProcesses[0].Activities[0]).ImpItem.Item);
+    }
+
+    [Fact]
+    public void Collections_AddInsertRemoveEnumerate_RaiseTheirChanges()
+    {
+        Process process = new Process("P");
+        Activity first = new Activity(), second = new Activity();
+        first.Id = "A"; second.Id = "B";
+        ConcurrentQueue<string> changes = new ConcurrentQueue<string>();
+        CountdownEvent expected = new CountdownEvent(3);
+        process.Activities.OnValueChange += e => { changes.Enqueue(e.PropertyName + ":" + ((Activity)(e.PropertyNewValue ?? e.PropertyOldValue)).Id); expected.Signal(); };
+
+        process.Activities.Add(second);
+        process.Activities.Insert(0, first);
+        Activity[] children = (Activity[])process.GetChildren(typeof(Activity));
+        Assert.Equal(new[] { "A", "B" }, children.Select(a => a.Id));
+        process.Activities.Remove(second);
+
+        Assert.Equal(new[] { "A" }, process.Activities.Cast<Activity>().Select(a => a.Id));
+        Assert.True(expected.Wait(5000));
+        Assert.Equal(new[] { "Add:A", "Add:B", "Remove:B" }, changes.OrderBy(c => c));
+    }
+
+    [Fact]
+    public void PropertyGrid_UsesTheNamedEditorAndConverter_AndTheRegisteredDelegate()
+    {
+        PropertyDescriptor performer = TypeDescriptor.GetProperties(new Activity())["Performer"];
+        Assert.IsType<PerformerConverter>(performer.Converter);
+        UITypeEditor editor = (UITypeEditor)performer.GetEditor(typeof(UITypeEditor));
+        Assert.IsType<PerformerEditor>(editor);
+
+        Assert.Equal("same", editor.EditValue(null, null, "same"));
+        EditorManager.SetDelegateEditor(typeof(PerformerEditor), (context, provider, value) => "picked:" + value);
+        Assert.Equal("picked:Clerk", editor.EditValue(null, null, "Clerk"));
+    }
+}
