@@ -44,9 +44,8 @@ namespace WebDesignerBL.XPDLFactories
         }
 
         /// <summary>
-        /// Scans only up to the first Package element: a recognised xmlns there decides at once,
-        /// otherwise the scan stops and the method throws, so a 2.1 XPDLVersion element later in
-        /// the file is never reached.
+        /// A recognised xmlns on the Package element decides at once; otherwise the scan goes on to
+        /// an XPDLVersion element of 2.1, and throws when neither is found.
         /// </summary>
         public static PackageFactory Create(byte[] xpdlContent)
         {
@@ -73,7 +72,6 @@ namespace WebDesignerBL.XPDLFactories
                             break;
                         }
                     }
-                    break;
                 }
 
                 if (reader.NodeType == System.Xml.XmlNodeType.Element && reader.Name == "XPDLVersion")
