@@ -2,6 +2,7 @@ namespace Aspose.WorkflowServices.Persistence.OracleClient
 {
 	using System;
 	using System.Data;
+    using Aspose.Workflow.Internal.Persistence;
     using Impl = Aspose.Workflow.Internal.Persistence.Impl;
     using OracleNames = System.Data.OracleClient;
 	public class OracleClientDatabaseResourceAllocator : DatabaseResourceAllocator
@@ -32,13 +33,16 @@ namespace Aspose.WorkflowServices.Persistence.OracleClient
 		}
 
 		public override IDataParameter NewDbParameter (String parameterName, DbType type) {
-            // Int64 goes through the SqlDbType overload rather than the DbType one used for every
-            // other type.
+            // Int64 goes through the OracleType overload, as Number; every other type is set
+            // through the DbType property, as no constructor takes a DbType.
             if (type == DbType.Int64)
             {
-                return new OracleNames.OracleParameter(parameterName, SqlDbType.BigInt);
+                return new OracleNames.OracleParameter(parameterName, OracleNames.OracleType.Number);
             }
-            return new OracleNames.OracleParameter(parameterName, type);
+            OracleNames.OracleParameter parameter = new OracleNames.OracleParameter();
+            parameter.ParameterName = parameterName;
+            parameter.DbType = type;
+            return parameter;
 		}
 
 		public override IDataParameter NewDbParameter(String parameterName, Object value) {
@@ -97,7 +101,7 @@ namespace Aspose.WorkflowServices.Persistence.OracleClient
                         oracleParameter.OracleType = OracleNames.OracleType.Number;
                         break;
 					case DbType.Int64:
-                        // Int64 is bound as Double here, while NewDbParameter binds it as BigInt.
+                        // Int64 is bound as Double here, while NewDbParameter binds it as Number.
                         oracleParameter.OracleType = OracleNames.OracleType.Double;
                         break;
 					default:
