@@ -53,6 +53,7 @@ namespace MiriDor
                             // LoadData is not called here, so values posted from the form are not
                             // overwritten before Save reads them.
                             ctrlEdit = (BaseControl) LoadControl(fullPath);
+                            ctrlEdit.ID = "editor";
                             ToolbarManager.Manage(ctrlEdit, pnlToolbar, pkgTree.SelectedValue);
                             ctrlEdit.SetDataController(DataController.Instance);
                             if (ctrlEdit is ICollectionEditor)
@@ -84,6 +85,7 @@ namespace MiriDor
                     btcntr.Reset();
                 }
                 ctrlEdit = (BaseControl)LoadControl(fullPath);
+                ctrlEdit.ID = "editor";
                 ToolbarManager.Manage(ctrlEdit, pnlToolbar, args.NodeValue);
                 ctrlEdit.SetDataController(DataController.Instance);
                 if (ctrlEdit is ICollectionEditor)

@@ -20,9 +20,9 @@ namespace MiriDor
                 string content = Request.Params["PackageContent"];
                 byte[] packageBytes = Encoding.UTF8.GetBytes(content);
                 Aspose.Workflow.Xpdl.Elements.Package package = 
-                    WebDesignerBL.DataController.Instance.XpdlFactory.CreatePackage(packageBytes);
+                    WebDesignerBL.XPDLFactories.PackageFactory.Create(packageBytes).CreatePackage(packageBytes);
                 Session["currPackage"] = package;
-                WebDesignerBL.DataController.Instance.UpdatePackageById(package);
+                WebDesignerBL.DataGateway.Instance.UpdateXPDLContent(package.Id, packageBytes);
                 
             }
         }

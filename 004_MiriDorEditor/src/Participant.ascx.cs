@@ -37,22 +37,22 @@ namespace MiriDor.Editor
                 // Types outside the six listed leave every radio button as it was.
                 switch (participant.ParticipantType)
                 {
-                    case ParticipantTypeEnum.Human:
+                    case ParticipantTypeEnum.HUMAN:
                         rbHuman.Checked = true;
                         break;
-                    case ParticipantTypeEnum.OrganizationalUnit:
+                    case ParticipantTypeEnum.ORGANIZATIONAL_UNIT:
                         rbOrganizationUnit.Checked = true;
                         break;
-                    case ParticipantTypeEnum.Resource:
+                    case ParticipantTypeEnum.RESOURCE:
                         rbResource.Checked = true;
                         break;
-                    case ParticipantTypeEnum.ResourceSet:
+                    case ParticipantTypeEnum.RESOURCE_SET:
                         rbResourceSet.Checked = true;
                         break;
-                    case ParticipantTypeEnum.Role:
+                    case ParticipantTypeEnum.ROLE:
                         rbRole.Checked = true;
                         break;
-                    case ParticipantTypeEnum.System:
+                    case ParticipantTypeEnum.SYSTEM:
                         rbSystem.Checked = true;
                         break;
                 }
@@ -151,16 +151,16 @@ namespace MiriDor.Editor
             participant.ExternalReference.Xref = txtXref.Text;
             // With no button checked the type falls through to System.
             if (rbHuman.Checked)
-                participant.ParticipantType = ParticipantTypeEnum.Human;
+                participant.ParticipantType = ParticipantTypeEnum.HUMAN;
             else if (rbOrganizationUnit.Checked)
-                participant.ParticipantType = ParticipantTypeEnum.OrganizationalUnit;
+                participant.ParticipantType = ParticipantTypeEnum.ORGANIZATIONAL_UNIT;
             else if (rbResource.Checked)
-                participant.ParticipantType = ParticipantTypeEnum.Resource;
+                participant.ParticipantType = ParticipantTypeEnum.RESOURCE;
             else if (rbResourceSet.Checked)
-                participant.ParticipantType = ParticipantTypeEnum.ResourceSet;
+                participant.ParticipantType = ParticipantTypeEnum.RESOURCE_SET;
             else if (rbRole.Checked)
-                participant.ParticipantType = ParticipantTypeEnum.Role;
-            else participant.ParticipantType = ParticipantTypeEnum.System;
+                participant.ParticipantType = ParticipantTypeEnum.ROLE;
+            else participant.ParticipantType = ParticipantTypeEnum.SYSTEM;
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace MiriDor.Editor
                 txtDesc.Text = fl.Description;
                 txtInitialValue.Text = fl.InitialValue;
                 txtLength.Text = fl.Length;
-                chIsArray.Checked = fl.IsArray == IsArrayEnum.ARRAY;
+                chIsArray.Checked = fl.IsArray == IsArrayEnum.TRUE;
                 mnEditor.SetDataType(fl.DataType);
                 mnEditor.LoadData();
             }
@@ -80,7 +80,7 @@ namespace MiriDor.Editor
                 fl.Description = txtDesc.Text;
                 fl.InitialValue = txtInitialValue.Text;
                 fl.Length = txtLength.Text;
-                fl.IsArray = chIsArray.Checked ? IsArrayEnum.ARRAY : IsArrayEnum.NOT_ARRAY;
+                fl.IsArray = chIsArray.Checked ? IsArrayEnum.TRUE : IsArrayEnum.FALSE;
                 fl.DataType = mnEditor.DataType;
                 SaveData(package);
             }
@@ -107,7 +107,7 @@ namespace MiriDor.Editor
             f.Description = txtDesc.Text;
             f.InitialValue = txtInitialValue.Text;
             f.Length = txtLength.Text;
-            f.IsArray = chIsArray.Checked ? IsArrayEnum.ARRAY : IsArrayEnum.NOT_ARRAY;
+            f.IsArray = chIsArray.Checked ? IsArrayEnum.TRUE : IsArrayEnum.FALSE;
             f.DataType = mnEditor.DataType;
             Aspose.Workflow.Xpdl.Elements.DataFields dtFields = GetDataFields();
             dtFields.Add(f);

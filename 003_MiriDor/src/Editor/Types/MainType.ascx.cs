@@ -25,6 +25,7 @@ namespace MiriDor.Editor.Types
                     cmbTypes.SelectedValue = selectedValue;
                     string path = ToolbarManager.CreateTypeEditorPath(selectedValue);
                     typeEditor_ = (BaseTypeControl)LoadControl(path);
+                    typeEditor_.ID = "typeEditor";
                     placeType.Controls.Clear();
                     placeType.Controls.Add(typeEditor_);
                 }
@@ -56,6 +57,7 @@ namespace MiriDor.Editor.Types
             string path = String.Format(@"~/Editor/Types/{0}Control.ascx", tp);
             _buildController.RegisterEditorName(tp);
             typeEditor_ = (BaseTypeControl)LoadControl(path);
+            typeEditor_.ID = "typeEditor";
             placeType.Controls.Clear();
             placeType.Controls.Add(typeEditor_);
             typeEditor_.SetDataType(_editedDataType);
@@ -71,6 +73,7 @@ namespace MiriDor.Editor.Types
                     _buildController.RegisterEditorName(cmbTypes.SelectedValue);
                     string path = ToolbarManager.CreateTypeEditorPath(_buildController.GetEditorName());
                     typeEditor_ = (BaseTypeControl)LoadControl(path);
+                    typeEditor_.ID = "typeEditor";
                     placeType.Controls.Clear();
                     placeType.Controls.Add(typeEditor_);
                 }

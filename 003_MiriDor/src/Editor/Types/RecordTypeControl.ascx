@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="MiriDor.Editor.Types.RecordTypeControl" %>
+<asp:CheckBoxList ID="chlTypes" runat="server" />
+<asp:Label ID="lblMsg" runat="server" /><br />
