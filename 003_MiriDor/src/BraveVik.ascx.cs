@@ -76,14 +76,11 @@ namespace MiriDor
             Session["editorName"] = args.NodeValue;
             if (System.IO.File.Exists(Server.MapPath(fullPath)))
             {
-                // Type and data field editors start from a reset build state so leftover
-                // type-building data is not reused.
-                if (args.NodeValue.IndexOf("DefinedType") > -1 ||
-                    args.NodeValue.IndexOf("DataField") > -1)
-                {
-                    var btcntr = new BuildTypesController(Session);
-                    btcntr.Reset();
-                }
+                // Every editor starts from a reset build state, and no enumeration values, so
+                // leftover type-building data is not reused.
+                var btcntr = new BuildTypesController(Session);
+                btcntr.Reset();
+                Session.Remove("enValues");
                 ctrlEdit = (BaseControl)LoadControl(fullPath);
                 ctrlEdit.ID = "editor";
                 ToolbarManager.Manage(ctrlEdit, pnlToolbar, args.NodeValue);
@@ -92,8 +89,10 @@ namespace MiriDor
                 {
                     ((ICollectionEditor) ctrlEdit).SetCollectionName(args.NodeValue);
                 }
-                ctrlEdit.LoadData();
+                // Added before LoadData, so what LoadData sets (shown panels included) is kept
+                // in view state for the next postback.
                 placeEditor.Controls.Add(ctrlEdit);
+                ctrlEdit.LoadData();
             }
             else
             {
@@ -114,8 +113,13 @@ namespace MiriDor
             pkgTree.Refresh();
         }
 
+        /// <summary>
+        /// Add and Update store nothing while a validator of the form, such as an array bound's,
+        /// fails; the form is shown again with its message.
+        /// </summary>
         protected void btnAdd_Click(object sender, EventArgs e)
         {
+            if (!Page.IsValid) return;
             ((ICollectionEditor) ctrlEdit).Add();
             pkgTree.Refresh();
         }
@@ -126,6 +130,7 @@ namespace MiriDor
         /// </summary>
         protected void btnUpdate_Click(object sender, EventArgs e)
         {
+            if (!Page.IsValid) return;
             ctrlEdit.Save();
             if (ctrlEdit is ICollectionEditor)
                 pkgTree.Refresh();

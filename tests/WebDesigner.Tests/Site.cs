@@ -95,20 +95,23 @@ namespace WebDesigner.Tests
             return Post("", "", posted.ToArray());
         }
 
-        public string Pick(string packageId) { return Post(Name("cmbIDs"), "", Name("cmbIDs"), packageId); }
+        public string Pick(string packageId) { return Change("cmbIDs", packageId); }
 
-        /// <summary>Selects the tree node with this text.</summary>
-        public string Node(string text)
+        /// <summary>Changes an AutoPostBack list: Change("cmbTypes", "ArrayType").</summary>
+        public string Change(string id, string value) { return Post(Name(id), "", Name(id), value); }
+
+        /// <summary>Selects the tree node with this text, or the nth of several (a process's folders).</summary>
+        public string Node(string text, int nth = 0)
         {
-            var m = Regex.Match(Html, @"__doPostBack\(&#39;([^&]+)&#39;,&#39;([^&]+)&#39;\)""[^>]*>" + Regex.Escape(text) + "</a>");
-            Assert.True(m.Success, "no tree node " + text);
-            return Post(m.Groups[1].Value, m.Groups[2].Value);
+            var m = Regex.Matches(Html, @"__doPostBack\(&#39;([^&]+)&#39;,&#39;([^&]+)&#39;\)""[^>]*>" + Regex.Escape(text) + "</a>");
+            Assert.True(m.Count > nth, "no tree node " + text);
+            return Post(m[nth].Groups[1].Value, m[nth].Groups[2].Value);
         }
 
         public string Value(string id) { return WebUtility.HtmlDecode(Attr(Tag("input", id), "value")); }
         public string Selected(string id)
         {
-            var select = Regex.Match(Html, "<select[^>]*id=\"[^\"]*_" + id + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline).Groups[1].Value;
+            var select = Regex.Match(Html, "<select[^>]*id=\"([^\"]*_)?" + id + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline).Groups[2].Value;
             var m = Regex.Match(select, "<option selected=\"selected\" value=\"([^\"]*)\"");
             return m.Success ? m.Groups[1].Value : Regex.Match(select, "value=\"([^\"]*)\"").Groups[1].Value;
         }
@@ -137,7 +140,8 @@ namespace WebDesigner.Tests
                 fields[Attr(m.Value, "name")] = WebUtility.HtmlDecode(Attr(m.Value, "value"));
             }
             foreach (Match m in Regex.Matches(Html, "<select[^>]*name=\"([^\"]*)\"[^>]*id=\"([^\"]*)\"", RegexOptions.Singleline))
-                fields[m.Groups[1].Value] = WebUtility.HtmlDecode(Selected(m.Groups[2].Value.Split('_').Last()));
+                if (Selected(m.Groups[2].Value) != "" || !m.Value.Contains(" size=")) // an empty list box posts nothing
+                    fields[m.Groups[1].Value] = WebUtility.HtmlDecode(Selected(m.Groups[2].Value));
             foreach (Match m in Regex.Matches(Html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
                 fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
             return fields;

@@ -31,6 +31,12 @@ namespace MiriDor.Editor
         protected System.Web.UI.WebControls.TextBox txtLocation;
         protected System.Web.UI.WebControls.TextBox txtNamespace;
 
+        public override void SetDataController(WebDesignerBL.DataController dc)
+        {
+            base.SetDataController(dc);
+            this.fParameter.SetDataController(dc);
+        }
+
         protected override void OnLoad(System.EventArgs e)
         {
             base.OnLoad(e);
@@ -194,7 +200,8 @@ namespace MiriDor.Editor
         public override void Add()
         {
             Package package = this.CurrentPackage;
-            WfmcApplication app = new WfmcApplication();
+            // A 2.1 package keeps 2.1 applications, which its writer stores with their parameters.
+            WfmcApplication app = package is Aspose.Workflow.Xpdl21.Package ? new Aspose.Workflow.Xpdl21.Application() : new WfmcApplication();
 
             app.Name = this.txtName.Text;
             app.Id = this.txtId.Text;

@@ -99,7 +99,8 @@ namespace MiriDor.Editor
         {
             Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
             
-            Aspose.Workflow.Xpdl.Elements.DataField f = new Aspose.Workflow.Xpdl.Elements.DataField();
+            // A 2.1 package keeps 2.1 data fields, which its writer stores with their data type.
+            Aspose.Workflow.Xpdl.Elements.DataField f = package is Aspose.Workflow.Xpdl21.Package ? new Aspose.Workflow.Xpdl21.DataField() : new Aspose.Workflow.Xpdl.Elements.DataField();
 
             f.Name = txtName.Text;
             f.Id = txtID.Text;

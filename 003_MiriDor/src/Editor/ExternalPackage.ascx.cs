@@ -50,8 +50,6 @@ namespace MiriDor.Editor
 
 				extattr.Name = this.txtName.Text;
 				extattr.Value = this.txtValue.Text;
-
-				extPack.ExtendedAttributes.Add(extattr);
 			}
 
 			this.SaveData(package);
@@ -90,16 +88,17 @@ namespace MiriDor.Editor
 		}
 
 		/// <summary>
-		/// Expects "prefix$reference"; any other number of '$' parts gives null, as does no match.
+		/// Expects "Package$ExternalPackage$reference"; any other number of '$' parts gives null, as
+		/// does no match.
 		/// </summary>
 		public override object GetCollectionElement(Package package, string name)
 		{
 			Aspose.Workflow.Xpdl.Elements.ExternalPackage externalPackage = null;
 			string[] elements = name.Split('$');
 
-			if (elements.Length == 2)
+			if (elements.Length == 3)
 			{
-				string id = elements[1];
+				string id = elements[2];
 				ExternalPackages.ExternalPackageEnumerator enumerator = package.ExternalPackages.GetEnumerator();
 
 				while(enumerator.MoveNext())

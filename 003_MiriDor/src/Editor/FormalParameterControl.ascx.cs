@@ -30,7 +30,7 @@ namespace MiriDor.Editor
 
         public Aspose.Workflow.Xpdl.Elements.FormalParameter GetEditedValue()
         {
-            Aspose.Workflow.Xpdl.Elements.FormalParameter parameter = new Aspose.Workflow.Xpdl.Elements.FormalParameter();
+            Aspose.Workflow.Xpdl.Elements.FormalParameter parameter = DataController.Instance.XpdlFactory.CreateFormalParameter();
             if (!String.IsNullOrEmpty(txtIndex.Text))
                 parameter.Index = Convert.ToInt32(txtIndex.Text);
             parameter.Id = txtId.Text;

@@ -5,7 +5,7 @@ using Aspose.Workflow.Xpdl.Elements;
 namespace MiriDor.Editor
 {
 	/// <summary>
-	/// Edits one namespace, found by the third ':'-separated part of the collection name.
+	/// Edits one namespace, found by the third '$'-separated part of the collection name.
 	/// </summary>
 	public class Namespace : BaseCollectionControl
 	{
@@ -30,7 +30,7 @@ namespace MiriDor.Editor
 			Namespaces.NamespaceEnumerator enumerator = namespaces.GetEnumerator();
 			Aspose.Workflow.Xpdl.Elements.Namespace nspace = null;
 			// Uses the control's own collection name; the name argument is ignored.
-			string[] elements = this.collectionName_.Split(':');
+			string[] elements = this.collectionName_.Split('$');
 
 			// Anything but exactly three parts yields null, which makes Save add a new namespace.
 			if (elements.Length == 3)

@@ -20,7 +20,7 @@ namespace MiriDor.Editor
         public override void LoadData()
         {
             Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
-            Aspose.Workflow.Xpdl.Elements.RedefinableHeader header = package.RedefinableHeader;
+            Aspose.Workflow.Xpdl.Elements.RedefinableHeader header = package.WorkflowProcesses[0].RedefinableHeader;
             txtAuthor.Text = header.Author;
             txtCodepage.Text = header.Codepage;
             txtVersion.Text = header.Version;
@@ -30,7 +30,7 @@ namespace MiriDor.Editor
         public override void Save()
         {
             Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
-            Aspose.Workflow.Xpdl.Elements.RedefinableHeader header = package.RedefinableHeader;
+            Aspose.Workflow.Xpdl.Elements.RedefinableHeader header = package.WorkflowProcesses[0].RedefinableHeader;
             header.Author = txtAuthor.Text;
             header.Codepage = txtCodepage.Text;
             header.Version = txtVersion.Text;

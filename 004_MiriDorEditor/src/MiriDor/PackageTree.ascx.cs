@@ -34,6 +34,7 @@ namespace MiriDor
                 // Each package-level Fill clears its category first, so repeated Refresh calls
                 // never duplicate children.
                 this.FillExternalPackages();
+                FillNamespaces();
 
                 FillProcesses();
                 FillParticipants();
@@ -164,15 +165,23 @@ namespace MiriDor
             }
         }
 
+        private void FillNamespaces()
+        {
+            TreeNode node = treeView.FindNode("Package/" + "Namespace");
+            node.ChildNodes.Clear();
+            foreach (Namespace ns in this.Package.Namespaces)
+            {
+                node.ChildNodes.Add(new TreeNode(ns.Name, String.Format("Package${0}${1}", "Namespace", ns.Name)));
+            }
+        }
+
         private void FillExternalPackages()
         {
             TreeNode node = this.treeView.FindNode("Package/" + "ExternalPackage");
             node.ChildNodes.Clear();
             foreach (ExternalPackage ep in this.Package.ExternalPackages)
             {
-                // Value has two parts, "ExternalPackage$<ref>", unlike the three-part package
-                // collection items.
-                node.ChildNodes.Add(new TreeNode(ep.Reference, String.Format("ExternalPackage${0}", ep.Reference)));
+                node.ChildNodes.Add(new TreeNode(ep.Reference, String.Format("Package${0}${1}", "ExternalPackage", ep.Reference)));
             }
         }
 

@@ -174,6 +174,10 @@ namespace MiriDor.Editor.Types
 				else
 				{
 					editorName_ = storedControls_[currentControlIndex_++].Name;
+					// A chain that ends in an editor with no nested type is complete: the next
+					// request loads it again from its start.
+					if (currentControlIndex_ == storedControls_.Count && !IsRecursiveEditor(editorName_))
+						currentControlIndex_ = 0;
 				}
 			}
 			Save();

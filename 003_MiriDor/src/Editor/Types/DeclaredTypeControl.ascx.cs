@@ -48,7 +48,8 @@ namespace MiriDor.Editor.Types
             }
             cmbTypes.DataSource = listTypes.Keys;
             cmbTypes.DataBind();
-            cmbTypes.SelectedValue = ((Aspose.Workflow.Xpdl.Elements.DeclaredType)_editedDataType).SubType.Id;
+            // Id also names a declared type nested in another type, which has no SubType resolved.
+            cmbTypes.SelectedValue = ((Aspose.Workflow.Xpdl.Elements.DeclaredType)_editedDataType).Id;
         }
     }
 }

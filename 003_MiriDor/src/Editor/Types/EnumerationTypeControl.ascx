@@ -2,7 +2,7 @@
 <asp:Panel ID="pnlTop" runat="server">
     <asp:ListBox ID="lstEnums" runat="server" /><br />
     <asp:Button ID="btnAdd" runat="server" Text="Add" OnClick="btnAdd_Click" />
-    <asp:Button ID="btnEdit" runat="server" Text="Edit" />
+    <asp:Button ID="btnEdit" runat="server" Text="Edit" OnClick="btnEdit_Click" />
     <asp:Button ID="btnRemove" runat="server" Text="Remove" OnClick="btnRemove_Click" />
 </asp:Panel>
 <asp:Panel ID="pnlBottom" runat="server" Visible="false">

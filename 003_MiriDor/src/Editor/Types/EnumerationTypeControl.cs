@@ -91,6 +91,15 @@ namespace MiriDor.Editor.Types
 				Save();
 			}
 
+			/// <summary>
+			/// Method replaces the value at an index. Is used by btnOK_Click() after btnEdit_Click().
+			/// </summary>
+			public void Replace(int index, string value)
+			{
+				enValues_[index] = value;
+				Save();
+			}
+
 			#region Private methods
 
 			/// <summary>
@@ -199,10 +208,23 @@ namespace MiriDor.Editor.Types
 
 
 		/// <summary>
+		/// Click on Edit value button
+		/// Switch to the value editor with the selected value, which OK then replaces
+		/// </summary>
+		protected void btnEdit_Click(object sender, EventArgs e)
+		{
+			if (lstEnums.SelectedIndex < 0) return;
+			ViewState["editIndex"] = lstEnums.SelectedIndex;
+			txtName.Text = lstEnums.SelectedValue;
+			btnAdd_Click(sender, e);
+		}
+
+		/// <summary>
 		/// Cancel button handler
 		/// </summary>
 		protected void btnCancek_Click(object sender, EventArgs e)
 		{
+			ViewState.Remove("editIndex");
 			pnlTop.Visible = true;
 			pnlBottom.Visible = false;
 		}
@@ -212,8 +234,15 @@ namespace MiriDor.Editor.Types
 		/// </summary>
 		protected void btnOK_Click(object sender, EventArgs e)
 		{
-			// The text is added as typed; empty or repeated names are not rejected here.
-			storedList_.Add(this.txtName.Text);
+			// The text is added as typed; empty or repeated names are not rejected here. An edited
+			// value is replaced in place, and the list is shown again.
+			if (ViewState["editIndex"] != null)
+			{
+				storedList_.Replace((int) ViewState["editIndex"], this.txtName.Text);
+				btnCancek_Click(sender, e);
+			}
+			else
+				storedList_.Add(this.txtName.Text);
 			lstEnums.DataSource = storedList_.Values;
 			lstEnums.DataBind();
 		}

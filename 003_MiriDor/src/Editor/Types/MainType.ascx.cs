@@ -43,6 +43,8 @@ namespace MiriDor.Editor.Types
                     break;
                 }
             }
+            // None stands for a missing element type; it has no editor of its own.
+            typeNames.Remove("None");
             typeNames.Insert(0, "");
             cmbTypes.DataSource = typeNames.ToArray();
             cmbTypes.DataBind();
@@ -52,16 +54,21 @@ namespace MiriDor.Editor.Types
         {
             if (_buildController == null)
                 _buildController = new BuildTypesController(Session);
+            // The outermost type editor builds the chain of nested editors anew.
+            if (!(Parent is BaseTypeControl))
+                _buildController.Reset();
             string tp = _editedDataType.GetType().Name;
             cmbTypes.SelectedValue = tp;
             string path = String.Format(@"~/Editor/Types/{0}Control.ascx", tp);
             _buildController.RegisterEditorName(tp);
             typeEditor_ = (BaseTypeControl)LoadControl(path);
             typeEditor_.ID = "typeEditor";
-            placeType.Controls.Clear();
-            placeType.Controls.Add(typeEditor_);
+            // Loaded before it is added, so a nested type editor finds its type chosen when it
+            // loads and does not take an editor from the chain meant for the next postback.
             typeEditor_.SetDataType(_editedDataType);
             typeEditor_.LoadData();
+            placeType.Controls.Clear();
+            placeType.Controls.Add(typeEditor_);
         }
 
         protected void cmbTypes_SelectedIndexChanged(object sender, EventArgs e)

@@ -11,6 +11,13 @@ namespace Aspose.Workflow.Xpdl.Elements
 		public ExternalReference()
 		{
 		}
+
+		/// <summary>
+		/// The 2.1 reader creates a choice element, such as an application's, with its owner.
+		/// </summary>
+		public ExternalReference(IParent parent)
+		{
+		}
 		
 		private string xref_;
 		[XmlAttribute("xref")]

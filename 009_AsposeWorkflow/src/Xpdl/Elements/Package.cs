@@ -172,7 +172,6 @@ namespace Aspose.Workflow.Xpdl.Elements
 		}
 
 		///<summary>The namespaces of soap.</summary>
-		[XmlIgnore()]
 		public Namespaces Namespaces
 		{
 			get
