@@ -5,8 +5,8 @@ using Aspose.Workflow.Xpdl.Elements;
 namespace MiriDor.Editor
 {
 	/// <summary>
-	/// Edits one external package reference, located by the text after '$' in the collection name,
-	/// matched against Reference.
+	/// Edits one external package reference, located by the third '$'-separated part of the
+	/// collection name, matched against Reference.
 	/// </summary>
 	public class ExternalPackage : BaseCollectionControl
 	{
