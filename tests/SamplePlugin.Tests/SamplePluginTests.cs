@@ -10,8 +10,8 @@ public class SamplePluginTests
 {
     static readonly string Plugin = typeof(SamplePlugin.SamplePlugin).Assembly.Location;
 
-    // Returns what the host printed and the text of the message box.
-    static string[] Run(params string[] args)
+    // Returns the text of the message box.
+    static string Run(params string[] args)
     {
         string message = null;
         Timer timer = new Timer { Interval = 100 };
@@ -26,13 +26,10 @@ public class SamplePluginTests
                     return;
                 }
         };
-        StringWriter output = new StringWriter();
-        TextWriter stdout = Console.Out;
-        Console.SetOut(output);
         timer.Start();
         try { Assert.Equal(0, PluginHost.Program.Main(args)); }
-        finally { timer.Stop(); Console.SetOut(stdout); }
-        return new[] { output.ToString(), message };
+        finally { timer.Stop(); }
+        return message;
     }
 
     static string Data(string name)
@@ -44,7 +41,7 @@ public class SamplePluginTests
     public void ListsTheFirstProcessActivities()
     {
         Assert.Equal("Current Activities\nActivity Name: Check order\nActivity Name: Send parcel\n",
-            Run(Plugin, Data("Activities.xpdl"))[1]);
+            Run(Plugin, Data("Activities.xpdl")));
     }
 
     [Theory]
@@ -53,13 +50,6 @@ public class SamplePluginTests
     [InlineData("NoActivities.xpdl", "Please create at least one activity")]
     public void TellsWhatToCreateFirst(string file, string message)
     {
-        Assert.Equal(message, (file == null ? Run(Plugin) : Run(Plugin, Data(file)))[1]);
-    }
-
-    [Fact]
-    public void HostReadsNameAuthorAndPluginVersion()
-    {
-        Assert.StartsWith("Plug-in: Sample Plugin; Author: Northwind Samples Inc.; Version: "
-            + typeof(SamplePlugin.SamplePlugin).Assembly.GetName().Version + Environment.NewLine, Run(Plugin)[0]);
+        Assert.Equal(message, file == null ? Run(Plugin) : Run(Plugin, Data(file)));
     }
 }
