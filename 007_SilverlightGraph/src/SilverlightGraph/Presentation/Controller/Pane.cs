@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Graphics;
 using System.Windows.Input;
 using Aspose.Workflow.Xpdl.Elements;
 using SilverlightGraph.Presentation.Commands;
