@@ -134,4 +134,44 @@ public class XpdlTests
         EditorManager.SetDelegateEditor(typeof(PerformerEditor), (context, provider, value) => "picked:" + value);
         Assert.Equal("picked:Clerk", editor.EditValue(null, null, "Clerk"));
     }
+
+    // What the diagram client does to a process: a split with two transitions out, saved and read
+    // back, then one of them deleted and the package saved and read again.
+    [Fact]
+    public void Split_WrittenAndRead_ThenATransitionRemoved_BothVersions()
+    {
+        Func<Package, Package> roundTrip10 = p =>
+        {
+            StringWriter written = new StringWriter();
+            new XmlSerializer(typeof(Package)).Serialize(written, p);
+            return Read10(new StringReader(written.ToString()));
+        };
+        Func<Package, Package> roundTrip21 = p => Read21(Write21((X21.Package)p));
+        XmlDocument source = new XmlDocument();
+        source.Load(DataFile("Package21.xpdl"));
+        Package package21 = Read21(source), package10;
+        using (StreamReader reader = File.OpenText(DataFile("Package10.xpdl"))) package10 = Read10(reader);
+
+        foreach (var (package, roundTrip, split) in new[] { (package10, roundTrip10, new Activity(ActivityTypeEnum.Fork)), (package21, roundTrip21, new X21.Activity(ActivityTypeEnum.Fork)) })
+        {
+            Process process = package.WorkflowProcesses[0];
+            Activity[] targets = (Activity[])process.GetChildren(typeof(Activity));
+            split.Id = "Split";
+            process.Add(split);
+            foreach (Activity target in targets.Take(2))
+                process.Add(new Transition { Id = "To" + target.Id, From = "Split", To = target.Id });
+            package.Normalize();
+
+            Package read = roundTrip(package);
+            process = read.WorkflowProcesses[0];
+            Activity readSplit = ((Activity[])process.GetChildren(typeof(Activity))).Single(a => a.Id == "Split");
+            Assert.Equal(ActivityTypeEnum.Fork, readSplit.ActivityType);
+            Assert.Equal(2, readSplit.TargetTransitions.Length);
+            process.Transitions.Remove(readSplit.TargetTransitions[0]);
+            process.Normalize();
+
+            readSplit = ((Activity[])roundTrip(read).WorkflowProcesses[0].GetChildren(typeof(Activity))).Single(a => a.Id == "Split");
+            Assert.Equal("To" + targets[1].Id, Assert.Single(readSplit.TargetTransitions).Id);
+        }
+    }
 }

@@ -470,8 +470,10 @@ namespace Aspose.Workflow.Xpdl.Elements
         /// <summary>
         /// Computed from the graph on each read: a restriction is written only when more than one
         /// transition arrives here or more than one leaves. For example, two incoming and one
-        /// outgoing gives a Join with no Split.
+        /// outgoing gives a Join with no Split. The item name is XmlSerializer's own; it keeps the
+        /// 2.1 writer, which can't write an array, from writing the array's type name instead.
         /// </summary>
+        [XmlArrayItem("TransitionRestriction")]
         public TransitionRestriction[] TransitionRestrictions
         {
             get
@@ -856,15 +858,14 @@ namespace Aspose.Workflow.Xpdl.Elements
                             {
                                 if (transition.Id.Equals(transitionRef.Id))
                                 {
-                                    // A reference with no matching transition leaves a null entry
-                                    // at that position.
                                     restrictionTransitions[i] = transition;
                                     break;
                                 }
                             }
                         }
 
-                        TargetTransitions = restrictionTransitions;
+                        // A reference whose transition has been removed is left out.
+                        TargetTransitions = Array.FindAll(restrictionTransitions, t => t != null);
                     }
 
                     return;
