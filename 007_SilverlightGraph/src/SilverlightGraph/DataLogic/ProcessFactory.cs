@@ -115,22 +115,23 @@ namespace SilverlightGraph.DataLogic
        }
 
        /// <summary>
-       /// Normal, Join and Fork activities map to shapes; any other activity type yields null.
+       /// Join and Fork activities map to their own shapes; every other kind, subflows and blocks
+       /// included, is drawn as an activity.
        /// </summary>
        protected BaseStateShape CreateState(Activity activity)
        {
           BaseStateShape state=null;
-          if (   activity.ActivityType ==  ActivityTypeEnum.Normal)
-          {
-              state = CreateActivityState(activity);
-          }
-          else if (activity.ActivityType == ActivityTypeEnum.Join)
+          if (activity.ActivityType == ActivityTypeEnum.Join)
           {
               state = CreateJoinState(activity);
           }
           else if (activity.ActivityType == ActivityTypeEnum.Fork)
           {
               state = CreateSplitState(activity);
+          }
+          else
+          {
+              state = CreateActivityState(activity);
           }
           return state;
        }

@@ -11,6 +11,7 @@ using SilverlightGraph.UI;
 using SilverlightGraph.UI.Strategies;
 using WorkflowEditor.UI.Forms;
 using System.ComponentModel;
+using System.Linq;
 namespace SilverlightGraph.Presentation.Controller
 {
     /// <summary>
@@ -63,6 +64,8 @@ namespace SilverlightGraph.Presentation.Controller
 
         protected override void MouseLeftButtonDown(System.Windows.Input.MouseButtonEventArgs e)
         {
+            // As on the toolbox, every press clears the highlight.
+            HightlightOff();
             // Only a linkable selected shape changes the state here. Any other press keeps the
             // current state, such as a CreationState set by the toolbox.
             if (SelectedShape != null && SelectedShape is ILinkable)
@@ -95,6 +98,7 @@ namespace SilverlightGraph.Presentation.Controller
 
         protected override void MouseMove(System.Windows.Input.MouseEventArgs e)
         {
+            base.MouseMove(e);
             _editorState.MouseMove(e.GetPosition(Canvas));
         }
 
@@ -113,7 +117,7 @@ namespace SilverlightGraph.Presentation.Controller
 
        public void UnselectAll()
         {
-            Subjects.ForEach(_selectionManager.Unselect);
+            Subjects.ToList().ForEach(_selectionManager.Unselect);
         }
 
         public void ChangeState(IEditorState state)

@@ -49,6 +49,7 @@ namespace SilverlightGraph.Presentation.Controller
 
         protected override void MouseMove(System.Windows.Input.MouseEventArgs e)
         {
+            base.MouseMove(e);
             _editorState.MouseMove(e.GetPosition(Canvas));
         }
 

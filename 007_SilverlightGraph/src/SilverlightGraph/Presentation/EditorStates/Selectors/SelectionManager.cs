@@ -46,6 +46,9 @@ namespace SilverlightGraph.Presentation.EditorStates.Selectors
         {
             Pane pane = _mediator.MainPaine;
             pane.UnselectAll();
+            // A press on a selected shape hits its selector, which has just been unselected.
+            if (subjectShape is ISelector)
+                subjectShape = ((ISelector)subjectShape).Subject;
             
             SubjectShape selector = CreateSelector(pane.Canvas, subjectShape);
             
