@@ -171,6 +171,17 @@ namespace WebDesigner.Tests
         }
 
         [Fact]
+        public void CountryKeyOfPackageAndProcessIsKeptInANewSession()
+        {
+            foreach (var s in Seeds)
+                for (int nth = 0; nth < 2; nth++)
+                {
+                    Folder(s[0], "Redefinable Header", nth).Click("btnUpdate", "CountryKey", "NL" + nth);
+                    Assert.Equal("NL" + nth, Folder(s[0], "Redefinable Header", nth).Value("CountryKey"));
+                }
+        }
+
+        [Fact]
         public void ExternalPackagesKeepOneAttribute()
         {
             foreach (var s in Seeds)

@@ -24,6 +24,7 @@ namespace MiriDor.Editor
             txtAuthor.Text = header.Author;
             txtCodepage.Text = header.Codepage;
             txtVersion.Text = header.Version;
+            CountryKey.Text = header.Countrykey;
             cmbPubStatus.SelectedValue = Enum.GetName(typeof(PublicationStatusEnum), header.PublicationStatus);
         }
 
@@ -34,6 +35,7 @@ namespace MiriDor.Editor
             header.Author = txtAuthor.Text;
             header.Codepage = txtCodepage.Text;
             header.Version = txtVersion.Text;
+            header.Countrykey = CountryKey.Text;
             header.PublicationStatus = (PublicationStatusEnum) Enum.Parse(typeof(PublicationStatusEnum), cmbPubStatus.SelectedValue);
             SaveData(package);
         }

@@ -33,6 +33,7 @@ namespace MiriDor.Editor
             txtAuthor.Text = redefinableHeader.Author;
             txtCodepage.Text = redefinableHeader.Codepage;
             txtVersion.Text = redefinableHeader.Version;
+            CountryKey.Text = redefinableHeader.Countrykey;
             // SelectedValue throws if the status name is not among the list items.
             cmbPubStatus.SelectedValue = Enum.GetName(typeof (Aspose.Workflow.Xpdl.Elements.PublicationStatusEnum),redefinableHeader.PublicationStatus);
         }
@@ -44,6 +45,7 @@ namespace MiriDor.Editor
             redefinableHeader.Author = txtAuthor.Text;
             redefinableHeader.Codepage = txtCodepage.Text;
             redefinableHeader.Version = txtVersion.Text;
+            redefinableHeader.Countrykey = CountryKey.Text;
             // Enum.Parse turns the selected name back into the enum value.
             redefinableHeader.PublicationStatus =
                 (Aspose.Workflow.Xpdl.Elements.PublicationStatusEnum)
