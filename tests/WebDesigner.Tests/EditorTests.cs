@@ -282,6 +282,25 @@ namespace WebDesigner.Tests
         }
 
         [Fact]
+        public void ArrayDeclarationChangedToBasicTypeIsStored()
+        {
+            foreach (var s in Seeds)
+            {
+                var b = Folder(s[0], "Type Declarations");
+                b.Change("mnEditor_cmbTypes", "ArrayType");
+                b.Change("mnType_cmbTypes", "BasicType");
+                Add(b, "Flat", "txtId", "Flat", "txtLowerBound", "0", "txtUpperBound", "2", "cmbBasicType", "INTEGER");
+                b = Folder(s[0], "Flat");
+                b.Change("mnEditor_cmbTypes", "BasicType");
+                b.Click("braveVik_btnUpdate", "cmbBasicType", "STRING");
+                b = Folder(s[0], "Flat");
+                Assert.Equal("BasicType", b.Selected("mnEditor_cmbTypes"));
+                Assert.Equal("STRING", b.Selected("cmbBasicType"));
+                b.Click("braveVik_btnRemove");
+            }
+        }
+
+        [Fact]
         public void ArrayBoundThatIsNoIntegerIsShownAndNotStored()
         {
             var b = Open("OrderPackage");

@@ -112,8 +112,11 @@ namespace MiriDor.Editor.Types
 		{
 			editorName_ = editorName;
 
-			// A non-recursive last entry is replaced rather than stacked, so only recursive
-			// editors build up a chain.
+			// An editor loaded from the chain drops its entry and the ones nested in it, so its
+			// kind can change; a non-recursive last entry is replaced rather than stacked, so only
+			// recursive editors build up a chain.
+			if (currentControlIndex_ > 0)
+				storedControls_.RemoveRange(currentControlIndex_ - 1, storedControls_.Count - currentControlIndex_ + 1);
 			if (storedControls_.Count > 0 && !storedControls_[storedControls_.Count - 1].IsRecursive)
 				storedControls_[storedControls_.Count - 1] = new StoredControl(editorName);
 			else
