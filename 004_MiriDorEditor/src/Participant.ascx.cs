@@ -16,6 +16,16 @@ namespace MiriDor.Editor
         }
 
         /// <summary>
+        /// With no type checked the type group posts no value; that empty value is registered for
+        /// event validation, so a postback from the form passes and Add stores SYSTEM.
+        /// </summary>
+        protected override void Render(HtmlTextWriter writer)
+        {
+            Page.ClientScript.RegisterForEventValidation(UniqueID + IdSeparator + rbSystem.GroupName);
+            base.Render(writer);
+        }
+
+        /// <summary>
         /// Fills the form from the matched participant; external reference boxes are left as they
         /// were when it has none.
         /// </summary>

@@ -86,6 +86,17 @@ namespace WebDesigner.Tests
         }
 
         [Fact]
+        public void ClickElsewhereFromTheEmptyParticipantForm()
+        {
+            foreach (var s in Seeds)
+            {
+                var b = Folder(s[0], "Participants");
+                b.Node("Package Header");
+                Assert.Contains("<h3>Package Header</h3>", b.Html);
+            }
+        }
+
+        [Fact]
         public void ApplicationsWithExternalReferenceOfPackageAndProcess()
         {
             foreach (var s in Seeds)
