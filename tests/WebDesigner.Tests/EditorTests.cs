@@ -97,6 +97,15 @@ namespace WebDesigner.Tests
         }
 
         [Fact]
+        public void ExternalReferenceOfA21ParticipantIsKeptInANewSession()
+        {
+            Add(Folder("HiringPackage", "Participants"), "Payroll", "txtId", "Payroll", "rbRole", "rbRole", "txtXref", "payroll");
+            var b = Folder("HiringPackage", "Payroll");
+            Assert.Equal("payroll", b.Value("txtXref"));
+            b.Click("braveVik_btnRemove");
+        }
+
+        [Fact]
         public void ApplicationsWithExternalReferenceOfPackageAndProcess()
         {
             foreach (var s in Seeds)

@@ -13,7 +13,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 		}
 
 		/// <summary>
-		/// The 2.1 reader creates a choice element, such as an application's, with its owner.
+		/// The 2.1 reader creates it with its owner, such as an application or a participant.
 		/// </summary>
 		public ExternalReference(IParent parent)
 		{

@@ -560,10 +560,13 @@ namespace Aspose.Workflow.Xpdl.Impl
 					// name matches even when its XmlElement name differs.
 					if (xaa.Length == 1 && xaa[0].ElementName == en.Name || pp.Name == en.Name)
 					{
-						// An existing IXmlStorage value is filled in place; a null value falls
-						// through to text reading, so nested elements need the property to be
-						// created beforehand.
+						// An existing IXmlStorage value is filled in place; a missing one whose
+						// type takes its owner, such as a participant's external reference, is
+						// created as a choice element is below; any other null value falls
+						// through to text reading.
 						IXmlStorage o = pp.GetValue(this, null) as IXmlStorage;
+						if (o == null && pp.PropertyType.GetConstructor(new Type[] { typeof(IParent) }) != null)
+							o = (IXmlStorage)Activator.CreateInstance(pp.PropertyType, new object[] { this });
 						if (o != null)
 						{
 							o.ReadXml(en);
