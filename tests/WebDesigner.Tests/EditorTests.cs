@@ -165,6 +165,24 @@ namespace WebDesigner.Tests
             }
         }
 
+        [Fact]
+        public void TwoParametersAddedAndOneRemovedAreStoredWithANewApplication()
+        {
+            foreach (var s in Seeds)
+            {
+                var b = Folder(s[0], "Applications");
+                b.Change("fParameter_mnEditor_cmbTypes", "BasicType");
+                b.Click("btnFpAdd", "fParameter_txtId", "First");
+                b.Click("btnFpAdd", "fParameter_txtId", "Second");
+                b.Click("btnFpRemove");
+                Add(b, "Payroll", "txtId", "Payroll");
+                b = Folder(s[0], "Payroll");
+                Assert.Contains(">First</option>", b.Html);
+                Assert.DoesNotContain(">Second</option>", b.Html);
+                b.Click("braveVik_btnRemove");
+            }
+        }
+
         [Theory]
         [InlineData("General Info", 1, "txtName")]
         [InlineData("Process Header", 0, "txtPriority")]

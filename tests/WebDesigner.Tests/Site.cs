@@ -139,8 +139,8 @@ namespace WebDesigner.Tests
                     continue;
                 fields[Attr(m.Value, "name")] = WebUtility.HtmlDecode(Attr(m.Value, "value"));
             }
-            foreach (Match m in Regex.Matches(Html, "<select[^>]*name=\"([^\"]*)\"[^>]*id=\"([^\"]*)\"", RegexOptions.Singleline))
-                if (Selected(m.Groups[2].Value) != "" || !m.Value.Contains(" size=")) // an empty list box posts nothing
+            foreach (Match m in Regex.Matches(Html, "<select[^>]*name=\"([^\"]*)\"[^>]*id=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+                if (m.Groups[3].Value.Contains("selected=") || !m.Value.Contains(" size=")) // a list box with nothing selected posts nothing
                     fields[m.Groups[1].Value] = WebUtility.HtmlDecode(Selected(m.Groups[2].Value));
             foreach (Match m in Regex.Matches(Html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
                 fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);

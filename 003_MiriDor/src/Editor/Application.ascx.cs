@@ -73,6 +73,8 @@ namespace MiriDor.Editor
             // into this one.
             parameters.Clear();
             this.CurrentParameters = parameters;
+            // Forgets the parameter selected on an earlier visit, so selecting it loads it again.
+            this.Session["lastParamID"] = null;
             WfmcApplication application =
                 (WfmcApplication)this.GetCollectionElement(this.CurrentPackage, this.collectionName_);
 
@@ -334,6 +336,9 @@ namespace MiriDor.Editor
             // Writes the list back; changing the returned list alone would be lost.
             this.CurrentParameters = list;
             this.lstParams.Items.Add(this.CreateItemParameter(fp));
+            // The added parameter, which the form shows, is selected and counts as loaded.
+            this.lstParams.SelectedIndex = this.lstParams.Items.Count - 1;
+            this.Session["lastParamID"] = this.lstParams.SelectedValue;
         }
 
         protected void btnFpRemove_Click(object sender, EventArgs e)
@@ -347,6 +352,12 @@ namespace MiriDor.Editor
             // Items are found by text, which holds the bare parameter id.
             System.Web.UI.WebControls.ListItem item = this.lstParams.Items.FindByText(parameter.Id);
             this.lstParams.Items.Remove(item);
+            // The first parameter left is selected and loaded, as when the application is opened.
+            if (this.lstParams.Items.Count > 0)
+            {
+                this.lstParams.SelectedIndex = 0;
+                this.LoadParamData(this.lstParams.SelectedValue);
+            }
         }
 
         protected void btnFpUpdate_Click(object sender, EventArgs e)
