@@ -86,6 +86,26 @@ namespace WebDesigner.Tests
         }
 
         [Fact]
+        public void ClickElsewhereFromTheEmptyParticipantForm()
+        {
+            foreach (var s in Seeds)
+            {
+                var b = Folder(s[0], "Participants");
+                b.Node("Package Header");
+                Assert.Contains("<h3>Package Header</h3>", b.Html);
+            }
+        }
+
+        [Fact]
+        public void ExternalReferenceOfA21ParticipantIsKeptInANewSession()
+        {
+            Add(Folder("HiringPackage", "Participants"), "Payroll", "txtId", "Payroll", "rbRole", "rbRole", "txtXref", "payroll");
+            var b = Folder("HiringPackage", "Payroll");
+            Assert.Equal("payroll", b.Value("txtXref"));
+            b.Click("braveVik_btnRemove");
+        }
+
+        [Fact]
         public void ApplicationsWithExternalReferenceOfPackageAndProcess()
         {
             foreach (var s in Seeds)
@@ -145,6 +165,24 @@ namespace WebDesigner.Tests
             }
         }
 
+        [Fact]
+        public void TwoParametersAddedAndOneRemovedAreStoredWithANewApplication()
+        {
+            foreach (var s in Seeds)
+            {
+                var b = Folder(s[0], "Applications");
+                b.Change("fParameter_mnEditor_cmbTypes", "BasicType");
+                b.Click("btnFpAdd", "fParameter_txtId", "First");
+                b.Click("btnFpAdd", "fParameter_txtId", "Second");
+                b.Click("btnFpRemove");
+                Add(b, "Payroll", "txtId", "Payroll");
+                b = Folder(s[0], "Payroll");
+                Assert.Contains(">First</option>", b.Html);
+                Assert.DoesNotContain(">Second</option>", b.Html);
+                b.Click("braveVik_btnRemove");
+            }
+        }
+
         [Theory]
         [InlineData("General Info", 1, "txtName")]
         [InlineData("Process Header", 0, "txtPriority")]
@@ -168,6 +206,17 @@ namespace WebDesigner.Tests
                 Assert.Equal("process edited", b.Value(field));
                 b.Click("btnUpdate", field, stored);
             }
+        }
+
+        [Fact]
+        public void CountryKeyOfPackageAndProcessIsKeptInANewSession()
+        {
+            foreach (var s in Seeds)
+                for (int nth = 0; nth < 2; nth++)
+                {
+                    Folder(s[0], "Redefinable Header", nth).Click("btnUpdate", "CountryKey", "NL" + nth);
+                    Assert.Equal("NL" + nth, Folder(s[0], "Redefinable Header", nth).Value("CountryKey"));
+                }
         }
 
         [Fact]
@@ -266,6 +315,25 @@ namespace WebDesigner.Tests
                 Assert.Equal("4", b.Value("txtUpperBound"));
                 Assert.Equal("ListType", b.Selected("mnType_cmbTypes"));
                 Assert.Contains(">Blue</option>", b.Html);
+                b.Click("braveVik_btnRemove");
+            }
+        }
+
+        [Fact]
+        public void ArrayDeclarationChangedToBasicTypeIsStored()
+        {
+            foreach (var s in Seeds)
+            {
+                var b = Folder(s[0], "Type Declarations");
+                b.Change("mnEditor_cmbTypes", "ArrayType");
+                b.Change("mnType_cmbTypes", "BasicType");
+                Add(b, "Flat", "txtId", "Flat", "txtLowerBound", "0", "txtUpperBound", "2", "cmbBasicType", "INTEGER");
+                b = Folder(s[0], "Flat");
+                b.Change("mnEditor_cmbTypes", "BasicType");
+                b.Click("braveVik_btnUpdate", "cmbBasicType", "STRING");
+                b = Folder(s[0], "Flat");
+                Assert.Equal("BasicType", b.Selected("mnEditor_cmbTypes"));
+                Assert.Equal("STRING", b.Selected("cmbBasicType"));
                 b.Click("braveVik_btnRemove");
             }
         }
