@@ -9,7 +9,9 @@ using Aspose.Workflow.Xpdl21;
 using SilverlightGraph.Utils;
 using SilverlightGraph.Presentation.Controller;
 using Aspose.Workflow.Xpdl.Elements;
+using Aspose.Workflow.Xpdl21.Loop;
 using SilverlightGraph.UI.ViewStrategies;
+using Activity = Aspose.Workflow.Xpdl21.Activity;
 namespace SilverlightGraph.UI
 {
 	public partial class Activity21Editor : ChildWindow
@@ -41,8 +43,8 @@ namespace SilverlightGraph.UI
 			// The bindings for Id, Name, transitions, deadlines and assignments read from this
 			// context. Controls filled in code are set separately in LoadUnbindedData.
 			this.LayoutRoot.DataContext = this._activity;
-			var ami = (Aspose.Workflow.Xpdl21.Implementation)_activity.Item;
-			if (ami.Item is Aspose.Workflow.Xpdl21.Task)
+			var ami = _activity.Item as Aspose.Workflow.Xpdl21.Implementation;
+			if (ami != null && ami.Item is Aspose.Workflow.Xpdl21.Task)
 			{
 				var task = (Aspose.Workflow.Xpdl21.Task)ami.Item;
 				if (task.Item is TaskApplication)
@@ -78,7 +80,7 @@ namespace SilverlightGraph.UI
 				cmbApps.SelectedItem = aa.First();
 				FillParams(aa.First());
 			}
-			txtDesc.Text = _tapp.Description ?? string.Empty;
+			txtAppDesc.Text = _tapp.Description ?? string.Empty;
 		}
 		private void LoadUnbindedData()
 		{
@@ -104,7 +106,7 @@ namespace SilverlightGraph.UI
 		}
 		private void LoadLoop(Activity activity)
 		{
-			if(activity.Loop!=null)
+			if(activity.Loop.LoopBase!=null)
 			{
 				// Any LoopBase that is not LoopStandard is cast as multi-instance.
 				if (activity.Loop.LoopBase is Aspose.Workflow.Xpdl21.Loop.LoopStandard)
@@ -123,6 +125,22 @@ namespace SilverlightGraph.UI
 			cmbTestTime.SelectedItem= loopStandard.TestTime.GetStringValue();
 		}
 		/// <summary>
+		/// Saves the combos that LoadLoop filled back into the loop; the loop's text fields are
+		/// bound to it through the converters of Utils/DataBinders.cs.
+		/// </summary>
+		private void SaveLoop(Activity activity)
+		{
+			var loopStandard = activity.Loop.LoopBase as LoopStandard;
+			var instance = activity.Loop.LoopBase as LoopMultiInstance;
+			if (loopStandard != null)
+				loopStandard.TestTime = (LoopStandard.TestTimeEnum)Enum.Parse(typeof(LoopStandard.TestTimeEnum), (string)cmbTestTime.SelectedItem, true);
+			if (instance != null)
+			{
+				instance.MI_Ordering = (LoopMultiInstance.MI_OrderingEnum)Enum.Parse(typeof(LoopMultiInstance.MI_OrderingEnum), (string)cmbMI_Ordering.SelectedItem, true);
+				instance.MI_FlowCondition = (LoopMultiInstance.MI_FlowConditionEnum)Enum.Parse(typeof(LoopMultiInstance.MI_FlowConditionEnum), (string)cmbMI_FlowCondition.SelectedItem, true);
+			}
+		}
+		/// <summary>
 		/// OK and Cancel only set DialogResult. The combo values and the application data reach the
 		/// activity only when this method is called.
 		/// </summary>
@@ -137,6 +155,7 @@ namespace SilverlightGraph.UI
 			_activity.SplitType = (SplitTypeEnum)Enum.Parse( typeof(SplitTypeEnum), (string)cmbSplitType.SelectedItem,true);
 			_activity.JoinType = (JoinTypeEnum)Enum.Parse( typeof(JoinTypeEnum), (string)cmbJoinType.SelectedItem,true);
 			_activity.Instantiation = (InstantiationEnum)Enum.Parse( typeof(InstantiationEnum), (string)cmbInstant.SelectedItem,true );
+			SaveLoop(_activity);
 			SaveTaskAppData();
 		}
 
@@ -255,16 +274,17 @@ namespace SilverlightGraph.UI
 			// Item is left as it was.
 			if (rbApplication.IsChecked==true && _tapp != null)
 			{
-				_tapp.Description = txtDesc.Text;
+				_tapp.Id = ((WfmcApplication)cmbApps.SelectedItem).Id;
+				_tapp.Description = txtAppDesc.Text;
 				var aparams = (AppParameter[])gridParams.ItemsSource;
 				// Grid rows become actual parameters in the same order, which keeps the positional
 				// match that FillParams relies on.
 				var actualparams = from p in aparams
 								   select new ActualParameter() {DataField = p.SelectedField};
 				_tapp.ActualParameters = actualparams.ToArray();
-				// A new Implementation/Task wrapper replaces the activity's Item around the edited
-				// application.
-				_activity.Item = new Implementation(){Item = new Task() { Item = _tapp }};
+				// A new Task around the edited application replaces the activity's implementation;
+				// ImpItem stores it, where the Item setter would keep it only for NormalizeItem.
+				_activity.ImpItem = new ImplementationSerialize(){Item = new Task() { Item = _tapp }};
 			}
 		}
 		private void rbApplication_Checked(object sender, RoutedEventArgs e)
