@@ -174,4 +174,29 @@ public class XpdlTests
             Assert.Equal("To" + targets[1].Id, Assert.Single(readSplit.TargetTransitions).Id);
         }
     }
+
+    // What the diagram client's dialogs store in a 2.1 package: a task application with its actual
+    // parameters, a deadline and a transition's condition.
+    [Fact]
+    public void Xpdl21_TaskApplicationDeadlineAndCondition_AreWrittenAndReadBack()
+    {
+        XmlDocument source = new XmlDocument();
+        source.Load(DataFile("Package21.xpdl"));
+        X21.Package package = Read21(source);
+        X21.Activity activity = (X21.Activity)package.WorkflowProcesses[0].Activities[0];
+        DataField salary = package.DataFields.Cast<DataField>().First();
+        X21.TaskApplication application = new X21.TaskApplication { Id = "Mailer", Description = "Mail the offer" };
+        application.ActualParameters = new[] { new ActualParameter { DataField = salary } };
+        activity.ImpItem = new X21.ImplementationSerialize { Item = new X21.Task { Item = application } };
+        activity.DeadLines = new DeadLine[] { new X21.DeadLine { Condition = "P2D", ExceptionName = "Late" } };
+        package.WorkflowProcesses[0].Transitions[0].Condition = new Condition { Type = ConditionTypeEnum.CONDITION, Text = "Salary > 0" };
+
+        X21.Package again = Read21(Write21(package));
+
+        activity = (X21.Activity)again.WorkflowProcesses[0].Activities[0];
+        application = (X21.TaskApplication)((X21.Task)activity.ImpItem.Item).Item;
+        Assert.Equal("Mailer|Mail the offer|" + salary.Id, application.Id + "|" + application.Description + "|" + application.ActualParameters.Single().DataField.Id);
+        Assert.Equal("P2D|Late", Assert.IsType<X21.DeadLine>(Assert.Single(activity.DeadLines)).Condition + "|" + activity.DeadLines[0].ExceptionName);
+        Assert.Equal("Salary > 0", again.WorkflowProcesses[0].Transitions[0].Expression);
+    }
 }

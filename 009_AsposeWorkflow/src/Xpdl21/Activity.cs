@@ -97,6 +97,29 @@ namespace Aspose.Workflow.Xpdl21
             }
         }
 
+        /// <summary>
+        /// The 2.1 writer can't write an array, so the deadlines go through their collection, as
+        /// the assignments do.
+        /// </summary>
+        [XmlElement("Deadlines")]
+        public Deadlines DeadlinesSerialize
+        {
+            get
+            {
+                Deadlines deadlines = new Deadlines(this);
+                if (DeadLines != null) deadlines.AddRange(DeadLines);
+                return deadlines;
+            }
+            set { DeadLines = (Xpdl.Elements.DeadLine[]) value.ToArray(); }
+        }
+
+        [XmlIgnore]
+        public override Xpdl.Elements.DeadLine[] DeadLines
+        {
+            get => base.DeadLines;
+            set => base.DeadLines = value;
+        }
+
         [XmlIgnore]
         public Assignment[] Assignments 
         {

@@ -25,14 +25,19 @@ namespace Aspose.Workflow.Xpdl21
 		}
 
 		/// <summary>
-		/// Only the last child is inspected. For a task, the expression is taken three levels down,
-		/// at Task, then TaskScript, then its last child. An empty element leaves Item null, as
-		/// WriteXml writes it for an activity without an implementation.
+		/// Only the last child is inspected. A task holds a task application, or else a script
+		/// whose expression is taken three levels down, at Task, then TaskScript, then its last
+		/// child. An empty element leaves Item null, as WriteXml writes it for an activity without
+		/// an implementation.
 		/// </summary>
 		public override void ReadXml(XmlNode currentElement)
 		{
 			if(currentElement.LastChild == null) return;
-			if(currentElement.LastChild.Name == "Task")
+			if(currentElement.LastChild.Name == "Task" && currentElement.LastChild.LastChild.Name == "TaskApplication")
+			{
+				this.Item = new Task() { Item = ReadSerialized(currentElement.LastChild.LastChild, typeof(TaskApplication)) };
+			}
+			else if(currentElement.LastChild.Name == "Task")
 			{
 				Task task = new Task();
 				TaskScript script = new TaskScript();
@@ -64,16 +69,23 @@ namespace Aspose.Workflow.Xpdl21
 			if(this.Item is Task)
 			{
 				XmlElement task = parent.OwnerDocument.CreateElement("Task");
+				me.AppendChild(task);
+				if((this.Item as Task).Item is TaskApplication)
+				{
+					WriteSerialized(task, (this.Item as Task).Item);
+				}
+				else
+				{
 				XmlElement taskScript = parent.OwnerDocument.CreateElement("TaskScript");
 				
-				// A task is assumed to hold a TaskScript with an ExpressionType script; any other
-				// shape throws here.
+				// Any other task is assumed to hold a TaskScript with an ExpressionType script;
+				// another shape throws here.
 				ExpressionType exp = (((this.Item as Task).Item as TaskScript)).Script as ExpressionType;
 
 				exp.WriteXml(taskScript);
 				
 				task.AppendChild(taskScript);
-				me.AppendChild(task);
+				}
 			}
 			else if(Item is Aspose.Workflow.Xpdl.Elements.Subflow)
 			{

@@ -405,7 +405,7 @@ namespace Aspose.Workflow.Xpdl.Elements
         }
 
         [XmlElement("Deadline", typeof (DeadLine))]
-        public DeadLine[] DeadLines
+        public virtual DeadLine[] DeadLines
         {
             get { return (DeadLine[]) GetFieldValue("deadLines_"); }
             set { SetFieldValue("deadLines_", value); }

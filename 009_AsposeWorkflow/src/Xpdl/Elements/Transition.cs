@@ -321,6 +321,28 @@ namespace Aspose.Workflow.Xpdl.Elements
 		} 
 
 		/// <summary>
+		/// The 2.1 reader and writer go through XmlSerializer here, as TypeDeclaration does,
+		/// because the condition is not an element of this model.
+		/// </summary>
+		public override void ReadXml(XmlNode currentElement)
+		{
+			Transition read = (Transition)ReadSerialized(currentElement, typeof(Transition));
+			Id = read.Id;
+			Name = read.Name;
+			From = read.From;
+			To = read.To;
+			ConditionType = read.ConditionType;
+			Expression = read.Expression;
+			Description = read.Description;
+			ExtendedAttributes = read.ExtendedAttributes;
+		}
+
+		public override void WriteXml(XmlNode parent)
+		{
+			WriteSerialized(parent, this);
+		}
+
+		/// <summary>
 		/// Normalize the xpdl data. Replace the id reference by object reference.
 		/// </summary>
 		public override void Normalize()

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -129,8 +128,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 		/// </summary>
 		public override void ReadXml(XmlNode currentElement)
 		{
-			string text = currentElement.OuterXml.Replace(" xmlns=\"http://www.wfmc.org/2008/XPDL2.1\"", "");
-			TypeDeclaration read = (TypeDeclaration)new XmlSerializer(GetType()).Deserialize(new StringReader(text));
+			TypeDeclaration read = (TypeDeclaration)ReadSerialized(currentElement, GetType());
 			Id = read.Id;
 			Name = read.Name;
 			Description = read.Description;
@@ -140,14 +138,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 
 		public override void WriteXml(XmlNode parent)
 		{
-			XmlDocument serialized = new XmlDocument();
-			using (XmlWriter writer = serialized.CreateNavigator().AppendChild())
-			{
-				XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
-				namespaces.Add("", "");
-				new XmlSerializer(GetType()).Serialize(writer, this, namespaces);
-			}
-			parent.AppendChild(parent.OwnerDocument.ImportNode(serialized.DocumentElement, true));
+			WriteSerialized(parent, this);
 		}
 
 		public override void ResetParent( IParent parent )

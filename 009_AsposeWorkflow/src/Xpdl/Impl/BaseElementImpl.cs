@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.IO;
 using System.Reflection;
 using System.Xml.Serialization;
 using System.ComponentModel;
@@ -642,6 +643,31 @@ namespace Aspose.Workflow.Xpdl.Impl
 			prop.SetValue(this, value, null);
 		}
 
+
+		/// <summary>
+		/// Appends the value as XmlSerializer writes it, for a part that the reflective writer
+		/// below can't write.
+		/// </summary>
+		protected static void WriteSerialized(XmlNode parent, object value)
+		{
+			XmlDocument serialized = new XmlDocument();
+			using (XmlWriter writer = serialized.CreateNavigator().AppendChild())
+			{
+				XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
+				namespaces.Add("", "");
+				new XmlSerializer(value.GetType()).Serialize(writer, value, namespaces);
+			}
+			parent.AppendChild(parent.OwnerDocument.ImportNode(serialized.DocumentElement, true));
+		}
+
+		/// <summary>
+		/// Reads a part written by WriteSerialized, or the same part of an XPDL 2.1 file.
+		/// </summary>
+		protected static object ReadSerialized(XmlNode node, Type type)
+		{
+			string text = node.OuterXml.Replace(" xmlns=\"http://www.wfmc.org/2008/XPDL2.1\"", "");
+			return new XmlSerializer(type).Deserialize(new StringReader(text));
+		}
 
 		/// <summary>
 		/// Writes all properties of the element to the specified XmlNode.
