@@ -18,11 +18,6 @@ namespace SilverlightGraph.Presentation.Connectors
             _transition = transition;
         }
 
-        public override string EntityId
-        {
-            get { return _transition.Id; }
-        }
-
         public override IBaseElement XpdlElement
         {
             get { return _transition; }

@@ -45,7 +45,7 @@ namespace SilverlightGraph.Presentation.States
             get { return _element; }
         }
 
-        public virtual LinkPoints LinkPoints
+        public LinkPoints LinkPoints
         {
             get { return new LinkPoints(Bounds); }
         }
@@ -55,12 +55,12 @@ namespace SilverlightGraph.Presentation.States
             get { return _connectors.ToArray(); }
         }
 
-        public virtual void AddConnector(BoundConnector connector)
+        public void AddConnector(BoundConnector connector)
         {
             _connectors.Add(connector);
         }
 
-        public virtual void RemoveConnector(BoundConnector connector)
+        public void RemoveConnector(BoundConnector connector)
         {
             _connectors.Remove(connector);
         }

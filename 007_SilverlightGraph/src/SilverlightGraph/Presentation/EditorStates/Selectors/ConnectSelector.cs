@@ -28,11 +28,6 @@ namespace SilverlightGraph.Presentation.EditorStates.Selectors
             get { return _subject; }
         }
 
-        public override string EntityId
-        {
-            get { return _subject.EntityId; }
-        }
-
         public override IBaseElement XpdlElement
         {
             get { return _subject.XpdlElement; }

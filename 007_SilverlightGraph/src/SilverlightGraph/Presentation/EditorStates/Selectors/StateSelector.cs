@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using Aspose.Workflow.Xpdl;
 using SilverlightGraph.Presentation.Connectors;
 using SilverlightGraph.Presentation.States;
 
@@ -35,29 +34,9 @@ namespace SilverlightGraph.Presentation.EditorStates.Selectors
             get { return _subject.Bounds; }
         }
 
-        public override string EntityId
-        {
-            get { return _subject.EntityId; }
-        }
-
-        public override LinkPoints LinkPoints
-        {
-            get { return _subject.LinkPoints; }
-        }
-
         public override BoundConnector[] Connectors
         {
             get { return _subject.Connectors; }
-        }
-
-        public override void AddConnector(BoundConnector connector)
-        {
-            _subject.AddConnector(connector);
-        }
-
-        public override void RemoveConnector(BoundConnector connector)
-        {
-            _subject.RemoveConnector(connector);
         }
 
         public override void Draw()
