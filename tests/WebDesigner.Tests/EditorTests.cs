@@ -166,6 +166,23 @@ namespace WebDesigner.Tests
         }
 
         [Fact]
+        public void AClickLoadsTheClickedParameterFromTheParametersBeingEdited()
+        {
+            var b = Open("OrderPackage");
+            b.Node("SendMail");
+            b.Click("btnFpAdd", "fParameter_txtId", "Extra");
+            b.Change("lstParams", "Application$SendMail$Subject");
+            b.Change("lstParams", "Application$SendMail$To");
+            Assert.Equal("To", b.Value("fParameter_txtId"));
+            b.Change("lstParams", "Application$SendMail$Extra");
+            Assert.Equal("Extra", b.Value("fParameter_txtId"));
+            b.Click("btnFpRemove");
+            b.Click("braveVik_btnUpdate");
+            var stored = Stored(b, "HandleOrder");
+            Assert.Equal(new[] { "To", "Subject", "Sent" }, Regex.Matches(stored, "<FormalParameter Id=\"(\\w+)\"").Cast<Match>().Select(m => m.Groups[1].Value));
+        }
+
+        [Fact]
         public void TwoParametersAddedAndOneRemovedAreStoredWithANewApplication()
         {
             foreach (var s in Seeds)

@@ -40,7 +40,9 @@ namespace MiriDor.Editor
         protected override void OnLoad(System.EventArgs e)
         {
             base.OnLoad(e);
-            // Rebuilds the parameter list from session on every load so it survives postbacks.
+            // Rebuilds the parameter list from session on every load so it survives postbacks;
+            // the posted selection is applied after this, so a click on any entry, the first
+            // included, raises SelectedIndexChanged.
             List<FormalParameter> list = this.CurrentParameters;
 
             this.lstParams.Items.Clear();
@@ -49,16 +51,13 @@ namespace MiriDor.Editor
                 System.Web.UI.WebControls.ListItem item = CreateItemParameter(parameter);
                 this.lstParams.Items.Add(item);
             }
-
-            if (this.lstParams.Items.Count > 0)
-                this.lstParams.SelectedValue = GetFirstParameterIdInList(list);
         }
 
         private string GetFirstParameterIdInList(List<FormalParameter> parameters)
         {
             WfmcApplication app = (WfmcApplication)this.GetCollectionElement(this.CurrentPackage, this.collectionName_);
             // List values carry the application id when one exists, e.g. app "A1", param "p1"
-            // gives "Application$A1$p1"; LoadParamData tells the two forms apart by the '$'.
+            // gives "Application$A1$p1"; LoadParamData takes the parameter id after the last '$'.
             return app != null
                        ? string.Format("Application${0}${1}", app.Id, parameters[0].Id)
                        : parameters[0].Id;
@@ -391,21 +390,15 @@ namespace MiriDor.Editor
 
         private void LoadParamData(string paramId)
         {
-            // Ids with '$' refer to a stored application parameter loaded by name; plain ids come
-            // from the session list.
-            if (paramId.Contains("$"))
-            {
-                this.fParameter.SetCollectionName(paramId);
-                fParameter.LoadData();
-                
-            }
-            else
-            {
-                List<FormalParameter> list = this.CurrentParameters;
-                FormalParameter parameter =
-                    list.Find(delegate(FormalParameter p) { return p.Id == paramId; });
-                this.fParameter.SetEditedValue(parameter);
-            }
+            // The parameter comes from the session list, which holds the parameters being edited;
+            // a list value with '$' ends with the parameter id.
+            string id = paramId.Substring(paramId.LastIndexOf('$') + 1);
+            List<FormalParameter> list = this.CurrentParameters;
+            FormalParameter parameter =
+                list.Find(delegate(FormalParameter p) { return p.Id == id; });
+            this.fParameter.SetEditedValue(parameter);
+            // The form now shows this parameter; selecting it again keeps what is typed.
+            this.Session["lastParamID"] = paramId;
         }
     }
 }
