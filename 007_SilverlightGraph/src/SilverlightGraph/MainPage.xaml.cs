@@ -52,13 +52,14 @@ namespace SilverlightGraph
 
         /// <summary>
         /// The package goes as raw XPDL text, which is what the page reads from PackageContent.
+        /// WebUtility encodes it at any length, where Uri.EscapeDataString stops at 65,520 characters.
         /// </summary>
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
             string xpdl = Encoding.UTF8.GetString(_packageFactory.TransformPackageToBytes(_mediator.ProcessFactory.Package));
             var client = new WebClient();
             client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-            client.UploadStringAsync(HtmlPage.Document.DocumentUri, "POST", "PackageContent=" + Uri.EscapeDataString(xpdl));
+            client.UploadStringAsync(HtmlPage.Document.DocumentUri, "POST", "PackageContent=" + WebUtility.UrlEncode(xpdl));
         }
     }
 }

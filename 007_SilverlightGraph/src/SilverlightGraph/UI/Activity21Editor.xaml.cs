@@ -255,9 +255,10 @@ namespace SilverlightGraph.UI
 										   };
 				var list = appparams.ToArray();
 				// Stored actual parameters are matched to formal parameters by position. Entry i
-				// fills row i, so the i-th actual parameter belongs to the i-th formal one.
+				// fills row i, so the i-th actual parameter belongs to the i-th formal one; those
+				// beyond the last row are left out.
 				if(_tapp!=null && _tapp.ActualParameters!=null)
-				 for(int i=0;i<_tapp.ActualParameters.Length;i++)
+				 for(int i=0;i<_tapp.ActualParameters.Length && i<list.Length;i++)
 				 {
 					 list[i].SelectedField = _tapp.ActualParameters[i].DataField;
 				 }
@@ -276,7 +277,8 @@ namespace SilverlightGraph.UI
 			{
 				_tapp.Id = ((WfmcApplication)cmbApps.SelectedItem).Id;
 				_tapp.Description = txtAppDesc.Text;
-				var aparams = (AppParameter[])gridParams.ItemsSource;
+				// An application without formal parameters leaves the grid empty.
+				var aparams = (AppParameter[])gridParams.ItemsSource ?? new AppParameter[0];
 				// Grid rows become actual parameters in the same order, which keeps the positional
 				// match that FillParams relies on.
 				var actualparams = from p in aparams

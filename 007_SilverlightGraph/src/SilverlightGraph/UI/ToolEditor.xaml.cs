@@ -59,7 +59,10 @@ namespace SilverlightGraph.UI
 
         public void SaveUnbindedData()
         {
-            _toolAgent.Application = (WfmcApplication)cmbApps.SelectedItem;
+            var app = (WfmcApplication)cmbApps.SelectedItem;
+            _toolAgent.Application = app;
+            // Normalize resolves the application again from its id, so the id goes with it.
+            _toolAgent.Id = app == null ? null : app.Id;
             _toolAgent.ToolAgentType = (ToolAgentTypeEnum)Enum.Parse(typeof(ToolAgentTypeEnum), (string)cmbType.SelectedItem, true);
             var rows = (AppParameter[])gridParams.ItemsSource;
             _toolAgent.ActualParameters = rows == null ? null : rows.Select(p => new ActualParameter { DataField = p.SelectedField }).ToArray();
