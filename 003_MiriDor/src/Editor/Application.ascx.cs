@@ -382,7 +382,6 @@ namespace MiriDor.Editor
             // Skips reloading when the same parameter is reselected, keeping unsaved editor input.
             if (this.Session["lastParamID"] == null || (string) Session["lastParamID"] != paramId)
             {
-                Session["lastParamID"] = paramId;
                 this.LoadParamData(paramId);
             }
 
