@@ -23,7 +23,7 @@ public class OracleProviderTests
     [InlineData(Client, DbType.String, 4000, "VarChar")]
     [InlineData(Client, DbType.String, 4001, "LongVarChar")]
     [InlineData(Client, DbType.Decimal, 0, "Number")]
-    [InlineData(Client, DbType.Int64, 0, "Double")]
+    [InlineData(Client, DbType.Int64, 0, "Number")]
     [InlineData(Client, DbType.DateTime, 0, "DateTime")]
     [InlineData(DataAccess, DbType.Binary, 0, "Blob")]
     [InlineData(DataAccess, DbType.Boolean, 0, "Byte")]
@@ -103,12 +103,12 @@ public class OracleProviderTests
     [Theory]
     [InlineData(Client)]
     [InlineData(DataAccess)]
-    public void LobValueWithoutServerIsTriedTwiceAndIsNull(string provider)
+    public void LobValueWithoutServerIsTriedTwiceThenFails(string provider)
     {
         DatabaseResourceAllocator allocator = WorkflowEngine.Program.CreateAllocator(provider);
         UnboundTransaction transaction = new UnboundTransaction();
 
-        Assert.Null(allocator.CreateLobParameterValue(transaction, new byte[] { 1, 2, 3 }));
+        Assert.Throws<System.InvalidOperationException>(() => allocator.CreateLobParameterValue(transaction, new byte[] { 1, 2, 3 }));
 
         Assert.Equal(2, transaction.Refreshed.Count);
         IDbCommand command = transaction.Refreshed[1];

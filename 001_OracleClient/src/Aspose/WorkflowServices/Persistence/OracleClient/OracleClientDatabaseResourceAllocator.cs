@@ -101,8 +101,8 @@ namespace Aspose.WorkflowServices.Persistence.OracleClient
                         oracleParameter.OracleType = OracleNames.OracleType.Number;
                         break;
 					case DbType.Int64:
-                        // Int64 is bound as Double here, while NewDbParameter binds it as Number.
-                        oracleParameter.OracleType = OracleNames.OracleType.Double;
+                        // Int64 is bound as Number, as NewDbParameter binds it.
+                        oracleParameter.OracleType = OracleNames.OracleType.Number;
                         break;
 					default:
 						base.SetParameterType(parameter, type);
@@ -166,6 +166,7 @@ namespace Aspose.WorkflowServices.Persistence.OracleClient
                 catch
                 {
                     times++;
+                    if (times == 3) throw;
                 }
             } while (times < 3);
 

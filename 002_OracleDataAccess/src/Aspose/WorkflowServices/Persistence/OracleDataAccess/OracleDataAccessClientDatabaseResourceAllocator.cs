@@ -173,7 +173,7 @@ namespace Aspose.WorkflowServices.Persistence.OracleDataAccess
 			int iteration								= 1;
 			OracleBlob lobLocalVar						= null;
 			// Tries at most twice: a failure bumps iteration from 1 to 2 and retries, a second
-			// failure ends the loop, and success jumps straight to 3.
+			// failure is thrown on, and success jumps straight to 3.
 			do
 			{
 				try
@@ -192,10 +192,10 @@ namespace Aspose.WorkflowServices.Persistence.OracleDataAccess
 				catch
 				{
 					iteration++;
+					if (3 == iteration) throw;
 				}
 			}
 			while (3 > iteration);
-			// Null if both attempts failed, because the exception itself is swallowed.
 			return lobLocalVar;
 		}
 
