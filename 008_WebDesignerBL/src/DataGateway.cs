@@ -83,6 +83,7 @@ namespace WebDesignerBL {
 						Cn.Close();
 					} catch (Exception ex) {
 						string err = ex.Message;
+						throw;
 					}
 				}
 			}

@@ -112,6 +112,15 @@ public class DataControllerTests
     }
 
     [Fact]
+    public void UpdateFailsWhenTheDatabaseIsGone()
+    {
+        Package package;
+        using (new StandIn())
+            package = dc.GetPackageById("OrderPackage");
+        Assert.Throws<SqlException>(() => dc.UpdatePackageById(package));
+    }
+
+    [Fact]
     public void GivesThePackageAsBase64Xpdl()
     {
         using (new StandIn())
