@@ -182,22 +182,21 @@ namespace Aspose.Workflow.Xpdl21
         {
             get
             {
-                // Returns an empty ExpressionType unless the item is a Task. A Task here must hold
-                // a TaskScript or the cast throws.
-                if (this.Implementation.Item is Task)
+                // Returns an empty ExpressionType unless the item is a Task holding a TaskScript.
+                if (this.Implementation != null && this.Implementation.Item is Task && ((Task) this.Implementation.Item).Item is TaskScript)
                     return ((TaskScript) ((Task) this.Implementation.Item).Item).Script;
                 else return new ExpressionType();
             }
             set
             {
-                // Implementation must already be set, otherwise the last line throws
-                // NullReferenceException. The whole item is replaced by a new Task, dropping any
-                // earlier task or subflow.
+                // With no Implementation yet, one is made and stored as ImpItem does. The whole
+                // item is replaced by a new Task, dropping any earlier task or subflow.
                 var task = new Task();
                 var s = new TaskScript();
                 ExpressionType ex = value;
                 s.Script = ex;
                 task.Item = s;
+                if (this.Implementation == null) Item = this.Implementation = new Implementation();
                 this.Implementation.Item = task;
             }
         }
@@ -223,7 +222,7 @@ namespace Aspose.Workflow.Xpdl21
         protected override void ReadAttribute(string value, PropertyInfo prop)
         {
             if ((prop.Name == "StartMode") || (prop.Name == "FinishMode"))
-                prop.SetValue(this, Enum.Parse(typeof (StartModeEnum), value, true), null);
+                prop.SetValue(this, Enum.Parse(prop.PropertyType, value, true), null);
             else if (prop.Name == "StartActivity")
                 prop.SetValue(this, Convert.ToBoolean(value), null);
             else
