@@ -275,7 +275,9 @@ namespace SilverlightGraph.UI
 			// Item is left as it was.
 			if (rbApplication.IsChecked==true && _tapp != null)
 			{
-				_tapp.Id = ((WfmcApplication)cmbApps.SelectedItem).Id;
+				// With no application chosen, the stored id stays.
+				if (cmbApps.SelectedItem != null)
+					_tapp.Id = ((WfmcApplication)cmbApps.SelectedItem).Id;
 				_tapp.Description = txtAppDesc.Text;
 				// An application without formal parameters leaves the grid empty.
 				var aparams = (AppParameter[])gridParams.ItemsSource ?? new AppParameter[0];

@@ -45,8 +45,10 @@ namespace SilverlightGraph.Utils
 
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
     {
-      if (_loopStandard != null)
-        _loopStandard.LoopMaximum = System.Convert.ToInt32(value);
+      int max;
+      // Text that is not a whole number, an empty box included, leaves the maximum as it was.
+      if (_loopStandard != null && int.TryParse(System.Convert.ToString(value), out max))
+        _loopStandard.LoopMaximum = max;
       return _loopStandard;
     }
   }
