@@ -37,7 +37,8 @@ namespace MiriDor.Editor
 
         /// <summary>
         /// Rebuilds the parameter list box from the session copy on every load, so items added or
-        /// removed in earlier postbacks stay visible.
+        /// removed in earlier postbacks stay visible; the posted selection is applied after this,
+        /// so a click on any entry, the first included, raises SelectedIndexChanged.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
@@ -49,12 +50,6 @@ namespace MiriDor.Editor
             {
                 var item = CreateItemParameter(parameter);
                 lstParams.Items.Add(item);
-            }
-            if (lstParams.Items.Count > 0)
-            {
-                // Selects the first parameter, using the same value format CreateItemParameter
-                // gives the list items, or the selection would not match any item.
-                lstParams.SelectedValue = GetFirstParameterIdInList(collection);
             }
         }
 
@@ -389,24 +384,19 @@ namespace MiriDor.Editor
             // the parameter editor.
             if (Session["lastParamID"] != null && ((string) Session["lastParamID"] == id))
                 return;
-            Session["lastParamID"] = id;
             LoadParamData(id);
         }
 
         private void LoadParamData(string paramId)
         {
-            // A value with "$" names a parameter of a stored application, so the editor loads it
-            // from the package; a bare id is taken from the session list.
-            if (paramId.Contains("$"))
-            {
-                fParameter.SetCollectionName(paramId);
-                fParameter.LoadData();
-                return;
-            }
-
+            // The parameter comes from the session list, which holds the parameters being edited;
+            // a value with "$" ends with the parameter id.
+            string id = paramId.Substring(paramId.LastIndexOf('$') + 1);
             var collection = CurrentParameters;
-            var parameter = collection.Find(p => p.Id == paramId);
+            var parameter = collection.Find(p => p.Id == id);
             fParameter.SetEditedValue(parameter);
+            // The form now shows this parameter; selecting it again keeps what is typed.
+            Session["lastParamID"] = paramId;
         }
     }
 }
