@@ -107,8 +107,7 @@ namespace MiriDor.Editor
         }
 
         /// <summary>
-        /// Looks up the application by id in the package first, then in the first process only;
-        /// other processes are not searched.
+        /// Looks up the application by id in the package first, then in each process in turn.
         /// </summary>
         private static WfmcApplication GetApplication(Aspose.Workflow.Xpdl.Elements.Package package,string name)
         {
@@ -128,9 +127,9 @@ namespace MiriDor.Editor
                         break;
                     }
                 }
-                if (_application == null && package.WorkflowProcesses != null && package.WorkflowProcesses.Count > 0)
+                for (int i = 0; _application == null && package.WorkflowProcesses != null && i < package.WorkflowProcesses.Count; i++)
                 {
-                    applicationEnumerator = package.WorkflowProcesses[0].Applications.GetEnumerator();
+                    applicationEnumerator = package.WorkflowProcesses[i].Applications.GetEnumerator();
                     while (applicationEnumerator.MoveNext())
                     {
                         if (applicationEnumerator.Current.Id == applicationName)
@@ -156,8 +155,9 @@ namespace MiriDor.Editor
                 Add();
                 return;
             }
-            // Unlike GetEditedValue, an empty index box throws here instead of being skipped.
-            tmpParameter.Index = Convert.ToInt32(txtIndex.Text);
+            // As in GetEditedValue, an empty index box leaves Index as it is.
+            if (!String.IsNullOrEmpty(txtIndex.Text))
+                tmpParameter.Index = Convert.ToInt32(txtIndex.Text);
             tmpParameter.Id = txtId.Text;
             tmpParameter.Mode = (ParameterModeEnum)Enum.Parse(typeof(ParameterModeEnum), rblMode.SelectedValue);
             tmpParameter.DataType = mnEditor.DataType;
@@ -193,10 +193,12 @@ namespace MiriDor.Editor
             Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
             WfmcApplication _application = GetApplication(package, collectionName_);
             FormalParameter tmpParameter = DataController.Instance.XpdlFactory.CreateFormalParameter();
-            // Mode isn't set here, so a new parameter keeps the factory default whatever the radio
-            // list shows.
-            tmpParameter.Index = Convert.ToInt32(txtIndex.Text);
+            // With no mode chosen, or an empty index box, the factory default is kept.
+            if (!String.IsNullOrEmpty(txtIndex.Text))
+                tmpParameter.Index = Convert.ToInt32(txtIndex.Text);
             tmpParameter.Id = txtId.Text;
+            if (!String.IsNullOrEmpty(rblMode.SelectedValue))
+                tmpParameter.Mode = (ParameterModeEnum)Enum.Parse(typeof(ParameterModeEnum), rblMode.SelectedValue);
             tmpParameter.DataType = mnEditor.DataType;
             SetAdditionalFields(tmpParameter);
 
