@@ -54,7 +54,6 @@ namespace MiriDor.Editor
                 var attrs = ext.ExtendedAttributes[0];
                 attrs.Name = txtName.Text;
                 attrs.Value = txtValue.Text;
-                ext.ExtendedAttributes.Add(attrs);
             }
             SaveData(package);
         }
@@ -85,16 +84,16 @@ namespace MiriDor.Editor
         }
 
         /// <summary>
-        /// Uses the name argument. It must have exactly two segments, the second being the package
-        /// reference, e.g. "ExternalPackage$lib.xpdl" matches reference "lib.xpdl".
+        /// Uses the name argument. It must have exactly three segments, the third being the package
+        /// reference, e.g. "Package$ExternalPackage$lib.xpdl" matches reference "lib.xpdl".
         /// </summary>
         public override object GetCollectionElement(Package package, string name)
         {
             Aspose.Workflow.Xpdl.Elements.ExternalPackage extPackage = null;
             string[] p = name.Split(new[] {'$'});
-            if (p.Length == 2)
+            if (p.Length == 3)
             {
-                string extRef = p[1];
+                string extRef = p[2];
                 var iter = package.ExternalPackages.GetEnumerator();
                 while (iter.MoveNext())
                 {
