@@ -41,12 +41,17 @@ namespace MiriDor.Editor
         }
 
         /// <summary>
-        /// Expects an existing entry; if the lookup gives null this throws on the next line.
+        /// An entry that cannot be found is added instead of updated.
         /// </summary>
         public override void Save()
         {
             Package package = CurrentPackage;
             Aspose.Workflow.Xpdl.Elements.ExternalPackage ext = (Aspose.Workflow.Xpdl.Elements.ExternalPackage)GetCollectionElement(package, collectionName_);
+            if (ext == null)
+            {
+                Add();
+                return;
+            }
             ext.Reference = txtRef.Text;
             // The attribute is only written back when there is exactly one.
             if (ext.ExtendedAttributes.Count == 1)
