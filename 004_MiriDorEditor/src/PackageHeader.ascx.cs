@@ -60,12 +60,12 @@ namespace MiriDor.Editor
             header as Aspose.Workflow.Xpdl21.PackageHeader;
             if (packageHeader21 != null)
             {
-                // Modified is stamped once with today's short date in server culture and then
-                // kept; txtModidied edits are never written back.
+                // A date typed in txtModidied is kept; an empty or unchanged box is stamped with
+                // today's short date in server culture.
                 packageHeader21.Modified =
-                    String.IsNullOrEmpty(packageHeader21.Modified)
+                    String.IsNullOrEmpty(txtModidied.Text) || txtModidied.Text == packageHeader21.Modified
                         ? DateTime.Now.ToShortDateString()
-                        : packageHeader21.Modified;
+                        : txtModidied.Text;
             }
             SaveData(package);
         }
