@@ -19,13 +19,12 @@ namespace MiriDor.Editor
         }
 
         /// <summary>
-        /// Reads the package-level redefinable header, not the process's own, so this shares data
-        /// with the RedefinableHeader control.
+        /// Reads the process's own redefinable header, the first process's as in ProcessHeader.
         /// </summary>
         public override void LoadData()
         {
             Package package = CurrentPackage;
-            RedefinableHeader redefinableHeader = package.RedefinableHeader;
+            Aspose.Workflow.Xpdl.Elements.RedefinableHeader redefinableHeader = package.WorkflowProcesses[0].RedefinableHeader;
             txtAuthor.Text = redefinableHeader.Author;
             txtCodepage.Text = redefinableHeader.Codepage;
             txtVersion.Text = redefinableHeader.Version;
@@ -37,7 +36,7 @@ namespace MiriDor.Editor
         public override void Save()
         {
             Package package = CurrentPackage;
-            RedefinableHeader redefinableHeader = package.RedefinableHeader;
+            Aspose.Workflow.Xpdl.Elements.RedefinableHeader redefinableHeader = package.WorkflowProcesses[0].RedefinableHeader;
             redefinableHeader.Author = txtAuthor.Text;
             redefinableHeader.Codepage = txtCodepage.Text;
             redefinableHeader.Version = txtVersion.Text;

@@ -33,8 +33,7 @@ namespace MiriDor.Editor
         }
 
         /// <summary>
-        /// Writes the same package header as ProcessRedefinableHeader; the last control to save
-        /// wins.
+        /// Writes the package's header; ProcessRedefinableHeader writes the process's own.
         /// </summary>
         public override void Save()
         {
