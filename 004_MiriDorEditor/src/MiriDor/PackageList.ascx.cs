@@ -40,8 +40,10 @@ namespace MiriDor
 
             cmbIDs.DataBind();
 
-            // Always selects the first package; with no IDs returned, setting SelectedIndex to 0
-            // throws ArgumentOutOfRangeException.
+            // Selects the first package; with no IDs returned there is none to select.
+            if (!this.IsPopulated)
+                return;
+
             cmbIDs.SelectedIndex = 0;
 
             _dataController.SetCurrentPackageId(cmbIDs.SelectedItem.Value);
