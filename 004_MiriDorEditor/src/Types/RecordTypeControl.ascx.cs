@@ -83,8 +83,8 @@ namespace MiriDor.Editor.Types
                             item.Selected = true;
 
                             // Checked only on a match, so the inner loop stops once this text's
-                            // count is used up.
-                            if (--counter[dataType.ToString()] == 0)
+                            // count is used up, and at once on a later pass for the same text.
+                            if (--counter[dataType.ToString()] <= 0)
                             {
                                 break;
                             }
