@@ -20,6 +20,7 @@ namespace MiriDor.Editor.Types
             // The controller is created on each load, so it is null during Init and earlier
             // stages.
             _buildController = new BuildTypesController(Session);
+            base.OnLoad(e);
         }
 
         /// <summary>
