@@ -102,7 +102,7 @@ namespace MiriDor.Editor
 
         /// <summary>
         /// A single segment or a first segment of "Package" means package level; anything else
-        /// reads the applications of the first workflow process only.
+        /// reads the applications of the process whose id is the first segment.
         /// </summary>
         protected WfmcApplications.ApplicationEnumerator GetEnumerator(string[] p)
         {
@@ -112,7 +112,7 @@ namespace MiriDor.Editor
             }
             else
             {
-                return CurrentPackage.WorkflowProcesses[0].Applications.GetEnumerator();
+                return GetProcess(p[0]).Applications.GetEnumerator();
             }
         }
 
@@ -125,8 +125,20 @@ namespace MiriDor.Editor
             }
             else
             {
-                return CurrentPackage.WorkflowProcesses[0].Applications;
+                return GetProcess(p[0]).Applications;
             }
+        }
+
+        private Aspose.Workflow.Xpdl.Elements.Process GetProcess(string id)
+        {
+            foreach (Aspose.Workflow.Xpdl.Elements.Process process in CurrentPackage.WorkflowProcesses)
+            {
+                if (process.Id == id)
+                {
+                    return process;
+                }
+            }
+            return null;
         }
 
 

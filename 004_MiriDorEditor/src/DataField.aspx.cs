@@ -42,7 +42,7 @@ namespace MiriDor.Editor
 
         /// <summary>
         /// A single segment or a "Package" first segment reads package-level fields; otherwise the
-        /// fields of the first workflow process only.
+        /// fields of the process whose id is the first segment.
         /// </summary>
         protected Aspose.Workflow.Xpdl.Elements.DataFields.DataFieldEnumerator GetEnumerator()
         {
@@ -53,7 +53,7 @@ namespace MiriDor.Editor
             }
             else
             {
-                return CurrentPackage.WorkflowProcesses[0].DataFields.GetEnumerator();
+                return GetProcess(p[0]).DataFields.GetEnumerator();
             }
         }
 
@@ -148,8 +148,20 @@ namespace MiriDor.Editor
             }
             else
             {
-                return CurrentPackage.WorkflowProcesses[0].DataFields;
+                return GetProcess(p[0]).DataFields;
             }
+        }
+
+        private Aspose.Workflow.Xpdl.Elements.Process GetProcess(string id)
+        {
+            foreach (Aspose.Workflow.Xpdl.Elements.Process process in CurrentPackage.WorkflowProcesses)
+            {
+                if (process.Id == id)
+                {
+                    return process;
+                }
+            }
+            return null;
         }
     }
 }
