@@ -20,7 +20,7 @@ namespace MiriDor.Editor
         }
 
         /// <summary>
-        /// Expects collectionName_ with three ':'-separated parts, the third being the namespace
+        /// Expects collectionName_ with three '$'-separated parts, the third being the namespace
         /// name; other shapes give null.
         /// </summary>
         public override object GetCollectionElement(Aspose.Workflow.Xpdl.Elements.Package package, string name)
@@ -29,7 +29,7 @@ namespace MiriDor.Editor
             Aspose.Workflow.Xpdl.Elements.Namespaces.NamespaceEnumerator nsEnumerator = namespaces.GetEnumerator();
             Aspose.Workflow.Xpdl.Elements.Namespace currNamespace = null;
 
-            string[] path = collectionName_.Split(':');
+            string[] path = collectionName_.Split('$');
 
             if (path.Length == 3)
             {
