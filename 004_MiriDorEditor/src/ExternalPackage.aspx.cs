@@ -41,12 +41,17 @@ namespace MiriDor.Editor
         }
 
         /// <summary>
-        /// Expects an existing entry; if the lookup gives null this throws on the next line.
+        /// An entry that cannot be found is added instead of updated.
         /// </summary>
         public override void Save()
         {
             Package package = CurrentPackage;
             Aspose.Workflow.Xpdl.Elements.ExternalPackage ext = (Aspose.Workflow.Xpdl.Elements.ExternalPackage)GetCollectionElement(package, collectionName_);
+            if (ext == null)
+            {
+                Add();
+                return;
+            }
             ext.Reference = txtRef.Text;
             // The attribute is only written back when there is exactly one.
             if (ext.ExtendedAttributes.Count == 1)
@@ -54,7 +59,6 @@ namespace MiriDor.Editor
                 var attrs = ext.ExtendedAttributes[0];
                 attrs.Name = txtName.Text;
                 attrs.Value = txtValue.Text;
-                ext.ExtendedAttributes.Add(attrs);
             }
             SaveData(package);
         }
@@ -85,16 +89,16 @@ namespace MiriDor.Editor
         }
 
         /// <summary>
-        /// Uses the name argument. It must have exactly two segments, the second being the package
-        /// reference, e.g. "ExternalPackage$lib.xpdl" matches reference "lib.xpdl".
+        /// Uses the name argument. It must have exactly three segments, the third being the package
+        /// reference, e.g. "Package$ExternalPackage$lib.xpdl" matches reference "lib.xpdl".
         /// </summary>
         public override object GetCollectionElement(Package package, string name)
         {
             Aspose.Workflow.Xpdl.Elements.ExternalPackage extPackage = null;
             string[] p = name.Split(new[] {'$'});
-            if (p.Length == 2)
+            if (p.Length == 3)
             {
-                string extRef = p[1];
+                string extRef = p[2];
                 var iter = package.ExternalPackages.GetEnumerator();
                 while (iter.MoveNext())
                 {
