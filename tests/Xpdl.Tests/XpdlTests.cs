@@ -10,7 +10,9 @@ using System.Xml.Serialization;
 using Aspose.Workflow.Xpdl;
 using Aspose.Workflow.Xpdl.Elements;
 using Aspose.Workflow.Xpdl.Property.Converters;
+using Aspose.Workflow.Xpdl.Property.Converters21;
 using Aspose.Workflow.Xpdl.Property.Editors;
+using Aspose.Workflow.Xpdl.Property.Editors21;
 using Xunit;
 using X21 = Aspose.Workflow.Xpdl21;
 
@@ -76,12 +78,18 @@ public class XpdlTests
     }
 
     [Fact]
-    public void ScriptGrammar_BlankGivesTheDefault()
+    public void Script_BlankGrammarGivesTheDefault_And21TypeIsReadBack()
     {
         Script script = new Script();
         script.Grammar = "http://example.org/js";
         script.Grammar = "  ";
         Assert.Equal("http://www.microsoft.com", script.Grammar);
+
+        XmlDocument written = new XmlDocument();
+        new X21.Script { Type = ScriptTypeEnum.JS }.WriteXml(written);
+        X21.Script read = new X21.Script();
+        read.ReadXml(written.DocumentElement);
+        Assert.Equal(ScriptTypeEnum.JS, read.Type);
     }
 
     [Fact]
@@ -91,7 +99,7 @@ public class XpdlTests
         source.Load(DataFile("Package21.xpdl"));
         X21.Package package = Read21(source);
         string before = Describe(package);
-        Assert.Equal("Hiring|Hiring|Grade:Junior/Senior|Recruiter:ROLE|Mailer:ToINBasicType-STRING|Salary:BasicType-FLOAT:1000,Level:DeclaredType-Grade(EnumerationType):|Hire|Interview:Recruiter:Offer,Offer::Welcome,Welcome::", before);
+        Assert.Equal("Hiring|Hiring|Échelon:Junior/Senior|Recruiter:ROLE|Mailer:ToINBasicType-STRING|Salary:BasicType-FLOAT:1000,Level:DeclaredType-Échelon(EnumerationType):|Hire|Interview:Recruiter:Offer,Offer::Welcome,Welcome::", before);
 
         XmlDocument written = Write21(package);
         X21.Package again = Read21(written);
@@ -99,6 +107,8 @@ public class XpdlTests
         Assert.Equal(before, Describe(again));
         Assert.Equal(written.OuterXml, Write21(again).OuterXml);
         Assert.IsType<No>(((X21.Activity)again.WorkflowProcesses[0].Activities[0]).ImpItem.Item);
+        Activity welcome = again.WorkflowProcesses[0].Activities[2];
+        Assert.Equal("Subflow|Induction|SYNCHR|Salary", welcome.ActivityType + "|" + welcome.Subflow.Id + "|" + welcome.Subflow.Execution + "|" + welcome.Subflow.ActualParameters.Single().DataField.Id);
     }
 
     [Fact]
@@ -133,6 +143,10 @@ public class XpdlTests
         Assert.Equal("same", editor.EditValue(null, null, "same"));
         EditorManager.SetDelegateEditor(typeof(PerformerEditor), (context, provider, value) => "picked:" + value);
         Assert.Equal("picked:Clerk", editor.EditValue(null, null, "Clerk"));
+
+        PropertyDescriptor assignments = TypeDescriptor.GetProperties(new X21.Activity())["Assignments"];
+        Assert.IsType<AssignmentsConverter>(assignments.Converter);
+        Assert.IsType<AssignmentsEditor>(assignments.GetEditor(typeof(UITypeEditor)));
     }
 
     // What the diagram client does to a process: a split with two transitions out, saved and read

@@ -26,8 +26,8 @@ namespace Aspose.Workflow.Xpdl21
         protected Implementation implementation_;
 
         [Aspose.Workflow.Xpdl.Attributes.Property("Assignments", "General", "Assignments of the activity",
-            typeof(Aspose.Workflow.Xpdl.Property.Editors21.ImplementationEditor),
-            typeof(Aspose.Workflow.Xpdl.Property.Converters21.ImplementationConverter))]
+            typeof(Aspose.Workflow.Xpdl.Property.Editors21.AssignmentsEditor),
+            typeof(Aspose.Workflow.Xpdl.Property.Converters21.AssignmentsConverter))]
         private Assignment[] _assignments;
         #endregion
         

@@ -43,7 +43,8 @@ namespace Aspose.Workflow.Xpdl21
         /// <summary>
         /// Re-serializes the node with the 2.1 default namespace removed, because this type's
         /// serializer expects elements without a namespace. External resolution is disabled on the
-        /// reader. Encoding.Default is used for the bytes and encoded twice.
+        /// reader. The bytes are UTF-8, which the reader assumes for a declaration without an
+        /// encoding; the text is encoded twice.
         /// </summary>
         public override void ReadXml(XmlNode currentElement)
         {
@@ -51,7 +52,7 @@ namespace Aspose.Workflow.Xpdl21
             string text = "<?xml version=\"1.0\" ?>\n" + currentElement.OuterXml;
             text = text.Replace(" xmlns=\"http://www.wfmc.org/2008/XPDL2.1\"", "");
             MemoryStream memoryStream = new MemoryStream();
-            memoryStream.Write(Encoding.Default.GetBytes(text), 0, Encoding.Default.GetBytes(text).Length);
+            memoryStream.Write(Encoding.UTF8.GetBytes(text), 0, Encoding.UTF8.GetBytes(text).Length);
             memoryStream.Position = 0L;
             XmlTextReader reader = new XmlTextReader(memoryStream);
             reader.XmlResolver = null;

@@ -49,9 +49,9 @@ namespace Aspose.Workflow.Xpdl21
 
 				this.Item = task;
 			}
-			else if(currentElement.LastChild.Name == "Subflow")
+			else if(currentElement.LastChild.Name == "SubFlow")
 			{
-                Item = new Aspose.Workflow.Xpdl.Elements.Subflow();
+                Item = ReadSerialized(currentElement.LastChild, typeof(Aspose.Workflow.Xpdl.Elements.Subflow));
 			}
 			else if(currentElement.LastChild.Name == "No")
 			{
@@ -60,7 +60,7 @@ namespace Aspose.Workflow.Xpdl21
 		}
 
 		/// <summary>
-		/// Task, Subflow and No get child elements; any other Item writes an empty Implementation
+		/// Task, SubFlow and No get child elements; any other Item writes an empty Implementation
 		/// element.
 		/// </summary>
 		public override void WriteXml(XmlNode parent)
@@ -89,8 +89,7 @@ namespace Aspose.Workflow.Xpdl21
 			}
 			else if(Item is Aspose.Workflow.Xpdl.Elements.Subflow)
 			{
-				XmlElement subflow = parent.OwnerDocument.CreateElement("Subflow");
-				me.AppendChild(subflow);
+				WriteSerialized(me, Item);
 			}
 			else if(Item is Aspose.Workflow.Xpdl.Elements.No)
 			{

@@ -18,18 +18,21 @@ namespace Aspose.Workflow.Xpdl21
         {
             get
             {
-                // Writes the enum name, not the "text/..." form accepted on read.
+                // Writes the enum name, which is read back as the "text/..." forms are.
                 return Enum.GetName(typeof(ScriptTypeEnum), Type);
             }
             set
             {
-                // Matching is case-insensitive. An unrecognized value leaves Type unchanged.
+                // The "text/..." forms match case-insensitively, an enum name exactly. An
+                // unrecognized value leaves Type unchanged.
                 if (string.Compare(value, "text/vb", true) == 0)
                     Type = ScriptTypeEnum.VB;
                 else if (string.Compare(value, "text/js", true) == 0)
                     Type = ScriptTypeEnum.JS;
                 else if (string.Compare(value, "text/cs", true) == 0)
                     Type = ScriptTypeEnum.CS;
+                else if (value != null && Enum.IsDefined(typeof(ScriptTypeEnum), value))
+                    Type = (ScriptTypeEnum) Enum.Parse(typeof(ScriptTypeEnum), value);
             }
         }
 

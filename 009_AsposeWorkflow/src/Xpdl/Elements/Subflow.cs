@@ -5,6 +5,10 @@ using Aspose.Workflow.Xpdl.Utils;
 
 namespace Aspose.Workflow.Xpdl.Elements
 {
+	/// <summary>
+	/// Written and read alone, as the 2.1 implementation does, under the element name XPDL gives it.
+	/// </summary>
+	[XmlRoot("SubFlow")]
 	public class Subflow : ParentElementImpl
 	{
 		public Subflow() : base()
@@ -43,9 +47,10 @@ namespace Aspose.Workflow.Xpdl.Elements
 		{
 			get
 			{ 
+				// An id read but not resolved, such as a process of another package, is kept.
 				if (WorkflowProcess != null)
 					return WorkflowProcess.Id;
-				return null;
+				return workflowId_;
 			}
 			set
 			{ 

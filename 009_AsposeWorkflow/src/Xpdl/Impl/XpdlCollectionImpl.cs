@@ -208,8 +208,9 @@ namespace Aspose.Workflow.Xpdl.Impl
 		{
 			foreach(XmlNode node in currentElement.ChildNodes)
 			{
-				// Every child node, including whitespace or comment nodes, creates an item, so
-				// elementType_ needs a public parameterless constructor.
+				// Every child element creates an item, so elementType_ needs a public
+				// parameterless constructor; comments and whitespace are skipped.
+				if(node.NodeType != XmlNodeType.Element) continue;
 				object o=Activator.CreateInstance(this.elementType_);
 				IXmlStorage ix=o as IXmlStorage;
 				if(ix!=null)	ix.ReadXml(node);
