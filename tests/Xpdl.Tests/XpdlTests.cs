@@ -92,6 +92,43 @@ public class XpdlTests
         Assert.Equal(ScriptTypeEnum.JS, read.Type);
     }
 
+    // A transition copied before the package is normalized, and one whose activities are set in
+    // code, keep their activities through two normalizations.
+    [Fact]
+    public void Transitions_CopiedOrSetInCode_KeepTheirActivities()
+    {
+        Package package;
+        using (StreamReader reader = File.OpenText(DataFile("Package10.xpdl")))
+            package = (Package)new XmlSerializer(typeof(Package)).Deserialize(reader);
+        Process process = package.WorkflowProcesses[0];
+        Transition copy = new Transition(process.Transitions[0]) { Id = "Copy" };
+        Assert.Equal("Pack>Send", copy.From + ">" + copy.To);
+
+        package.Normalize();
+        process.Add(copy);
+        process.Add(new Transition { Id = "Back", FromActivity = process.Activities[1], ToActivity = process.Activities[0] });
+        package.Normalize();
+        package.Normalize();
+
+        Assert.Equal(new[] { "PackToSend:Pack>Send", "Copy:Pack>Send", "Back:Send>Pack" },
+            process.Transitions.Cast<Transition>().Select(t => t.Id + ":" + t.FromActivity?.Id + ">" + t.ToActivity?.Id));
+    }
+
+    // A deleted element is let go by its holder when Delete returns, and a detached one can be
+    // attached again.
+    [Fact]
+    public void Elements_DeletedOrDetached_LeaveTheirHolder()
+    {
+        Assert.All(Enumerable.Range(0, 10).Select(i => new Process("P" + i)), p => { p.ProcessHeader.Delete(); Assert.Null(p.ProcessHeader); });
+
+        Process process = new Process("P");
+        Activity activity = new Activity();
+        activity.Attach(process);
+        activity.Detach();
+        activity.Attach(process);
+        Assert.Same(activity, Assert.Single(process.Activities.Cast<Activity>()));
+    }
+
     [Fact]
     public void Xpdl21_WriteAndReadBack_GivesSamePackage()
     {

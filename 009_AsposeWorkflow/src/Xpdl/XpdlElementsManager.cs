@@ -48,11 +48,12 @@ namespace Aspose.Workflow.Xpdl
 
         private static void element_OnValueChange(ValueChangeEventArgs args)
         {
-            // The field is read directly before the call, so this null check is not atomic with
-            // the invocation.
-            if (events != null)
+            // The field is read once, so a handler removed on another thread can't leave null
+            // between the check and the call.
+            OnValueChangeEvent handlers = events;
+            if (handlers != null)
             {
-                events(args);
+                handlers(args);
             }
         }
 

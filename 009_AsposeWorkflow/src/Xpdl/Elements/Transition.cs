@@ -49,8 +49,8 @@ namespace Aspose.Workflow.Xpdl.Elements
 		}
 
 		/// <summary>
-		/// Copies the activity objects but not the raw From/To ids; From and To then report the
-		/// copied activities' Ids.
+		/// Copies the activity objects and the From/To ids, so a transition not yet normalized
+		/// keeps its ends.
 		/// </summary>
 		public Transition(Transition t) : this ()
 		{
@@ -59,6 +59,8 @@ namespace Aspose.Workflow.Xpdl.Elements
 			Name = t.Name ;
 			FromActivity = t.FromActivity ;
 			ToActivity = t.ToActivity ;
+			From = t.From ;
+			To = t.To ;
 			Description = t.Description ;
 			ConditionType = t.ConditionType ;
 			Expression = t.Expression ;
@@ -349,10 +351,14 @@ namespace Aspose.Workflow.Xpdl.Elements
 		{
 			base.Normalize ();
 
-			// Resolves the ids read from XML after the base normalization. An id with no match
-			// gives null.
-			FromActivity = GetActivityById( fromId_);
-			ToActivity = GetActivityById(toId_);
+			// A transition that no process holds yet has no activities to look in; it keeps its
+			// own until its collection normalizes it.
+			if(GetParent() == null) return;
+
+			// Resolves the ids read from XML, or the current Ids of activities already set, after
+			// the base normalization. An id with no match gives null.
+			FromActivity = GetActivityById(From);
+			ToActivity = GetActivityById(To);
 		}
 
 		/// <summary>

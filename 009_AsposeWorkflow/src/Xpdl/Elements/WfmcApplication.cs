@@ -142,8 +142,8 @@ namespace Aspose.Workflow.Xpdl.Elements
 
 		public override int GetHashCode() 
 		{
-			// Must agree with Equals: the hash comes from Id, or the object hash when Id is null.
-			return (this.Id==null)?base.GetHashCode():this.Id.GetHashCode();
+			// Must agree with Equals: the hash comes from Id, and is 0 for every null Id.
+			return (this.Id==null)?0:this.Id.GetHashCode();
 		}
 
 		public override void Normalize()

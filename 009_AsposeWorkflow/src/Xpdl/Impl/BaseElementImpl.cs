@@ -118,9 +118,9 @@ namespace Aspose.Workflow.Xpdl.Impl
 				Delegate[] ds=OnElementDelete.GetInvocationList() ;
 				foreach(OnElementDeleteEvent ode in ds)
 				{
-					// Observers are called asynchronously, so a deleted element may still be
-					// referenced by its holder for a short time after Delete returns.
-					ode.BeginInvoke(ee,new AsyncCallback(Callback),ode); 
+					// Observers are called on this thread, so the holder has let go of the deleted
+					// element when Delete returns.
+					ode(ee); 
 				}
 				
 			}
@@ -261,11 +261,10 @@ namespace Aspose.Workflow.Xpdl.Impl
 				{
 					if(fieldName[i]!='_')
 					{
-						// Only the first character is upper-cased, and only by ASCII arithmetic:
-						// "id_" gives "Id". A field starting with '_' skips that branch and keeps
-						// its case; a non-lowercase first letter gives a shifted character.
+						// Only the first character is upper-cased: "id_" gives "Id". A field
+						// starting with '_' skips that branch and keeps its case.
 						if(i==0)
-							sb.Append( (char)(fieldName[i]-'a'+'A') );
+							sb.Append( char.ToUpper(fieldName[i]) );
 						else
 						{
 							sb.Append(fieldName[i]);

@@ -56,10 +56,10 @@ namespace Aspose.Workflow.Xpdl.Impl
 		/// </summary>
 		public virtual void Detach()
 		{
-			// container_ is not cleared, so GetParent still returns the former container after
-			// Detach.
+			// container_ is cleared, so a later Attach to the same container adds the element again.
 			if( container_ != null)
 				container_.Remove( this ) ;
+			container_ = null ;
 		}
 
 		/// <summary>

@@ -110,9 +110,10 @@ namespace Aspose.Workflow.Xpdl.Impl
 		private void Callback(IAsyncResult ar)
 		{
 			// EndInvoke must be called once for every BeginInvoke; the delegate travels in
-			// AsyncState for that purpose.
+			// AsyncState for that purpose. An observer's exception ends with its own call and not
+			// the process.
 			OnValueChangeEvent h = ar.AsyncState as OnValueChangeEvent;
-			h.EndInvoke(ar);
+			try { h.EndInvoke(ar); } catch (Exception) { }
 		}
 	}
 }

@@ -20,12 +20,10 @@ namespace Aspose.Workflow.Xpdl.Utils
 		{
 			// Null and empty input both return an empty string, never null.
 			if(s == null || s==string.Empty)return String.Empty;
-			// "\r\n" is first swapped for a placeholder character so it becomes one line break,
-			// not two; input already holding that character also becomes a line break.
-			s=s.Replace("\r\n", '\u00ff'.ToString());
-			s=s.Replace("\r", Environment.NewLine);
+			// Every break is first made a single "\n", so "\r\n" becomes one line break, not two.
+			s=s.Replace("\r\n", "\n");
+			s=s.Replace("\r", "\n");
 			s=s.Replace("\n", Environment.NewLine);
-			s=s.Replace('\u00ff'.ToString(), Environment.NewLine);
 			return s;
 		}
 	}
