@@ -10,7 +10,9 @@ using System.Xml.Serialization;
 using Aspose.Workflow.Xpdl;
 using Aspose.Workflow.Xpdl.Elements;
 using Aspose.Workflow.Xpdl.Property.Converters;
+using Aspose.Workflow.Xpdl.Property.Converters21;
 using Aspose.Workflow.Xpdl.Property.Editors;
+using Aspose.Workflow.Xpdl.Property.Editors21;
 using Xunit;
 using X21 = Aspose.Workflow.Xpdl21;
 
@@ -76,12 +78,55 @@ public class XpdlTests
     }
 
     [Fact]
-    public void ScriptGrammar_BlankGivesTheDefault()
+    public void Script_BlankGrammarGivesTheDefault_And21TypeIsReadBack()
     {
         Script script = new Script();
         script.Grammar = "http://example.org/js";
         script.Grammar = "  ";
         Assert.Equal("http://www.microsoft.com", script.Grammar);
+
+        XmlDocument written = new XmlDocument();
+        new X21.Script { Type = ScriptTypeEnum.JS }.WriteXml(written);
+        X21.Script read = new X21.Script();
+        read.ReadXml(written.DocumentElement);
+        Assert.Equal(ScriptTypeEnum.JS, read.Type);
+    }
+
+    // A transition copied before the package is normalized, and one whose activities are set in
+    // code, keep their activities through two normalizations.
+    [Fact]
+    public void Transitions_CopiedOrSetInCode_KeepTheirActivities()
+    {
+        Package package;
+        using (StreamReader reader = File.OpenText(DataFile("Package10.xpdl")))
+            package = (Package)new XmlSerializer(typeof(Package)).Deserialize(reader);
+        Process process = package.WorkflowProcesses[0];
+        Transition copy = new Transition(process.Transitions[0]) { Id = "Copy" };
+        Assert.Equal("Pack>Send", copy.From + ">" + copy.To);
+
+        package.Normalize();
+        process.Add(copy);
+        process.Add(new Transition { Id = "Back", FromActivity = process.Activities[1], ToActivity = process.Activities[0] });
+        package.Normalize();
+        package.Normalize();
+
+        Assert.Equal(new[] { "PackToSend:Pack>Send", "Copy:Pack>Send", "Back:Send>Pack" },
+            process.Transitions.Cast<Transition>().Select(t => t.Id + ":" + t.FromActivity?.Id + ">" + t.ToActivity?.Id));
+    }
+
+    // A deleted element is let go by its holder when Delete returns, and a detached one can be
+    // attached again.
+    [Fact]
+    public void Elements_DeletedOrDetached_LeaveTheirHolder()
+    {
+        Assert.All(Enumerable.Range(0, 10).Select(i => new Process("P" + i)), p => { p.ProcessHeader.Delete(); Assert.Null(p.ProcessHeader); });
+
+        Process process = new Process("P");
+        Activity activity = new Activity();
+        activity.Attach(process);
+        activity.Detach();
+        activity.Attach(process);
+        Assert.Same(activity, Assert.Single(process.Activities.Cast<Activity>()));
     }
 
     [Fact]
@@ -91,7 +136,7 @@ public class XpdlTests
         source.Load(DataFile("Package21.xpdl"));
         X21.Package package = Read21(source);
         string before = Describe(package);
-        Assert.Equal("Hiring|Hiring|Grade:Junior/Senior|Recruiter:ROLE|Mailer:ToINBasicType-STRING|Salary:BasicType-FLOAT:1000,Level:DeclaredType-Grade(EnumerationType):|Hire|Interview:Recruiter:Offer,Offer::Welcome,Welcome::", before);
+        Assert.Equal("Hiring|Hiring|Échelon:Junior/Senior|Recruiter:ROLE|Mailer:ToINBasicType-STRING|Salary:BasicType-FLOAT:1000,Level:DeclaredType-Échelon(EnumerationType):|Hire|Interview:Recruiter:Offer,Offer::Welcome,Welcome::", before);
 
         XmlDocument written = Write21(package);
         X21.Package again = Read21(written);
@@ -99,6 +144,8 @@ public class XpdlTests
         Assert.Equal(before, Describe(again));
         Assert.Equal(written.OuterXml, Write21(again).OuterXml);
         Assert.IsType<No>(((X21.Activity)again.WorkflowProcesses[0].Activities[0]).ImpItem.Item);
+        Activity welcome = again.WorkflowProcesses[0].Activities[2];
+        Assert.Equal("Subflow|Induction|SYNCHR|Salary", welcome.ActivityType + "|" + welcome.Subflow.Id + "|" + welcome.Subflow.Execution + "|" + welcome.Subflow.ActualParameters.Single().DataField.Id);
     }
 
     [Fact]
@@ -133,6 +180,10 @@ public class XpdlTests
         Assert.Equal("same", editor.EditValue(null, null, "same"));
         EditorManager.SetDelegateEditor(typeof(PerformerEditor), (context, provider, value) => "picked:" + value);
         Assert.Equal("picked:Clerk", editor.EditValue(null, null, "Clerk"));
+
+        PropertyDescriptor assignments = TypeDescriptor.GetProperties(new X21.Activity())["Assignments"];
+        Assert.IsType<AssignmentsConverter>(assignments.Converter);
+        Assert.IsType<AssignmentsEditor>(assignments.GetEditor(typeof(UITypeEditor)));
     }
 
     // What the diagram client does to a process: a split with two transitions out, saved and read
