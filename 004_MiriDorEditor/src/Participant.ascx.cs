@@ -71,7 +71,7 @@ namespace MiriDor.Editor
 
         /// <summary>
         /// A single-part path or a "Package" root means package participants; anything else reads
-        /// the first process, which must exist.
+        /// the participants of the process the path starts with.
         /// </summary>
         protected Aspose.Workflow.Xpdl.Elements.Participants.PerformerEnumerator GetEnumerator()
         {
@@ -79,7 +79,7 @@ namespace MiriDor.Editor
             if (path.Length == 1 || path[0] == "Package")
                 return CurrentPackage.Participants.GetEnumerator();
 
-            return CurrentPackage.WorkflowProcesses[0].Participants.GetEnumerator();
+            return GetParticipants().GetEnumerator();
         }
 
         /// <summary>
@@ -135,6 +135,10 @@ namespace MiriDor.Editor
             if (path.Length == 1 || path[0] == "Package")
                 return CurrentPackage.Participants;
 
+            // A process path such as "Proc2$Participant$P2" starts with the process id.
+            foreach (Process process in CurrentPackage.WorkflowProcesses)
+                if (process.Id == path[0])
+                    return process.Participants;
             return CurrentPackage.WorkflowProcesses[0].Participants;
         }
 

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -366,6 +369,78 @@ namespace WebDesigner.Tests
             Assert.Matches("RangeValidator2\" style=\"color:Red;\">integer<", b.Html);
             Repick(b, "OrderPackage");
             Assert.False(InTree(b, "Bad"));
+        }
+    }
+
+    /// <summary>
+    /// The editors on OrderPackage as posted with a second process, which holds a participant, an
+    /// application and a data field, and with a union and a record of two equal members, declared
+    /// three times.
+    /// </summary>
+    public class PostedPackageEditorTests : IClassFixture<Site>
+    {
+        readonly Site site;
+
+        public PostedPackageEditorTests(Site site)
+        {
+            this.site = site;
+            var xpdl = File.ReadAllText(Path.Combine(Site.Root, "008_WebDesignerBL", "Data", "OrderPackage.2.xpdl"))
+                .Replace("</TypeDeclarations>", string.Concat(new[] { "Text1", "Text2", "Text3" }.Select(id =>
+                    "<TypeDeclaration Id=\"" + id + "\"><BasicType Type=\"STRING\" /></TypeDeclaration>")) +
+                    "<TypeDeclaration Id=\"Pair\"><UnionType><Member><BasicType Type=\"STRING\" /><BasicType Type=\"STRING\" /></Member></UnionType></TypeDeclaration>" +
+                    "<TypeDeclaration Id=\"Couple\"><RecordType><Member><BasicType Type=\"STRING\" /><BasicType Type=\"STRING\" /></Member></RecordType></TypeDeclaration></TypeDeclarations>")
+                .Replace("</WorkflowProcesses>", "<WorkflowProcess Id=\"Second\"><ProcessHeader />" +
+                    "<Participants><Participant Id=\"Courier\"><ParticipantType Type=\"ROLE\" /></Participant></Participants>" +
+                    "<Applications><Application Id=\"Track\" /></Applications>" +
+                    "<DataFields><DataField Id=\"Late\" IsArray=\"FALSE\"><DataType><BasicType Type=\"BOOLEAN\" /></DataType></DataField></DataFields>" +
+                    "</WorkflowProcess></WorkflowProcesses>");
+            var response = new HttpClient().PostAsync(site.Url, new FormUrlEncodedContent(new Dictionary<string, string> { { "PackageContent", xpdl } })).Result;
+            Assert.True(response.IsSuccessStatusCode);
+        }
+
+        /// <summary>The stored package, split at the second process.</summary>
+        static string[] Stored(Browser b)
+        {
+            b.Node("HandleOrder");
+            var xpdl = Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Match(b.Html, "<div id=\"pkgContent\"[^>]*>([^<]*)</div>").Groups[1].Value));
+            var second = xpdl.IndexOf("Id=\"Second\"");
+            return new[] { xpdl.Substring(0, second), xpdl.Substring(second) };
+        }
+
+        [Fact]
+        public void ItemsOfTheSecondProcessAreUpdatedRemovedAndAddedThere()
+        {
+            // item, its folder (the second process's), the id box, the type of a new item
+            foreach (var s in new[] { new[] { "Courier", "Participants", "txtId", "rbRole" }, new[] { "Track", "Applications", "txtId", null }, new[] { "Late", "DataFields", "txtID", "BasicType" } })
+            {
+                var b = new Browser(site);
+                b.Node(s[0]);
+                b.Click("braveVik_btnUpdate", "txtName", s[0] + " edited");
+                var stored = Stored(b);
+                Assert.Contains("\"" + s[0] + " edited\"", stored[1]);
+                Assert.DoesNotContain("\"" + s[0] + "\"", stored[0]);
+                b.Node(s[0]);
+                b.Click("braveVik_btnRemove");
+                Assert.DoesNotContain("\"" + s[0] + "\"", string.Concat(Stored(b)));
+                b.Node(s[1], s[1] == "DataFields" ? 1 : 2);
+                if (s[3] == "BasicType") b.Change("mnEditor_cmbTypes", s[3]);
+                b.Click("braveVik_btnAdd", s[3] == "rbRole" ? new[] { s[2], s[0], "rbRole", "rbRole" } : new[] { s[2], s[0] });
+                Assert.Contains("\"" + s[0] + "\"", Stored(b)[1]);
+            }
+        }
+
+        [Fact]
+        public void AUnionOrRecordOfTwoEqualMembersShowsAndKeepsTwo()
+        {
+            foreach (var type in new[] { "Pair", "Couple" })
+            {
+                var b = new Browser(site);
+                b.Node(type);
+                Assert.Equal(2, Regex.Matches(b.Html, "<input[^>]*>").Cast<Match>().Count(m => m.Value.Contains("checked=") && m.Value.Contains("\"BasicType-STRING\"")));
+                b.Click("braveVik_btnUpdate");
+                var declaration = Regex.Match(Stored(b)[0], "Id=\"" + type + "\".*?</TypeDeclaration>", RegexOptions.Singleline).Value;
+                Assert.Equal(2, Regex.Matches(declaration, "<BasicType").Count);
+            }
         }
     }
 }

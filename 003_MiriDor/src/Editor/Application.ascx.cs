@@ -106,18 +106,21 @@ namespace MiriDor.Editor
         protected WfmcApplications.ApplicationEnumerator GetEnumerator(string[] p)
         {
             // One part, or a "Package" prefix, means package-level applications; otherwise the
-            // first workflow process is used.
+            // process whose id starts the name is used.
             return p.Length == 1 || p[0] == "Package"
                        ? this.CurrentPackage.Applications.GetEnumerator()
-                       : this.CurrentPackage.WorkflowProcesses[0].Applications.GetEnumerator();
+                       : this.GetApplications().GetEnumerator();
         }
 
         protected Aspose.Workflow.Xpdl.Elements.WfmcApplications GetApplications()
         {
             string[] elements = collectionName_.Split('$');
-            return elements.Length == 1 || elements[0] == "Package"
-                       ? this.CurrentPackage.Applications
-                       : this.CurrentPackage.WorkflowProcesses[0].Applications;
+            if (elements.Length == 1 || elements[0] == "Package")
+                return this.CurrentPackage.Applications;
+            foreach (Process process in this.CurrentPackage.WorkflowProcesses)
+                if (process.Id == elements[0])
+                    return process.Applications;
+            return this.CurrentPackage.WorkflowProcesses[0].Applications;
         }
 
         public override object GetCollectionElement(Package package, string name)
@@ -269,7 +272,8 @@ namespace MiriDor.Editor
             Aspose.Workflow.Xpdl.Elements.WfmcApplication application =
                 (Aspose.Workflow.Xpdl.Elements.WfmcApplication)this.GetCollectionElement(this.CurrentPackage,
                                                                                          this.collectionName_);
-            if (application == null) return;
+            // An application read from a package may have no formal parameters at all.
+            if (application == null || application.FormalParameters == null) return;
 
             // Copies the parameters into the session list so edits work on the staged copy.
             List<FormalParameter> list = new List<FormalParameter>();

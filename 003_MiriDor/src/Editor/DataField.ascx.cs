@@ -38,7 +38,7 @@ namespace MiriDor.Editor
             }
             else
             {
-                return CurrentPackage.WorkflowProcesses[0].DataFields.GetEnumerator(); ;
+                return GetDataFields().GetEnumerator();
             }
 		}
 
@@ -124,6 +124,10 @@ namespace MiriDor.Editor
             }
             else
             {
+                // A process name such as "Proc2$DataField$Id" starts with the process id.
+                foreach (Aspose.Workflow.Xpdl.Elements.Process process in CurrentPackage.WorkflowProcesses)
+                    if (process.Id == parts[0])
+                        return process.DataFields;
                 return CurrentPackage.WorkflowProcesses[0].DataFields;
             }
         }

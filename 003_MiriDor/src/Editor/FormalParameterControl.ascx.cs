@@ -104,14 +104,19 @@ namespace MiriDor.Editor
                 }
                 if (application == null && package.WorkflowProcesses != null && package.WorkflowProcesses.Count > 0)
                 {
-                    appEnum = package.WorkflowProcesses[0].Applications.GetEnumerator();
-                    while (appEnum.MoveNext())
+                    // Each process is searched, as the value names no process.
+                    foreach (Process process in package.WorkflowProcesses)
                     {
-                        if (appEnum.Current.Id == appId)
+                        appEnum = process.Applications.GetEnumerator();
+                        while (appEnum.MoveNext())
                         {
-                            application = appEnum.Current;
-                            break;
+                            if (appEnum.Current.Id == appId)
+                            {
+                                application = appEnum.Current;
+                                break;
+                            }
                         }
+                        if (application != null) break;
                     }
                 }
             }

@@ -83,10 +83,10 @@ namespace MiriDor.Editor
         protected Aspose.Workflow.Xpdl.Elements.Participants.PerformerEnumerator GetEnumerator()
         {
             // A name with one part or starting with "Package" is package level; any other prefix
-            // uses the first process, whichever process the name names.
+            // is the id of the process whose participants are used.
             string[] collectionNameId = collectionName_.Split('$');
             return collectionNameId.Length==1 || collectionNameId[0]=="Package" ? CurrentPackage.Participants.GetEnumerator() : 
-                CurrentPackage.WorkflowProcesses[0].Participants.GetEnumerator();
+                GetParticipants().GetEnumerator();
         }
 
         public override object GetCollectionElement(Package package, string name)
@@ -128,8 +128,12 @@ namespace MiriDor.Editor
         private Aspose.Workflow.Xpdl.Elements.Participants GetParticipants()
         {
             string[] collectionNameId = collectionName_.Split('$');
-            return collectionNameId.Length == 1 || collectionNameId[0] == "Package" ? CurrentPackage.Participants :
-                CurrentPackage.WorkflowProcesses[0].Participants;
+            if (collectionNameId.Length == 1 || collectionNameId[0] == "Package")
+                return CurrentPackage.Participants;
+            foreach (Process process in CurrentPackage.WorkflowProcesses)
+                if (process.Id == collectionNameId[0])
+                    return process.Participants;
+            return CurrentPackage.WorkflowProcesses[0].Participants;
         }
 
         public override void Add()

@@ -80,8 +80,8 @@ namespace MiriDor.Editor.Types
                             item.Selected = true;
 
                             // Checked only after a match; stops once this text's occurrences are
-                            // all selected.
-                            if (--counter[dataType.ToString()] == 0)
+                            // all selected, also on a later pass for a repeated member.
+                            if (--counter[dataType.ToString()] <= 0)
                             {
                                 break;
                             }

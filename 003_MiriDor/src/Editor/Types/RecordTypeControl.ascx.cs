@@ -59,8 +59,8 @@ namespace MiriDor.Editor.Types
 							item.Selected = true;
 							// Stops scanning items for this member once all its occurrences are
 							// matched; with one occurrence only the first item of that name is
-							// checked.
-							if (--counter[definedType.ToString()] == 0) break;
+							// checked, and a later pass for a repeated member stops at its first item.
+							if (--counter[definedType.ToString()] <= 0) break;
 						}
 					}
 				}

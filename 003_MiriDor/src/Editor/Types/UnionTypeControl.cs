@@ -60,8 +60,9 @@ namespace MiriDor.Editor.Types
 							item.Selected = true;
 							// Stops scanning once this name has been ticked as many times as it
 							// occurs; a check box can only be ticked once, so duplicates in the
-							// list are needed to show repeats.
-							if (--counter[dataType.ToString()] == 0) break;
+							// list are needed to show repeats. A later pass for a repeated member
+							// stops at its first item, already ticked.
+							if (--counter[dataType.ToString()] <= 0) break;
 							continue;
 						} 
 					}
