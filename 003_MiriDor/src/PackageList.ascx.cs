@@ -28,6 +28,8 @@ namespace MiriDor
         {
             cmbIDs.DataSource = _dataController.GetListPackageIDs();
             cmbIDs.DataBind();
+            // With no packages stored there is nothing to select.
+            if (cmbIDs.Items.Count == 0) return;
             cmbIDs.SelectedIndex = 0;
             _dataController.SetCurrentPackageId(cmbIDs.SelectedItem.Value);
         }

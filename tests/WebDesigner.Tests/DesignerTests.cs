@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net.Http;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -93,6 +94,24 @@ namespace WebDesigner.Tests
             Assert.Equal("Posted", b.Value("txtName"));
             b.Pick("HiringPackage");
             Assert.Equal("Posted", b.Value("txtName"));
+        }
+    }
+
+    public class EmptyPackageListTests : IClassFixture<Site>
+    {
+        readonly Site site;
+        public EmptyPackageListTests(Site site) { this.site = site; }
+
+        [Fact]
+        public void ThePageOpensWithNoPackageStored()
+        {
+            using (var connection = new SqlConnection(site.Database))
+            {
+                connection.Open();
+                new SqlCommand("DELETE FROM xpdls", connection).ExecuteNonQuery();
+            }
+            var b = new Browser(site);
+            Assert.DoesNotContain("<option", b.Html);
         }
     }
 }

@@ -19,6 +19,8 @@ namespace WebDesigner.Tests
         public static readonly string Root = FindRoot();
         readonly Process start;
         public readonly string Url;
+        /// <summary>Connection string of the site's SQL Server stand-in.</summary>
+        public readonly string Database;
 
         public Site()
         {
@@ -28,6 +30,7 @@ namespace WebDesigner.Tests
             psi.EnvironmentVariables["PORT"] = FreePort();
             psi.EnvironmentVariables["FCGI_PORT"] = FreePort();
             psi.EnvironmentVariables["SQL_PORT"] = FreePort();
+            Database = "Data Source=127.0.0.1," + psi.EnvironmentVariables["SQL_PORT"] + ";User ID=sa;Password=sa;";
             start = Process.Start(psi);
             Url = start.StandardOutput.ReadLine();
             if (Url == null || !Url.StartsWith("http://")) { Dispose(); throw new Exception("start failed: " + Url); }
