@@ -61,6 +61,19 @@ namespace WebDesigner.Tests
         }
 
         [Fact]
+        public void ModifiedDateTypedInA21PackageHeaderIsStored()
+        {
+            var b = new Browser(site);
+            b.Pick("HiringPackage");
+            b.Node("Package Header");
+            b.Click("btnUpdate", "txtModidied", "2001-02-03");
+            b.Pick("OrderPackage");
+            b.Pick("HiringPackage");
+            b.Node("Package Header");
+            Assert.Equal("2001-02-03", b.Value("txtModidied"));
+        }
+
+        [Fact]
         public void SelectingAProcessCarriesTheStoredPackageAndProcessId()
         {
             var b = new Browser(site);

@@ -72,9 +72,9 @@ namespace MiriDor.Editor
 			Aspose.Workflow.Xpdl21.PackageHeader pkgHeadNew = pkgHeader as Aspose.Workflow.Xpdl21.PackageHeader;
 			if (pkgHeadNew != null)
 			{
-				// Stamps today's date only when Modified is empty; an existing value is kept, not
-				// refreshed.
-				pkgHeadNew.Modified = string.IsNullOrEmpty(pkgHeadNew.Modified) ? System.DateTime.Now.ToShortDateString() : pkgHeadNew.Modified;
+				// A date typed in the Modified box is stored; left as shown or empty, each save
+				// stamps today's date.
+				pkgHeadNew.Modified = string.IsNullOrEmpty(this.txtModidied.Text) || this.txtModidied.Text == pkgHeadNew.Modified ? System.DateTime.Now.ToShortDateString() : this.txtModidied.Text;
 			}
 			
 			// Fields are copied before the package is written back, so SaveData sees all edits.
