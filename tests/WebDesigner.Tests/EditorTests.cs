@@ -293,7 +293,6 @@ namespace WebDesigner.Tests
                 var first = Regex.Match(b.Html, "lstEnums\"[^>]*>\\s*<option[^>]*value=\"([^\"]*)\"").Groups[1].Value;
                 b.Click("typeEditor_btnAdd");
                 b.Click("btnOK", "typeEditor_txtName", "Pending");
-                b.Click("btnCancek");
                 b.Click("btnEdit", "lstEnums", first);
                 b.Click("btnOK", "typeEditor_txtName", first + "2");
                 b.Click("typeEditor_btnRemove", "lstEnums", "Pending");
@@ -313,6 +312,20 @@ namespace WebDesigner.Tests
         }
 
         [Fact]
+        public void ResetOfAnEnumerationWithNoValuesDropsTheValueAdded()
+        {
+            var b = Folder("OrderPackage", "Type Declarations");
+            b.Change("mnEditor_cmbTypes", "EnumerationType");
+            Add(b, "Empty", "txtId", "Empty");
+            b.Node("Empty");
+            b.Click("typeEditor_btnAdd");
+            b.Click("btnOK", "typeEditor_txtName", "Stray");
+            b.Click("braveVik_btnReset");
+            Assert.DoesNotContain(">Stray</option>", b.Html);
+            b.Click("braveVik_btnRemove");
+        }
+
+        [Fact]
         public void ArrayOfListOfEnumerationKeepsItsNestedEditorsAcrossPostbacks()
         {
             foreach (var s in Seeds)
@@ -324,6 +337,7 @@ namespace WebDesigner.Tests
                 b.Change("typeEditor_mnType_typeEditor_mnType_cmbTypes", "EnumerationType");
                 b.Click("typeEditor_btnAdd", "txtLowerBound", "1", "txtUpperBound", "3");
                 b.Click("btnOK", "typeEditor_txtName", "Red");
+                b.Click("typeEditor_btnAdd");
                 b.Click("btnOK", "typeEditor_txtName", "Blue");
                 b.Click("braveVik_btnAdd", "txtId", "Colours", "txtName", "Colours");
                 Repick(b, s[0]);

@@ -172,9 +172,10 @@ namespace MiriDor.Editor.Types
 		/// </summary>
 		public override void LoadData()
 		{
-			// Values are appended to whatever is already in the session, so calling this twice
-			// without clearing the session doubles the list.
-			storedList_ = storedList_ ?? new StoredList(Session);
+			// The list starts from the type's values alone: what the session holds from an
+			// earlier load or edit is dropped first.
+			Session.Remove("enValues");
+			storedList_ = new StoredList(Session);
 
 			EnumerationType enType = (EnumerationType)_editedDataType;
 			// Throws if the edited type is not set, because enType is used without a null check.
@@ -235,14 +236,12 @@ namespace MiriDor.Editor.Types
 		protected void btnOK_Click(object sender, EventArgs e)
 		{
 			// The text is added as typed; empty or repeated names are not rejected here. An edited
-			// value is replaced in place, and the list is shown again.
+			// value is replaced in place; either way the list is shown again.
 			if (ViewState["editIndex"] != null)
-			{
 				storedList_.Replace((int) ViewState["editIndex"], this.txtName.Text);
-				btnCancek_Click(sender, e);
-			}
 			else
 				storedList_.Add(this.txtName.Text);
+			btnCancek_Click(sender, e);
 			lstEnums.DataSource = storedList_.Values;
 			lstEnums.DataBind();
 		}
