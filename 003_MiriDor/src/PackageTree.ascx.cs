@@ -204,8 +204,9 @@ namespace MiriDor
             while (enumerator.MoveNext())
             {
                 var externalPkg = enumerator.Current;
-                // External package values have only two parts: "ExternalPackage$reference".
-                externalPkgFolder.ChildNodes.Add(new TreeNode(externalPkg.Reference, string.Format("ExternalPackage${0}", externalPkg.Reference)));
+                // External package values have three parts, as the other package items:
+                // "Package$ExternalPackage$reference".
+                externalPkgFolder.ChildNodes.Add(new TreeNode(externalPkg.Reference, string.Format("Package$ExternalPackage${0}", externalPkg.Reference)));
             }
         }
 

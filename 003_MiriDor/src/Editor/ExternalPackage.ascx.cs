@@ -41,6 +41,12 @@ namespace MiriDor.Editor
 			Package package = this.CurrentPackage;
 			Aspose.Workflow.Xpdl.Elements.ExternalPackage extPack = (Aspose.Workflow.Xpdl.Elements.ExternalPackage) this.GetCollectionElement(package, this.collectionName_);
 
+			// An entry the name does not match is added, as in the other editors.
+			if (extPack == null)
+			{
+				this.Add();
+				return;
+			}
 			extPack.Reference = this.txtRef.Text;
 			// Name and value are written back only when exactly one attribute exists; with none,
 			// entered text is not saved here.

@@ -19,6 +19,7 @@ namespace MiriDor.Editor.Types
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             _buildController = new BuildTypesController(Session);
         }
 

@@ -27,8 +27,8 @@ namespace MiriDor.Editor.Types
 
 		private void InitData()
 		{
-			// Items are rebuilt on every load, so any selection posted back is replaced by the
-			// stored union members.
+			// Items are rebuilt on every load; the control is added during the page's load, so
+			// the ticks posted back are applied after this.
 			this.chlTypes.Items.Clear();
 			UnionType unionType = (UnionType)_editedDataType;
 			DefinedTypeEnumerator definedTypeEnumerator = this.CurrentPackage.TypeDeclarations.GetEnumerator();
