@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net.Http;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -60,6 +61,19 @@ namespace WebDesigner.Tests
         }
 
         [Fact]
+        public void ModifiedDateTypedInA21PackageHeaderIsStored()
+        {
+            var b = new Browser(site);
+            b.Pick("HiringPackage");
+            b.Node("Package Header");
+            b.Click("btnUpdate", "txtModidied", "2001-02-03");
+            b.Pick("OrderPackage");
+            b.Pick("HiringPackage");
+            b.Node("Package Header");
+            Assert.Equal("2001-02-03", b.Value("txtModidied"));
+        }
+
+        [Fact]
         public void SelectingAProcessCarriesTheStoredPackageAndProcessId()
         {
             var b = new Browser(site);
@@ -93,6 +107,24 @@ namespace WebDesigner.Tests
             Assert.Equal("Posted", b.Value("txtName"));
             b.Pick("HiringPackage");
             Assert.Equal("Posted", b.Value("txtName"));
+        }
+    }
+
+    public class EmptyPackageListTests : IClassFixture<Site>
+    {
+        readonly Site site;
+        public EmptyPackageListTests(Site site) { this.site = site; }
+
+        [Fact]
+        public void ThePageOpensWithNoPackageStored()
+        {
+            using (var connection = new SqlConnection(site.Database))
+            {
+                connection.Open();
+                new SqlCommand("DELETE FROM xpdls", connection).ExecuteNonQuery();
+            }
+            var b = new Browser(site);
+            Assert.DoesNotContain("<option", b.Html);
         }
     }
 }

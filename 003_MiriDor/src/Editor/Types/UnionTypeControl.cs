@@ -27,8 +27,8 @@ namespace MiriDor.Editor.Types
 
 		private void InitData()
 		{
-			// Items are rebuilt on every load, so any selection posted back is replaced by the
-			// stored union members.
+			// Items are rebuilt on every load; the control is added during the page's load, so
+			// the ticks posted back are applied after this.
 			this.chlTypes.Items.Clear();
 			UnionType unionType = (UnionType)_editedDataType;
 			DefinedTypeEnumerator definedTypeEnumerator = this.CurrentPackage.TypeDeclarations.GetEnumerator();
@@ -60,8 +60,9 @@ namespace MiriDor.Editor.Types
 							item.Selected = true;
 							// Stops scanning once this name has been ticked as many times as it
 							// occurs; a check box can only be ticked once, so duplicates in the
-							// list are needed to show repeats.
-							if (--counter[dataType.ToString()] == 0) break;
+							// list are needed to show repeats. A later pass for a repeated member
+							// stops at its first item, already ticked.
+							if (--counter[dataType.ToString()] <= 0) break;
 							continue;
 						} 
 					}
