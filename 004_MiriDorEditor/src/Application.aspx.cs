@@ -291,7 +291,8 @@ namespace MiriDor.Editor
             pnlFormalParameter.Visible = true;
             phlXref.Visible = false;
             var app = GetCollectionElement(CurrentPackage, collectionName_) as WfmcApplication;
-            if (app == null)
+            // An application read from a package may have no formal parameters at all.
+            if (app == null || app.FormalParameters == null)
             {
                 return;
             }

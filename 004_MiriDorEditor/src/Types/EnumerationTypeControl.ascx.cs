@@ -241,9 +241,10 @@ namespace MiriDor.Editor.Types
         /// </summary>
         public override void LoadData()
         {
-            // Each value is appended to whatever is already stored, so loading the same type twice
-            // in one session duplicates its values.
-            storedList_ = storedList_ ?? new StoredList(this.Session);
+            // The list starts from the type's values alone: what the session holds from an earlier
+            // load or edit is dropped first.
+            this.Session.Remove("enValues");
+            storedList_ = new StoredList(this.Session);
 
             EnumerationType eType = (EnumerationType)_editedDataType;
 
@@ -308,9 +309,11 @@ namespace MiriDor.Editor.Types
         /// the event data.</param>
         protected void btnOK_Click(object sender, EventArgs e)
         {
-            // The text is added as is, so empty and duplicate names are accepted; the panels are
-            // not switched back here.
+            // The text is added as is, so empty and duplicate names are accepted; the list is
+            // shown again.
             storedList_.Add(txtName.Text);
+
+            btnCancek_Click(sender, e);
 
             lstEnums.DataSource = storedList_.Values;
 
