@@ -24,14 +24,6 @@ namespace Aspose.Workflow.Xpdl.Impl
 		/// </summary>
 		public event OnElementDeleteEvent OnElementDelete;
 
-		/// <summary>
-		/// Completes an asynchronous OnElementDelete invocation.
-		/// </summary>
-		private void Callback(IAsyncResult ar)
-		{
-			OnElementDeleteEvent h=ar.AsyncState as OnElementDeleteEvent;
-			h.EndInvoke(ar) ;
-		}
 		#endregion
 
 		/// <summary>
