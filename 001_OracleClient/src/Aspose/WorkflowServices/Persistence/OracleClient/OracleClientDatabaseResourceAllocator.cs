@@ -70,11 +70,11 @@ namespace Aspose.WorkflowServices.Persistence.OracleClient
 		public override Impl.IDbDataAdapterEx NewDbDataAdapter() {
 
 			OracleNames.OracleDataAdapter adapter = new OracleNames.OracleDataAdapter();
-			Impl::IDbDataAdapterEx adapterEx = new OracleDbDataAdapterExImpl(adapter);
+			OracleDbDataAdapterExImpl adapterEx = new OracleDbDataAdapterExImpl(adapter);
 			
 			// The Oracle adapter raises its own typed RowUpdated event, so it is forwarded to the
 			// shared base handler through the wrapper.
-			adapter.RowUpdated += new OracleNames.OracleRowUpdatedEventHandler(((OracleDbDataAdapterExImpl)adapterEx).OnOracleDbRowUpdated);
+			adapter.RowUpdated += new OracleNames.OracleRowUpdatedEventHandler(adapterEx.OnOracleDbRowUpdated);
 			return adapterEx;
 		}
 
@@ -141,7 +141,7 @@ namespace Aspose.WorkflowServices.Persistence.OracleClient
         }
 
         // create empty lob and then update it
-        public override object CreateLobParameterValue(Aspose.Workflow.Internal.Persistence.IPersistenceTransaction ti, object val)
+        public override object CreateLobParameterValue(IPersistenceTransaction ti, object val)
         {
             byte[] data = val as byte[];
             int times = 1;
@@ -178,11 +178,10 @@ namespace Aspose.WorkflowServices.Persistence.OracleClient
         private void RefreshCommandText()
         {
             // Ticks modulo 16 plus 100 gives a suffix from 100 to 115, such as "xx107".
-            long token = ((DateTime.Now.Ticks)%16 + 100);
-            string paraName = "tempblob";
+            long token = DateTime.Now.Ticks % 16 + 100;
             lobCommand_.CommandText = String.Format(
                 "declare xx{0} blob; begin dbms_lob.createtemporary(xx{0}, false, 0); {1}:=xx{0}; end;",
-                token.ToString(), GetParameterRepInPrepareStatement(paraName));
+                token, GetParameterRepInPrepareStatement("tempblob"));
         }
 
         private IDbCommand CreateLobCommand()
