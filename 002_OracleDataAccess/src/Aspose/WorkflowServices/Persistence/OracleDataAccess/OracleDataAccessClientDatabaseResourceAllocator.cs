@@ -49,10 +49,10 @@ namespace Aspose.WorkflowServices.Persistence.OracleDataAccess
 			if (DbType.Int64 == type)
 			{
 				// Oracle Package doesn't support DbType.Int64
-				return new OracleParameter(parameterName, (object)SqlDbType.BigInt);
+				return new OracleParameter(parameterName, SqlDbType.BigInt);
 			}
 
-			return new OracleParameter(parameterName, (object)type);
+			return new OracleParameter(parameterName, type);
 		}
 
 		public override IDataParameter NewDbParameter(string parameterName, object value)
@@ -95,32 +95,32 @@ namespace Aspose.WorkflowServices.Persistence.OracleDataAccess
 		{
 			if (parameter is OracleParameter)
 			{
-				OracleParameter sqlParam				= parameter as OracleParameter;
+				OracleParameter oracleParameter				= parameter as OracleParameter;
 				switch (type)
 				{
 					case DbType.Binary:
-						sqlParam.OracleDbType			= OracleDbType.Blob;
+						oracleParameter.OracleDbType			= OracleDbType.Blob;
 						break;
 					case DbType.Boolean:
-						sqlParam.OracleDbType			= OracleDbType.Byte;
+						oracleParameter.OracleDbType			= OracleDbType.Byte;
 						break;
 					case DbType.Decimal:
-						sqlParam.OracleDbType			= OracleDbType.Decimal;
+						oracleParameter.OracleDbType			= OracleDbType.Decimal;
 						break;
 					case DbType.String:
 						// Strings of up to 4000 in Size map to Varchar2, anything larger to Long;
 						// Size 0 or unset falls on the Varchar2 side.
-						if (4000 >= sqlParam.Size)
+						if (4000 >= oracleParameter.Size)
 						{
-							sqlParam.OracleDbType		= OracleDbType.Varchar2;
+							oracleParameter.OracleDbType		= OracleDbType.Varchar2;
 						}
 						else
 						{
-							sqlParam.OracleDbType		= OracleDbType.Long;
+							oracleParameter.OracleDbType		= OracleDbType.Long;
 						}
 						break;
 					case DbType.Int64:
-						sqlParam.OracleDbType			= OracleDbType.Int64;
+						oracleParameter.OracleDbType			= OracleDbType.Int64;
 						break;
 					default:
 						base.SetParameterType(parameter, type);
@@ -171,7 +171,7 @@ namespace Aspose.WorkflowServices.Persistence.OracleDataAccess
 			byte[] valBytes								= val as byte[];
 			
 			int iteration								= 1;
-			OracleBlob lobLocalVar						= null;
+			OracleBlob lob						= null;
 			// Tries at most twice: a failure bumps iteration from 1 to 2 and retries, a second
 			// failure is thrown on, and success jumps straight to 3.
 			do
@@ -182,10 +182,10 @@ namespace Aspose.WorkflowServices.Persistence.OracleDataAccess
 					ti.RefreshCommand(lobCommand_);
 					lobCommand_.ExecuteNonQuery();
 
-					lobLocalVar							= (OracleBlob)((IDataParameter)(lobCommand_.Parameters[0])).Value;
-					lobLocalVar.BeginChunkWrite();
-					lobLocalVar.Write(valBytes, 0, valBytes.Length);
-					lobLocalVar.EndChunkWrite();
+					lob							= (OracleBlob)((IDataParameter)lobCommand_.Parameters[0]).Value;
+					lob.BeginChunkWrite();
+					lob.Write(valBytes, 0, valBytes.Length);
+					lob.EndChunkWrite();
 					// Setting 3 ends the loop after a successful write.
 					iteration							= 3;
 				}
@@ -196,19 +196,18 @@ namespace Aspose.WorkflowServices.Persistence.OracleDataAccess
 				}
 			}
 			while (3 > iteration);
-			return lobLocalVar;
+			return lob;
 		}
 
 		private void RefreshCommandText()
 		{
 			// Adds a suffix in the range 100 to 115 to the PL/SQL variable name, for example ticks
 			// ending in 7 give "xx107", so the block text changes between runs.
-			long currTime								= (DateTime.Now.Ticks % 16) + 100;
-			string paramName							= "tempblob";
+			long token								= (DateTime.Now.Ticks % 16) + 100;
 			lobCommand_.CommandText						= string.Format(
 				"declare xx{0} blob; begin dbms_lob.createtemporary(xx{0}, false, 0); {1}:=xx{0}; end;",
-				currTime.ToString(),
-				GetParameterRepInPrepareStatement(paramName));
+				token,
+				GetParameterRepInPrepareStatement("tempblob"));
 		}
 
 		private IDbCommand CreateLobCommand()
@@ -228,7 +227,7 @@ namespace Aspose.WorkflowServices.Persistence.OracleDataAccess
 		{
 			if (parameter is OracleParameter)
 			{
-				OracleParameter oparam					= (parameter as OracleParameter);
+				OracleParameter oparam					= parameter as OracleParameter;
 				// Both Blob and Clob count as LOBs; any other Oracle type is not one.
 				return oparam.OracleDbType == OracleDbType.Blob
 					|| oparam.OracleDbType == OracleDbType.Clob;
