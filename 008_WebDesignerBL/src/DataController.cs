@@ -91,7 +91,7 @@ namespace WebDesignerBL
         {
             // The handler stored at registration is the one detached, so callers need not pass it
             // again.
-            EventHandler handler = (EventHandler)eventsHandled[ev];
+            EventHandler handler = eventsHandled[ev];
             switch (ev)
             {
                 case Events.ElementEdit:

@@ -81,8 +81,7 @@ namespace WebDesignerBL {
 						paramXpdlContent.Value = xpdlContent;
 						Cmd.ExecuteNonQuery();
 						Cn.Close();
-					} catch (Exception ex) {
-						string err = ex.Message;
+					} catch (Exception) {
 						throw;
 					}
 				}
