@@ -102,18 +102,18 @@ namespace Aspose.Workflow.Xpdl.Elements
 		public override void Remove(IChild child)
 		{
 			if(child == null ) return;
-			bool bIgnore = false;
+			bool removed = false;
 			if(child.GetType() == typeof(ExtendedAttribute) || typeof(ExtendedAttribute).IsAssignableFrom(child.GetType()))
 			{
 				if(extendedAttributes_.Contains(child as ExtendedAttribute)) 
 				{
 					extendedAttributes_.Remove(child as ExtendedAttribute);
-					bIgnore = true;
+					removed = true;
 				}  
 			} 
 
 			// Only children not found among the extended attributes reach the base removal.
-			if(!bIgnore) 
+			if(!removed) 
 			{
 				base.Remove(child);
 			}

@@ -366,51 +366,51 @@ namespace Aspose.Workflow.Xpdl.Elements
 		{
 			if (child == null)  return false;
 
-			bool children = false ;
+			bool found = false ;
 
 			if ((child.GetType() == typeof(Participant)))
 			{
-				children = performers_.Contains(child as Participant);
+				found = performers_.Contains(child as Participant);
 			}
 				
 			if (child.GetType () == typeof(Process))
 			{
 
-				children = processes_.Contains(child as Process);
+				found = processes_.Contains(child as Process);
 
 			}
 
 			if (child.GetType() == typeof(WfmcApplication))
 			{
-				children = applications_.Contains(child as WfmcApplication);
+				found = applications_.Contains(child as WfmcApplication);
 
 			}
 
 			if (child.GetType() == typeof(TypeDeclaration))
 			{
-				children = definedTypes_.Contains(child as TypeDeclaration);
+				found = definedTypes_.Contains(child as TypeDeclaration);
 
 			}
 
 			if (child.GetType() == typeof(DataField))
 			{
-				children = dataFields_.Contains(child as DataField);
+				found = dataFields_.Contains(child as DataField);
 
 			}
 
 			if (child.GetType() == typeof(ExternalPackage))
 			{
-				children = externalPackages_.Contains(child as ExternalPackage ) ;
+				found = externalPackages_.Contains(child as ExternalPackage ) ;
 
 			}
 
 			if (child.GetType() == typeof(Namespace))
 			{
-				children = namespaces_.Contains(child as Namespace ) ;
+				found = namespaces_.Contains(child as Namespace ) ;
 
 			}
 
-			return children | base.Contains(child);
+			return found | base.Contains(child);
 
 		}
 

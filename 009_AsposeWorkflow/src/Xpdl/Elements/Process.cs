@@ -385,7 +385,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 		public override void Remove(IChild child)
 		{
 			if(child == null ) return;
-			bool bIgnore = false;
+			bool removed = false;
 			// The typed collection is used only when it contains the child; otherwise base.Remove
 			// gets a chance to remove it.
 			if(child.GetType() == typeof(Participant))
@@ -393,46 +393,46 @@ namespace Aspose.Workflow.Xpdl.Elements
 				if(performers_.Contains(child as Participant)) 
 				{
 					performers_.Remove(child as Participant);
-					bIgnore = true;
+					removed = true;
 				}  
 			} else if(child.GetType() == typeof(WfmcApplication)) 
 			{
 				if(applications_.Contains(child as WfmcApplication)) 
 				{
 					applications_.Remove(child as WfmcApplication);
-					bIgnore = true;
+					removed = true;
 				}  
 			}else if(child.GetType() == typeof(DataField)) 
 			{
 				if(dataFields_.Contains(child as DataField)) 
 				{
 					dataFields_.Remove(child as DataField);
-					bIgnore = true;
+					removed = true;
 				}  
 			}else if(child.GetType() == typeof(Transition)) 
 			{
 				if(transitions_.Contains(child as Transition)) 
 				{
 					transitions_.Remove(child as Transition);
-					bIgnore = true;
+					removed = true;
 				}  
 			}else if(child.GetType() == typeof(Activity)) 
 			{
 				if(activities_.Contains(child as Activity)) 
 				{
 					activities_.Remove(child as Activity);
-					bIgnore = true;
+					removed = true;
 				}  
 			}  else if(child.GetType() == typeof(ActivitySet)) 
 			{
 				if(activitySets_.Contains(child as ActivitySet)) 
 				{
 					activitySets_.Remove(child as ActivitySet);
-					bIgnore = true;
+					removed = true;
 				}  
 			} 
 
-			if(!bIgnore) 
+			if(!removed) 
 			{
 				base.Remove(child);
 			}
