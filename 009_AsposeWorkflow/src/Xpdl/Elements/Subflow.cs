@@ -121,50 +121,47 @@ namespace Aspose.Workflow.Xpdl.Elements
 
 			if (workflowId_ != null)
 			{
-				Process p ;
 				Process[] ps = this.GetChildren(typeof(Process)) as Process[];
-				bool finded = false ;
+				bool found = false ;
 				if (ps != null)
 				{
 					foreach (Process child in ps)
 					{
-						p = child as Process ;
-						if (p.Id.Equals(workflowId_))
+						if (child.Id.Equals(workflowId_))
 						{
-							WorkflowProcess = p ;
-							finded = true ;
+							WorkflowProcess = child ;
+							found = true ;
 							break ;
 						}
 					}
 				}
 
-				if (! finded)
+				if (! found)
 				{
 					Package pkg = GetParent(typeof(Package)) as Package ;
 					if (pkg != null)
 					{
-						finded = false ;
+						found = false ;
 						foreach (ExternalPackage ep in pkg.ExternalPackages)
 						{
-							Package p1 = ep.PackageReference ;
-							if (p1 != null)
+							Package referencedPackage = ep.PackageReference ;
+							if (referencedPackage != null)
 							{
-								ps = p1.GetChildren(typeof(Process)) as Process[] ;
+								ps = referencedPackage.GetChildren(typeof(Process)) as Process[] ;
 								if (ps != null)
 								{
 									foreach (Process child in ps)  
 									{
-										p = child as Process ;
-										if (p.Id.Equals(workflowId_))
+										if (child.Id.Equals(workflowId_))
 										{
-											WorkflowProcess = p ;
-											finded = true ;
+											WorkflowProcess = child ;
+											found = true ;
 											break ;
 										}
 									} 
 								}									
 							}
-							if (finded)  
+							if (found)  
 							{
 								break;
 							}

@@ -94,39 +94,39 @@ namespace Aspose.Workflow.Xpdl.Elements
 			if (appId_ != null)
 			{
 				WfmcApplication[] apps = this.GetChildren(typeof(WfmcApplication)) as WfmcApplication[];
-				bool isFind = false;
+				bool found = false;
 
 				if (apps != null)
 					foreach (WfmcApplication app in apps)
 						if (app.Id.Equals(appId_))
 						{
 							this.Application = app;
-							isFind = true;
+							found = true;
 							break;
 						}
 
 				//	look applications in ExternalPackage
-				if (!isFind)
+				if (!found)
 				{
 					Package package = this.GetParent(typeof(Aspose.Workflow.Xpdl.Elements.Package)) as Package;
 					if (package != null)
 					foreach (ExternalPackage ep in package.ExternalPackages)
 					{
-						Package pk = ep.PackageReference;
-						if (pk != null)
+						Package referencedPackage = ep.PackageReference;
+						if (referencedPackage != null)
 						{
-							apps = pk.GetChildren(typeof(WfmcApplication)) as WfmcApplication[];
+							apps = referencedPackage.GetChildren(typeof(WfmcApplication)) as WfmcApplication[];
 							if (apps != null)
 								foreach (WfmcApplication app in apps)
 									if (app.Id.Equals(appId_))
 									{
 										this.Application = app;
-										isFind = true;
+										found = true;
 										break;
 									}
 						}
 
-						if (isFind)
+						if (found)
 							break;
 					}
 				}
