@@ -303,18 +303,18 @@ namespace Aspose.Workflow.Xpdl.Elements
 				{
 					// Builds a new array without this transition and assigns it back, instead of
 					// editing the existing array.
-					Transition[] transs =activity.TargetTransitions; 
-					if(transs != null) 
+					Transition[] targets =activity.TargetTransitions; 
+					if(targets != null) 
 					{
-						System.Collections.ArrayList aryList = new System.Collections.ArrayList();
-						foreach(Transition t in transs) 
+						System.Collections.ArrayList remaining = new System.Collections.ArrayList();
+						foreach(Transition t in targets) 
 						{
 							if(t!=this)
 							{
-								aryList.Add(t);
+								remaining.Add(t);
 							}
 						} 
-						activity.TargetTransitions = aryList.ToArray(typeof(Transition)) as Transition[];
+						activity.TargetTransitions = remaining.ToArray(typeof(Transition)) as Transition[];
 					}
 				} 
 				// The transition deletes itself whenever either of its ends is cleared.
@@ -365,16 +365,16 @@ namespace Aspose.Workflow.Xpdl.Elements
 		/// The first activity with an equal Id wins, compared case-sensitively; an activity whose
 		/// Id is null throws NullReferenceException.
 		/// </summary>
-		private Activity GetActivityById(string aId)
+		private Activity GetActivityById(string activityId)
 		{
-			if(aId == null) return null;
+			if(activityId == null) return null;
 			Activity[] acts = GetChildren(typeof(Activity)) as Activity[];
 			if(acts != null) 
 			{
 				//find activity.
 				foreach(Activity act in acts) 
 				{
-					if(act.Id.Equals(aId)) 
+					if(act.Id.Equals(activityId)) 
 					{
 						return act;
 					}
