@@ -66,7 +66,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 					if (td.Id.Equals(typeId_ ))
 					{
 						SubType = td;
-						break; ;
+						break;
 					}
 				}
 			}

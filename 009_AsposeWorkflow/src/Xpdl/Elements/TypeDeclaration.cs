@@ -85,7 +85,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 		public Aspose.Workflow.Xpdl.Elements.ExtendedAttributes ZForSerialize
 		{
 			get{return ExtendedAttributes;}
-			set{ExtendedAttributes = value as Aspose.Workflow.Xpdl.Elements.ExtendedAttributes;}
+			set{ExtendedAttributes = value;}
 		}
 
 
