@@ -564,19 +564,19 @@ namespace Aspose.Workflow.Xpdl.Elements
         {
             get
             {
-                var sources = GetChildren(typeof (Transition)) as Transition[];
-                var l = new ArrayList();
-                if (sources != null)
+                var transitions = GetChildren(typeof (Transition)) as Transition[];
+                var incoming = new ArrayList();
+                if (transitions != null)
                 {
-                    foreach (Transition s in sources)
+                    foreach (Transition transition in transitions)
                     {
-                        if (s.ToActivity == this)
+                        if (transition.ToActivity == this)
                         {
-                            l.Add(s);
+                            incoming.Add(transition);
                         }
                     }
                 }
-                return (Transition[]) l.ToArray(typeof (Transition));
+                return (Transition[]) incoming.ToArray(typeof (Transition));
             }
         }
 

@@ -67,13 +67,13 @@ namespace Aspose.Workflow.Xpdl.Elements
 			if(obj is DeadLine)
 			{
 				if(this==obj)return true;
-				DeadLine defined=(DeadLine)obj;
+				DeadLine other=(DeadLine)obj;
 				if(Condition==null)
-					return defined.Condition==null;
-				else if(defined.Condition==null)
+					return other.Condition==null;
+				else if(other.Condition==null)
 					return false;
 				else 
-					return this.Condition.Equals(defined.Condition);
+					return this.Condition.Equals(other.Condition);
 			}
 			else return base.Equals (obj);
 		}
