@@ -150,7 +150,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 			/// <param name="mappings"></param>
 			public ActivityEnumerator(Activities mappings) 
 			{
-				temp = (System.Collections.IEnumerable) mappings;
+				temp = mappings;
 				baseEnumerator = temp.GetEnumerator();
 			}
 			

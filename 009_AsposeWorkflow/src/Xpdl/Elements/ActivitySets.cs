@@ -41,7 +41,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 
             public ActivitySetEnumerator(ActivitySets mappings)
             {
-                this.temp = (IEnumerable)mappings;
+                this.temp = mappings;
                 this.baseEnumerator = temp.GetEnumerator();
             }
 

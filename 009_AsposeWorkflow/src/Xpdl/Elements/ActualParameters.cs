@@ -106,7 +106,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 			IEnumerable temp;
 			public ActualParameterEnumerator(ActualParameters mappings)
 			{
-				this.temp = (IEnumerable)(mappings);
+				this.temp = mappings;
 				this.baseEnumerator = temp.GetEnumerator();
 			}
 

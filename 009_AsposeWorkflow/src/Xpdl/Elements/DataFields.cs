@@ -108,7 +108,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 			IEnumerable temp;
 			public DataFieldEnumerator(DataFields mappings)
 			{
-				this.temp = (IEnumerable)(mappings);
+				this.temp = mappings;
 				this.baseEnumerator = temp.GetEnumerator();
 			}
 

@@ -91,7 +91,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 			
 			public DeadLineEnumerator(DeadLines mappings) 
 			{
-				temp = (System.Collections.IEnumerable) mappings;
+				temp = mappings;
 				baseEnumerator = temp.GetEnumerator();
 			}
 			

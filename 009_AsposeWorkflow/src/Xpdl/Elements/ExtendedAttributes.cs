@@ -90,7 +90,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 			
 			public ExtendedAttributeEnumerator(ExtendedAttributes mappings) 
 			{
-				temp = (System.Collections.IEnumerable) mappings;
+				temp = mappings;
 				baseEnumerator = temp.GetEnumerator();
 			}
 			

@@ -47,7 +47,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 
             public ExternalPackageEnumerator(ExternalPackages mappings)
             {
-                this.temp = (IEnumerable)mappings;
+                this.temp = mappings;
                 this.baseEnumerator = temp.GetEnumerator();
             }
 

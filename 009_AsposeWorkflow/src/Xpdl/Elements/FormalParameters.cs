@@ -22,7 +22,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 
 			public FormalParameterEnumerator(FormalParameters mappings)
 			{
-				temp = (System.Collections.IEnumerable)(mappings);
+				temp = mappings;
 				this.baseEnumerator = temp.GetEnumerator();
 			}
 

@@ -106,7 +106,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 			IEnumerable temp;
 			public NamespaceEnumerator(Namespaces mappings)
 			{
-				this.temp = (IEnumerable)(mappings);
+				this.temp = mappings;
 				this.baseEnumerator = temp.GetEnumerator();
 			}
 

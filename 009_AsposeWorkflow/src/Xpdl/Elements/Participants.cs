@@ -48,7 +48,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 
             public PerformerEnumerator(Participants mappings)
             {
-                this.temp = (IEnumerable)mappings;
+                this.temp = mappings;
                 this.baseEnumerator = temp.GetEnumerator();
             }
 

@@ -96,7 +96,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 			IEnumerable temp;
 			public ProcessEnumerator(Processes mappings)
 			{
-				this.temp = (IEnumerable)(mappings);
+				this.temp = mappings;
 				this.baseEnumerator = temp.GetEnumerator();
 			}
 

@@ -107,7 +107,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 			IEnumerable temp;
 			public ResponsibleEnumerator(Responsibles mappings)
 			{
-				this.temp = (IEnumerable)(mappings);
+				this.temp = mappings;
 				this.baseEnumerator = temp.GetEnumerator();
 			}
 

@@ -93,7 +93,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 			/// </summary>
 			public ToolAgentEnumerator(ToolAgents mappings)
 			{
-				this.temp = (IEnumerable)(mappings);
+				this.temp = mappings;
 				this.baseEnumerator = temp.GetEnumerator();
 			}
 

@@ -144,7 +144,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 			/// <param name="mappings"></param>
 			public TransitionEnumerator(Transitions mappings) 
 			{
-				temp = (System.Collections.IEnumerable) mappings;
+				temp = mappings;
 				baseEnumerator = temp.GetEnumerator();
 			}
 			

@@ -97,7 +97,7 @@ namespace Aspose.Workflow.Xpdl.Elements
 			System.Collections.IEnumerable temp;
 			public DefinedTypeEnumerator( TypeDeclarations mappings )
 			{
-				this.temp = ( System.Collections.IEnumerable ) mappings;
+				this.temp = mappings;
 				this.baseEnumerator = temp.GetEnumerator();
 			}
 			public	TypeDeclaration Current
