@@ -1,5 +1,0 @@
-using Aspose.Workflow.Xpdl.Elements;
-
-namespace MiriDor.Editor
-{
-}
