@@ -22,13 +22,13 @@ namespace MiriDor.Editor.Types
 		{
 			get
 			{
-				BasicType bType = new BasicType();
+				BasicType basicType = new BasicType();
 				// Enum.Parse throws if the selected text is not an enum name; the list is bound
 				// from those names.
-				bType.SubType =
+				basicType.SubType =
 					(BasicTypeEnum) Enum.Parse(typeof (BasicTypeEnum), this.cmbBasicType.SelectedValue);
 
-				return bType;
+				return basicType;
 			}
 		}
 

@@ -17,12 +17,12 @@ namespace MiriDor.Editor.Types
         {
             base.OnLoad(e);
             Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
-		    Aspose.Workflow.Xpdl.Elements.TypeDeclarations.DefinedTypeEnumerator tdc = package.TypeDeclarations.GetEnumerator();
-		    while (tdc.MoveNext())
+		    Aspose.Workflow.Xpdl.Elements.TypeDeclarations.DefinedTypeEnumerator enumerator = package.TypeDeclarations.GetEnumerator();
+		    while (enumerator.MoveNext())
 		    {
-                Aspose.Workflow.Xpdl.Elements.TypeDeclaration td = tdc.Current;
-			    if (!listTypes.ContainsKey(td.Id))
-                    listTypes.Add(td.Id, td);
+                Aspose.Workflow.Xpdl.Elements.TypeDeclaration typeDecl = enumerator.Current;
+			    if (!listTypes.ContainsKey(typeDecl.Id))
+                    listTypes.Add(typeDecl.Id, typeDecl);
 		    }
             cmbTypes.DataSource = listTypes.Keys;
             cmbTypes.DataBind();
@@ -39,12 +39,12 @@ namespace MiriDor.Editor.Types
         public override void LoadData()
         {
             Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
-            Aspose.Workflow.Xpdl.Elements.TypeDeclarations.DefinedTypeEnumerator tdc = package.TypeDeclarations.GetEnumerator();
-            while (tdc.MoveNext())
+            Aspose.Workflow.Xpdl.Elements.TypeDeclarations.DefinedTypeEnumerator enumerator = package.TypeDeclarations.GetEnumerator();
+            while (enumerator.MoveNext())
             {
-                Aspose.Workflow.Xpdl.Elements.TypeDeclaration td = tdc.Current;
-                if (!listTypes.ContainsKey(td.Id))
-                    listTypes.Add(td.Id, td);
+                Aspose.Workflow.Xpdl.Elements.TypeDeclaration typeDecl = enumerator.Current;
+                if (!listTypes.ContainsKey(typeDecl.Id))
+                    listTypes.Add(typeDecl.Id, typeDecl);
             }
             cmbTypes.DataSource = listTypes.Keys;
             cmbTypes.DataBind();

@@ -259,9 +259,9 @@ namespace MiriDor.Editor.Types
 				List<EnumerationValue> values = new List<EnumerationValue>();
 				foreach (string value in storedList_.Values)
 				{
-					EnumerationValue v = new EnumerationValue();
-					v.Name = value;
-					values.Add(v);
+					EnumerationValue enumValue = new EnumerationValue();
+					enumValue.Name = value;
+					values.Add(enumValue);
 				}
 				enumeration.EnumerationValues = values.ToArray();
 				return enumeration;

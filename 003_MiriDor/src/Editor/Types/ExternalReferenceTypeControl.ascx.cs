@@ -11,10 +11,10 @@ namespace MiriDor.Editor.Types
     {
         public override void LoadData()
         {
-            Aspose.Workflow.Xpdl.Elements.ExternalReferenceType tp = (Aspose.Workflow.Xpdl.Elements.ExternalReferenceType) _editedDataType;
-            txtLocation.Text = tp.Location;
-            txtNamespace.Text = tp.Namespace;
-            txtXref.Text = tp.Xref;
+            Aspose.Workflow.Xpdl.Elements.ExternalReferenceType referenceType = (Aspose.Workflow.Xpdl.Elements.ExternalReferenceType) _editedDataType;
+            txtLocation.Text = referenceType.Location;
+            txtNamespace.Text = referenceType.Namespace;
+            txtXref.Text = referenceType.Xref;
         }
 
         public override Aspose.Workflow.Xpdl.Elements.DataType DataType
@@ -22,7 +22,7 @@ namespace MiriDor.Editor.Types
             get
             {
                 return new Aspose.Workflow.Xpdl.Elements.ExternalReferenceType { 
-                    Location = txtLocation.Text, Namespace = txtNamespace.Text, Xref = txtXref.Text}; ;
+                    Location = txtLocation.Text, Namespace = txtNamespace.Text, Xref = txtXref.Text};
             }
         }
     }

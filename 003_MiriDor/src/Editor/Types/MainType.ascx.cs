@@ -57,10 +57,10 @@ namespace MiriDor.Editor.Types
             // The outermost type editor builds the chain of nested editors anew.
             if (!(Parent is BaseTypeControl))
                 _buildController.Reset();
-            string tp = _editedDataType.GetType().Name;
-            cmbTypes.SelectedValue = tp;
-            string path = String.Format(@"~/Editor/Types/{0}Control.ascx", tp);
-            _buildController.RegisterEditorName(tp);
+            string typeName = _editedDataType.GetType().Name;
+            cmbTypes.SelectedValue = typeName;
+            string path = String.Format(@"~/Editor/Types/{0}Control.ascx", typeName);
+            _buildController.RegisterEditorName(typeName);
             typeEditor_ = (BaseTypeControl)LoadControl(path);
             typeEditor_.ID = "typeEditor";
             // Loaded before it is added, so a nested type editor finds its type chosen when it

@@ -89,7 +89,7 @@ namespace MiriDor.Editor.Types
 
 				// Reuses the edited record when there is one, so its other settings survive; the
 				// member array is replaced wholesale.
-				RecordType rt = (RecordType) _editedDataType ?? new RecordType();
+				RecordType recordType = (RecordType) _editedDataType ?? new RecordType();
 				TypeDeclarations.DefinedTypeEnumerator enumerator =
 					this.CurrentPackage.TypeDeclarations.GetEnumerator();
 
@@ -110,8 +110,8 @@ namespace MiriDor.Editor.Types
 					}
 				}
 
-				rt.Member = members.ToArray();
-				return rt;
+				recordType.Member = members.ToArray();
+				return recordType;
 			}
 		}
 	}

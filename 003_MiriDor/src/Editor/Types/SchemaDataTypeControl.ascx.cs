@@ -16,9 +16,9 @@ namespace MiriDor.Editor.Types
 
         public override void LoadData()
         {
-            Aspose.Workflow.Xpdl.Elements.SchemaDataType sdt = (Aspose.Workflow.Xpdl.Elements.SchemaDataType) _editedDataType;
-            txtRef.Text = sdt.Reference;
-            txtContent.Text = sdt.Content;
+            Aspose.Workflow.Xpdl.Elements.SchemaDataType schemaType = (Aspose.Workflow.Xpdl.Elements.SchemaDataType) _editedDataType;
+            txtRef.Text = schemaType.Reference;
+            txtContent.Text = schemaType.Content;
         }
     }
 }
