@@ -78,8 +78,8 @@ namespace MiriDor
             {
                 // Every editor starts from a reset build state, and no enumeration values, so
                 // leftover type-building data is not reused.
-                var btcntr = new BuildTypesController(Session);
-                btcntr.Reset();
+                var typesController = new BuildTypesController(Session);
+                typesController.Reset();
                 Session.Remove("enValues");
                 ctrlEdit = (BaseControl)LoadControl(fullPath);
                 ctrlEdit.ID = "editor";
