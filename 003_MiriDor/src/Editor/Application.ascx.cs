@@ -164,12 +164,12 @@ namespace MiriDor.Editor
                 app.Name = this.txtName.Text;
                 app.Description = this.txtDesc.Text;
 
-                ChoiceTypeEnum cte =
+                ChoiceTypeEnum choiceType =
                     (ChoiceTypeEnum)
                     Enum.Parse(typeof (ChoiceTypeEnum), this.rblChoice.SelectedValue);
-                app.ChoiceType = cte;
+                app.ChoiceType = choiceType;
 
-                if (cte == ChoiceTypeEnum.FormalParameters)
+                if (choiceType == ChoiceTypeEnum.FormalParameters)
                 {
                     // The staged parameter list replaces the application's parameters entirely.
                     app.FormalParameters = this.CurrentParameters.ToArray();
@@ -211,11 +211,11 @@ namespace MiriDor.Editor
             app.Id = this.txtId.Text;
             app.Description = this.txtDesc.Text;
 
-            ChoiceTypeEnum cte =
+            ChoiceTypeEnum choiceType =
                 (ChoiceTypeEnum)
                 Enum.Parse(typeof (ChoiceTypeEnum), this.rblChoice.SelectedValue);
-            app.ChoiceType = cte;
-            if (cte == ChoiceTypeEnum.FormalParameters)
+            app.ChoiceType = choiceType;
+            if (choiceType == ChoiceTypeEnum.FormalParameters)
             {
                 app.FormalParameters = this.CurrentParameters.ToArray();
             }
@@ -238,11 +238,11 @@ namespace MiriDor.Editor
 
         protected void rblChoice_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ChoiceTypeEnum cte =
+            ChoiceTypeEnum choiceType =
                 (ChoiceTypeEnum)
                 Enum.Parse(typeof (ChoiceTypeEnum), this.rblChoice.SelectedValue);
 
-            if (cte == ChoiceTypeEnum.FormalParameters)
+            if (choiceType == ChoiceTypeEnum.FormalParameters)
                 this.DisplayFormalParameters();
             else
                 this.DisplayXref();

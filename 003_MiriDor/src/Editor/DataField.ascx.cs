@@ -14,17 +14,17 @@ namespace MiriDor.Editor
     {
         public override void LoadData()
         {
-            Aspose.Workflow.Xpdl.Elements.DataField fl = (Aspose.Workflow.Xpdl.Elements.DataField)GetCollectionElement(CurrentPackage, collectionName_);
-            if (fl != null)
+            Aspose.Workflow.Xpdl.Elements.DataField field = (Aspose.Workflow.Xpdl.Elements.DataField)GetCollectionElement(CurrentPackage, collectionName_);
+            if (field != null)
             {
-                txtName.Text = fl.Name;
-                txtID.Text = fl.Id;
+                txtName.Text = field.Name;
+                txtID.Text = field.Id;
                 
-                txtDesc.Text = fl.Description;
-                txtInitialValue.Text = fl.InitialValue;
-                txtLength.Text = fl.Length;
-                chIsArray.Checked = fl.IsArray == IsArrayEnum.TRUE;
-                mnEditor.SetDataType(fl.DataType);
+                txtDesc.Text = field.Description;
+                txtInitialValue.Text = field.InitialValue;
+                txtLength.Text = field.Length;
+                chIsArray.Checked = field.IsArray == IsArrayEnum.TRUE;
+                mnEditor.SetDataType(field.DataType);
                 mnEditor.LoadData();
             }
         }
@@ -44,44 +44,44 @@ namespace MiriDor.Editor
 
         public override object GetCollectionElement(Aspose.Workflow.Xpdl.Elements.Package package, string name)
         {
-            Aspose.Workflow.Xpdl.Elements.DataField fl = null;
+            Aspose.Workflow.Xpdl.Elements.DataField field = null;
             string[] parts = collectionName_.Split('$');
             if (parts.Length == 2)
                 return null;//activity subflow
             else 
                 if (parts.Length > 1)
                 {
-                    Aspose.Workflow.Xpdl.Elements.DataFields.DataFieldEnumerator en = GetEnumerator();
+                    Aspose.Workflow.Xpdl.Elements.DataFields.DataFieldEnumerator enumerator = GetEnumerator();
                     string id = parts[2];
-                    while (en.MoveNext())
+                    while (enumerator.MoveNext())
                     {
-                        if (en.Current.Id == id)
+                        if (enumerator.Current.Id == id)
                         {
-                            fl = en.Current;
+                            field = enumerator.Current;
                             break;
                         }
                     }
                 }
 
-            return fl;
+            return field;
         }
 
         public override void Save()
         {
             Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
-            Aspose.Workflow.Xpdl.Elements.DataField fl = (Aspose.Workflow.Xpdl.Elements.DataField)GetCollectionElement(package, collectionName_);
-            if (fl == null)
+            Aspose.Workflow.Xpdl.Elements.DataField field = (Aspose.Workflow.Xpdl.Elements.DataField)GetCollectionElement(package, collectionName_);
+            if (field == null)
                 Add();
             else
             {
-                fl.Name = txtName.Text;
-                fl.Id = txtID.Text;
+                field.Name = txtName.Text;
+                field.Id = txtID.Text;
                 
-                fl.Description = txtDesc.Text;
-                fl.InitialValue = txtInitialValue.Text;
-                fl.Length = txtLength.Text;
-                fl.IsArray = chIsArray.Checked ? IsArrayEnum.TRUE : IsArrayEnum.FALSE;
-                fl.DataType = mnEditor.DataType;
+                field.Description = txtDesc.Text;
+                field.InitialValue = txtInitialValue.Text;
+                field.Length = txtLength.Text;
+                field.IsArray = chIsArray.Checked ? IsArrayEnum.TRUE : IsArrayEnum.FALSE;
+                field.DataType = mnEditor.DataType;
                 SaveData(package);
             }
         }
@@ -89,9 +89,9 @@ namespace MiriDor.Editor
         public override void Remove()
         {
             Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
-            Aspose.Workflow.Xpdl.Elements.DataField fl = (Aspose.Workflow.Xpdl.Elements.DataField)GetCollectionElement(package, collectionName_);
+            Aspose.Workflow.Xpdl.Elements.DataField field = (Aspose.Workflow.Xpdl.Elements.DataField)GetCollectionElement(package, collectionName_);
             Aspose.Workflow.Xpdl.Elements.DataFields dtFields = GetDataFields();
-            dtFields.Remove(fl);
+            dtFields.Remove(field);
             SaveData(package);
         }
 
@@ -100,18 +100,18 @@ namespace MiriDor.Editor
             Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
             
             // A 2.1 package keeps 2.1 data fields, which its writer stores with their data type.
-            Aspose.Workflow.Xpdl.Elements.DataField f = package is Aspose.Workflow.Xpdl21.Package ? new Aspose.Workflow.Xpdl21.DataField() : new Aspose.Workflow.Xpdl.Elements.DataField();
+            Aspose.Workflow.Xpdl.Elements.DataField field = package is Aspose.Workflow.Xpdl21.Package ? new Aspose.Workflow.Xpdl21.DataField() : new Aspose.Workflow.Xpdl.Elements.DataField();
 
-            f.Name = txtName.Text;
-            f.Id = txtID.Text;
+            field.Name = txtName.Text;
+            field.Id = txtID.Text;
             
-            f.Description = txtDesc.Text;
-            f.InitialValue = txtInitialValue.Text;
-            f.Length = txtLength.Text;
-            f.IsArray = chIsArray.Checked ? IsArrayEnum.TRUE : IsArrayEnum.FALSE;
-            f.DataType = mnEditor.DataType;
+            field.Description = txtDesc.Text;
+            field.InitialValue = txtInitialValue.Text;
+            field.Length = txtLength.Text;
+            field.IsArray = chIsArray.Checked ? IsArrayEnum.TRUE : IsArrayEnum.FALSE;
+            field.DataType = mnEditor.DataType;
             Aspose.Workflow.Xpdl.Elements.DataFields dtFields = GetDataFields();
-            dtFields.Add(f);
+            dtFields.Add(field);
             SaveData(package);
         }
 

@@ -28,17 +28,17 @@ namespace MiriDor.Editor
         public override object GetCollectionElement(Aspose.Workflow.Xpdl.Elements.Package package, string name)
         {
             TypeDeclarations elements = package.TypeDeclarations;
-            TypeDeclarations.DefinedTypeEnumerator tdc = elements.GetEnumerator();
+            TypeDeclarations.DefinedTypeEnumerator enumerator = elements.GetEnumerator();
             Aspose.Workflow.Xpdl.Elements.TypeDeclaration typeDec = null;
             string[] parts = collectionName_.Split('$');
             if (parts.Length == 3)
             {
                 string id = parts[2];
-                while (tdc.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    if (tdc.Current.Id == id)
+                    if (enumerator.Current.Id == id)
                     {
-                        typeDec = tdc.Current;
+                        typeDec = enumerator.Current;
                         break;
                     }
                 }

@@ -47,12 +47,12 @@ namespace MiriDor.Editor
 		/// </summary>
 		private void GetAdditionalFields(Aspose.Workflow.Xpdl.Elements.PackageHeader pkgHeader)
 		{
-			Aspose.Workflow.Xpdl21.PackageHeader pkgHeaderNew = pkgHeader as Aspose.Workflow.Xpdl21.PackageHeader;
-			if (pkgHeaderNew != null)
+			Aspose.Workflow.Xpdl21.PackageHeader header21 = pkgHeader as Aspose.Workflow.Xpdl21.PackageHeader;
+			if (header21 != null)
 			{
 				this.lblModfified.Visible = true;
 				this.txtModidied.Visible = true;
-				this.txtModidied.Text = pkgHeaderNew.Modified;
+				this.txtModidied.Text = header21.Modified;
 			}
 		}
 
@@ -69,12 +69,12 @@ namespace MiriDor.Editor
 			pkgHeader.PriorityUnit = this.txtPriorityUnit.Text;
 			pkgHeader.Description = this.txtDesc.Text;
 
-			Aspose.Workflow.Xpdl21.PackageHeader pkgHeadNew = pkgHeader as Aspose.Workflow.Xpdl21.PackageHeader;
-			if (pkgHeadNew != null)
+			Aspose.Workflow.Xpdl21.PackageHeader header21 = pkgHeader as Aspose.Workflow.Xpdl21.PackageHeader;
+			if (header21 != null)
 			{
 				// A date typed in the Modified box is stored; left as shown or empty, each save
 				// stamps today's date.
-				pkgHeadNew.Modified = string.IsNullOrEmpty(this.txtModidied.Text) || this.txtModidied.Text == pkgHeadNew.Modified ? System.DateTime.Now.ToShortDateString() : this.txtModidied.Text;
+				header21.Modified = string.IsNullOrEmpty(this.txtModidied.Text) || this.txtModidied.Text == header21.Modified ? System.DateTime.Now.ToShortDateString() : this.txtModidied.Text;
 			}
 			
 			// Fields are copied before the package is written back, so SaveData sees all edits.
