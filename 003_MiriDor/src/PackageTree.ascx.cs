@@ -141,16 +141,16 @@ namespace MiriDor
             {
                 // Each process node gets fixed header nodes, then folders for participants,
                 // applications and data fields.
-                var proc = (Process)enumerator.Current;
-                var tn = new TreeNode(proc.Id, proc.Id);
-                processFolder.ChildNodes.Add(tn);
-                tn.ChildNodes.Add(new TreeNode("General Info", "ProcessGeneralInfo"));
-                tn.ChildNodes.Add(new TreeNode("Process Header", "ProcessHeader"));
-                tn.ChildNodes.Add(new TreeNode("Redefinable Header", "ProcessRedefinableHeader"));
-                FillProcParticipants(proc, tn);
-                FillProcApps(proc, tn);
-                FillProcDataFields(proc, tn);
-                tn.Expand();
+                var proc = enumerator.Current;
+                var processNode = new TreeNode(proc.Id, proc.Id);
+                processFolder.ChildNodes.Add(processNode);
+                processNode.ChildNodes.Add(new TreeNode("General Info", "ProcessGeneralInfo"));
+                processNode.ChildNodes.Add(new TreeNode("Process Header", "ProcessHeader"));
+                processNode.ChildNodes.Add(new TreeNode("Redefinable Header", "ProcessRedefinableHeader"));
+                FillProcParticipants(proc, processNode);
+                FillProcApps(proc, processNode);
+                FillProcDataFields(proc, processNode);
+                processNode.Expand();
             }
 
         }
@@ -159,13 +159,13 @@ namespace MiriDor
         {
             // The folder value "ProcId$DataField" has two parts, so the collection editors treat
             // it as a folder.
-            var appFolder = new TreeNode("DataFields", string.Format("{0}$DataField", proc.Id));
-            procNode.ChildNodes.Add(appFolder);
+            var dataFieldFolder = new TreeNode("DataFields", string.Format("{0}$DataField", proc.Id));
+            procNode.ChildNodes.Add(dataFieldFolder);
             Aspose.Workflow.Xpdl.Elements.DataFields.DataFieldEnumerator enumerator = proc.DataFields.GetEnumerator();
             while (enumerator.MoveNext())
             {
                 DataField dataField = enumerator.Current;
-                appFolder.ChildNodes.Add(new TreeNode(dataField.Id, string.Format("{0}$DataField${1}", proc.Id, dataField.Id)));
+                dataFieldFolder.ChildNodes.Add(new TreeNode(dataField.Id, string.Format("{0}$DataField${1}", proc.Id, dataField.Id)));
             }
         }
 

@@ -141,8 +141,8 @@ namespace MiriDor.Editor
             Package currPkg = CurrentPackage;
             var participant = new Aspose.Workflow.Xpdl.Elements.Participant();
             DataToEntity(participant);
-            Aspose.Workflow.Xpdl.Elements.Participants prts = GetParticipants();
-            prts.Add(participant);
+            Aspose.Workflow.Xpdl.Elements.Participants participants = GetParticipants();
+            participants.Add(participant);
             SaveData(currPkg);
         }
 
@@ -180,8 +180,8 @@ namespace MiriDor.Editor
         {
             Package currPkg = CurrentPackage;
             var participant = (Aspose.Workflow.Xpdl.Elements.Participant)GetCollectionElement(CurrentPackage, collectionName_);
-            Aspose.Workflow.Xpdl.Elements.Participants prts = GetParticipants();
-            prts.Remove(participant);
+            Aspose.Workflow.Xpdl.Elements.Participants participants = GetParticipants();
+            participants.Remove(participant);
             SaveData(currPkg);
         }
     }
