@@ -6,33 +6,6 @@ using Xpdl_2._0.Impl;
 
 namespace Aspose.Workflow.Xpdl21
 {
-	/// <summary>
-	/// Fixes the element type to TypeDeclaration for this model.
-	/// </summary>
-	public class TypeDeclarations : Aspose.Workflow.Xpdl.Elements.TypeDeclarations
-	{
-		public TypeDeclarations( Xpdl.IParent parent )
-			: base( parent, typeof( Xpdl.Elements.TypeDeclaration ) )
-		{ }
-	}
-
-	/// <summary>
-	/// Holds exactly one of Task, SubFlow or No; the XML element name chosen on write follows the
-	/// runtime type of Item.
-	/// </summary>
-	public class Implementation : Aspose.Workflow.Xpdl.Impl.ParentElementImpl
-	{
-		private object item_ = null;
-		[XmlElement( "Task", typeof( Task ) )]
-		[XmlElement( "SubFlow", typeof( Xpdl.Elements.Subflow ) )]
-		[XmlElement( "No", typeof( Xpdl.Elements.No ) )]
-		public object Item
-		{
-			get { return item_; }
-			set { item_ = value; }
-		}
-	}
-
 	public class FormalParameter : Aspose.Workflow.Xpdl.Elements.FormalParameter
 	{
 		protected DataTypeSerialized dt_;
