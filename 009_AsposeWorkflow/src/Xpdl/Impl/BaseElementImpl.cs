@@ -104,15 +104,15 @@ namespace Aspose.Workflow.Xpdl.Impl
 		{
 			if(OnElementDelete!=null)
 			{
-				ElementEventArgs ee=new ElementEventArgs() ;
-				ee.source=this ;
+				ElementEventArgs args=new ElementEventArgs() ;
+				args.source=this ;
 			
-				Delegate[] ds=OnElementDelete.GetInvocationList() ;
-				foreach(OnElementDeleteEvent ode in ds)
+				Delegate[] handlers=OnElementDelete.GetInvocationList() ;
+				foreach(OnElementDeleteEvent handler in handlers)
 				{
 					// Observers are called on this thread, so the holder has let go of the deleted
 					// element when Delete returns.
-					ode(ee); 
+					handler(args); 
 				}
 				
 			}
@@ -158,18 +158,18 @@ namespace Aspose.Workflow.Xpdl.Impl
 			if(nameFieldTable_.Contains(name))
 			{
 				FieldInfo fi=(FieldInfo) nameFieldTable_[name];
-				object ov=fi.GetValue(this);
+				object oldValue=fi.GetValue(this);
 				// Reference comparison: equal but distinct boxed values, for example two boxed
 				// ints, still count as a change and raise the events.
-				if(ov==v) return ;
-				if(!this.FirePropertyChanging(GetPropertyName(name),ov,v)) 
+				if(oldValue==v) return ;
+				if(!this.FirePropertyChanging(GetPropertyName(name),oldValue,v)) 
 				{
 
 					// The delete subscription moves from the old value to the new one, so only the
 					// element currently stored can clear this field by deleting itself.
-					if(ov is IBaseElement)
+					if(oldValue is IBaseElement)
 					{
-						IBaseElement elem =ov as IBaseElement;
+						IBaseElement elem =oldValue as IBaseElement;
 						elem.OnElementDelete-=new OnElementDeleteEvent(OnDelete);
 					}
 					if(v is IBaseElement)
@@ -178,11 +178,11 @@ namespace Aspose.Workflow.Xpdl.Impl
 						elem.OnElementDelete+=new OnElementDeleteEvent(OnDelete);
 					}
 
-					if(ov!=null) 
+					if(oldValue!=null) 
 					{						
-						if (namePropertyTable_.ContainsKey(ov))
+						if (namePropertyTable_.ContainsKey(oldValue))
 						{
-							namePropertyTable_.Remove(ov);
+							namePropertyTable_.Remove(oldValue);
 						}
 					}
 					if(v!=null)
@@ -192,7 +192,7 @@ namespace Aspose.Workflow.Xpdl.Impl
 						namePropertyTable_[v]=name ;
 					}
 					fi.SetValue(this,v);
-					this.FirePropertyChange(GetPropertyName(name),ov,v);
+					this.FirePropertyChange(GetPropertyName(name),oldValue,v);
 				}
 			}
 		}
@@ -263,11 +263,11 @@ namespace Aspose.Workflow.Xpdl.Impl
 						}
 					}
 				}
-				string str_propertyName=sb.ToString();
+				string propertyName=sb.ToString();
 				// Results are cached per field name because this runs on every set and change
 				// event.
-				fieldNameToPropertyTable_[fieldName]=str_propertyName;
-				return str_propertyName;
+				fieldNameToPropertyTable_[fieldName]=propertyName;
+				return propertyName;
 			}
 		}
 
@@ -450,7 +450,7 @@ namespace Aspose.Workflow.Xpdl.Impl
 		{
 			// Only fields carrying a PropertyAttribute are shown in property grids, although
 			// GetValue and SetValue accept any field.
-			ArrayList lpds=new ArrayList();
+			ArrayList descriptors=new ArrayList();
 			Type t=this.GetType();
 		
 
@@ -476,19 +476,19 @@ namespace Aspose.Workflow.Xpdl.Impl
 							attributeList.Add(new TypeConverterAttribute(property_attribute.TypeConverter));
 
 
-						Attribute[] attribute_collection=(Attribute[]) attributeList.ToArray(typeof(Attribute)) as Attribute[];
+						Attribute[] attribute_collection=(Attribute[]) attributeList.ToArray(typeof(Attribute));
 
 						// The descriptor reads and writes through IBaseElement.GetValue/SetValue
 						// with propertyName, so the name must also be in the property-to-field
 						// table built by the constructor.
-						ElementPropertySpecDescriptor lpsd=new ElementPropertySpecDescriptor(this,fi.FieldType,propertyName,attribute_collection) ;
-						lpds.Add(lpsd);
+						ElementPropertySpecDescriptor descriptor=new ElementPropertySpecDescriptor(this,fi.FieldType,propertyName,attribute_collection) ;
+						descriptors.Add(descriptor);
 					}
 				}
 			}
 
 
-			PropertyDescriptor[] retVal = (PropertyDescriptor[]) lpds.ToArray(typeof(PropertyDescriptor));
+			PropertyDescriptor[] retVal = (PropertyDescriptor[]) descriptors.ToArray(typeof(PropertyDescriptor));
 			return new PropertyDescriptorCollection(retVal);
 		}
 
@@ -769,10 +769,10 @@ namespace Aspose.Workflow.Xpdl.Impl
 						{
 							// Properties with mixed attributes are written only when the value is
 							// an XpdlCollectionImpl.
-							XpdlCollectionImpl singleRowData = o as XpdlCollectionImpl;
-							if (singleRowData != null)
+							XpdlCollectionImpl collection = o as XpdlCollectionImpl;
+							if (collection != null)
 							{
-								singleRowData.WriteXml(myElement);
+								collection.WriteXml(myElement);
 							}
 						}
 					}
