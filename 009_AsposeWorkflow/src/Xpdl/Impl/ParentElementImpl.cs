@@ -100,21 +100,20 @@ namespace Aspose.Workflow.Xpdl.Impl
 		/// </returns>
 		public virtual string GenerateId(Type childType)
 		{
-			StringBuilder gernatedid = new StringBuilder( );
+			StringBuilder generatedId = new StringBuilder( );
 			// Ids take the form ParentId_TypeName_N, for example "P1_Activity_3"; with a null
 			// parent Id the prefix is "_Activity_".
-			gernatedid.Append(this.GetValue( "Id" ));
-			gernatedid.Append( "_" );
-			gernatedid.Append( childType.Name ) ;
-			gernatedid.Append("_");
-			Array childArray = null ;
-			childArray =this.GetChildren(childType);
+			generatedId.Append(this.GetValue( "Id" ));
+			generatedId.Append( "_" );
+			generatedId.Append( childType.Name ) ;
+			generatedId.Append("_");
+			Array childArray =this.GetChildren(childType);
 
 			// If the childArray of this childType is null,the id is childType_1.
 			if(childArray == null )
 			{
-				gernatedid.Append(1);
-				return gernatedid.ToString();
+				generatedId.Append(1);
+				return generatedId.ToString();
 			}
 			else
 			{
@@ -122,23 +121,23 @@ namespace Aspose.Workflow.Xpdl.Impl
 				// returns and the final line is a fallback.
 				for(int   i= 1 ;i <= 1+ childArray.Length; i++)
 				{
-					string andedId = gernatedid.ToString() + i.ToString();
-					bool   idis= false;
+					string candidateId = generatedId.ToString() + i.ToString();
+					bool   taken= false;
 					foreach(IBaseElement element in childArray)
 					{
 						object elementId=element.GetValue("Id");
-						if(andedId.Equals( elementId ))
+						if(candidateId.Equals( elementId ))
 						{
-							idis=true;
+							taken=true;
 							break;
 						}
 					}
-					if(idis==false)
+					if(taken==false)
 					{
-						return andedId;
+						return candidateId;
 					}
 				}
-				return gernatedid.Append(childArray.Length+1).ToString();
+				return generatedId.Append(childArray.Length+1).ToString();
 			}
 
 		}

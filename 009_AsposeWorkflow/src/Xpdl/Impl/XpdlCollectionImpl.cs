@@ -174,8 +174,8 @@ namespace Aspose.Workflow.Xpdl.Impl
 			{
 				if( obj is IBaseElement )
 				{
-					IBaseElement bem = obj as IBaseElement ;
-					bem.Delete( ) ;
+					IBaseElement element = obj as IBaseElement ;
+					element.Delete( ) ;
 				}
 			}
 		}
@@ -236,10 +236,10 @@ namespace Aspose.Workflow.Xpdl.Impl
 				
 					// Items that are not IXmlStorage are written as text elements named after
 					// elementType_.
-					XmlElement singleRowData = BaseElementImpl.CreateXmlElement(myElement,elementType_.Name);
-					myElement.AppendChild(singleRowData);
+					XmlElement itemElement = BaseElementImpl.CreateXmlElement(myElement,elementType_.Name);
+					myElement.AppendChild(itemElement);
 					XmlText myselfText = BaseElementImpl.CreateTextNode(parent,o.ToString());
-					singleRowData.AppendChild(myselfText);
+					itemElement.AppendChild(myselfText);
 
 				}
 				else
