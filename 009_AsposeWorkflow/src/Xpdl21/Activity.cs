@@ -57,10 +57,10 @@ namespace Aspose.Workflow.Xpdl21
         /// </summary>
         public override PropertyDescriptorCollection GetProperties(System.Attribute[] attributes)
         {
-            PropertyDescriptorCollection orgiPropColl = base.GetProperties(attributes);
+            PropertyDescriptorCollection baseProperties = base.GetProperties(attributes);
 
             ArrayList list = new ArrayList();
-            foreach (PropertyDescriptor pd in orgiPropColl)
+            foreach (PropertyDescriptor pd in baseProperties)
             {
                 if (!pd.Name.Equals("Tools")) list.Add(pd);
             }
@@ -210,12 +210,12 @@ namespace Aspose.Workflow.Xpdl21
                 }
                 else if (ActivityType == ActivityTypeEnum.ActivityBlock)
                 {
-                    Xpdl.Elements.BlockActivity bActivity = new Xpdl.Elements.BlockActivity();
+                    Xpdl.Elements.BlockActivity blockActivity = new Xpdl.Elements.BlockActivity();
                     if (ActivitySet != null)
                     {
-                        bActivity.BlockId = ActivitySet.Id;
+                        blockActivity.BlockId = ActivitySet.Id;
                     }
-                    return bActivity;
+                    return blockActivity;
                 }
                 else if (this.Implementation != null)
                 {
@@ -309,10 +309,10 @@ namespace Aspose.Workflow.Xpdl21
                         task.ResetParent(implementation);
                         if (task.Item is TaskApplication)
                         {
-                            TaskApplication task2 = (TaskApplication) task.Item;
-                            task2.Normalize();
-                            task2.ResetParent(task);
-                            foreach (ActualParameter actualParameter in task2.ActualParameters)
+                            TaskApplication taskApplication = (TaskApplication) task.Item;
+                            taskApplication.Normalize();
+                            taskApplication.ResetParent(task);
+                            foreach (ActualParameter actualParameter in taskApplication.ActualParameters)
                             {
                                 actualParameter.ResetParent(GetParent(typeof(WorkflowProcess)));
                                 actualParameter.Normalize();
@@ -335,10 +335,8 @@ namespace Aspose.Workflow.Xpdl21
             base.ResetParent(parent);
             if (deadLines_ != null)
             {
-                DeadLine deadLine;
-                foreach (global::Aspose.Workflow.Xpdl.Elements.DeadLine deadLineFake in deadLines_)
+                foreach (DeadLine deadLine in deadLines_)
                 {
-                    deadLine = (DeadLine)deadLineFake;
                     deadLine.ResetParent(this);
                 }
             }

@@ -58,10 +58,8 @@ namespace Aspose.Workflow.Xpdl21
             // array rather than a parented collection.
             if (FormalParameters != null)
             {
-                FormalParameter parameter;
-                foreach (FormalParameter parameter1 in FormalParameters)
+                foreach (FormalParameter parameter in FormalParameters)
                 {
-                    parameter = parameter1;
                     parameter.ResetParent(parent);
                 }
 
