@@ -6,12 +6,12 @@ namespace Aspose.Workflow.Xpdl21
 	public class AssignmentsEnumerator : IEnumerator
 	{
 		private IEnumerator	baseEnumerator;
-		private IEnumerable	temp;
+		private IEnumerable	collection;
 
-		public AssignmentsEnumerator(Assignments	mappings)
+		public AssignmentsEnumerator(Assignments	assignments)
 		{
-			this.temp			= (IEnumerable)(mappings);
-			this.baseEnumerator =temp.GetEnumerator();
+			this.collection		= (IEnumerable)(assignments);
+			this.baseEnumerator =collection.GetEnumerator();
 		}
 
 		public Assignment Current

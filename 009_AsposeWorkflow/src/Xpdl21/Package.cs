@@ -144,30 +144,30 @@ namespace Aspose.Workflow.Xpdl21
 		{
 			if (child == null)  return false;
 
-			bool children = false ;
+			bool contained = false ;
 
 				
 			if (child.GetType () == typeof(WorkflowProcess))
 			{
 
-				children = processes_.Contains(child as WorkflowProcess);
+				contained = processes_.Contains(child as WorkflowProcess);
 
 			}
 
 			if (child.GetType() == typeof(Application))
 			{
-				children = applications_.Contains(child as Application);
+				contained = applications_.Contains(child as Application);
 
 			}
 
 			if (child.GetType() == typeof(DataField))
 			{
-				children = dataFields_.Contains(child as DataField);
+				contained = dataFields_.Contains(child as DataField);
 
 			}
 
 
-			return children || base.Contains(child);
+			return contained || base.Contains(child);
 
 		}
 

@@ -110,7 +110,7 @@ namespace Aspose.Workflow.Xpdl21{
 		public override void Remove(IChild child)
 		{
 			if(child == null ) return;
-			bool bIgnore = false;
+			bool removed = false;
 			// The typed collection is used only when it holds the child; otherwise Process.Remove
 			// is tried.
 			if(child.GetType() == typeof(Application)) 
@@ -118,25 +118,25 @@ namespace Aspose.Workflow.Xpdl21{
 				if(applications_.Contains(child as Application)) 
 				{
 					applications_.Remove(child as Application);
-					bIgnore = true;
+					removed = true;
 				}  
 			} else if(child.GetType() == typeof(DataField)) 
 			{
 				if(dataFields_.Contains(child as DataField)) 
 				{
 					dataFields_.Remove(child as DataField);
-					bIgnore = true;
+					removed = true;
 				}  
 			} else if(child.GetType() == typeof(Activity)) 
 			{
 				if(activities_.Contains(child as Activity)) 
 				{
 					activities_.Remove(child as Activity);
-					bIgnore = true;
+					removed = true;
 				}  
 			} 
 
-			if(!bIgnore) 
+			if(!removed) 
 			{
 				base.Remove(child);
 			}
