@@ -65,11 +65,11 @@ namespace Aspose.Workflow.Xpdl21
 		/// </summary>
 		public override void WriteXml(XmlNode parent)
 		{
-			XmlElement me = parent.OwnerDocument.CreateElement("Implementation");
+			XmlElement implementation = parent.OwnerDocument.CreateElement("Implementation");
 			if(this.Item is Task)
 			{
 				XmlElement task = parent.OwnerDocument.CreateElement("Task");
-				me.AppendChild(task);
+				implementation.AppendChild(task);
 				if((this.Item as Task).Item is TaskApplication)
 				{
 					WriteSerialized(task, (this.Item as Task).Item);
@@ -80,7 +80,7 @@ namespace Aspose.Workflow.Xpdl21
 				
 				// Any other task is assumed to hold a TaskScript with an ExpressionType script;
 				// another shape throws here.
-				ExpressionType exp = (((this.Item as Task).Item as TaskScript)).Script as ExpressionType;
+				ExpressionType exp = ((this.Item as Task).Item as TaskScript).Script;
 
 				exp.WriteXml(taskScript);
 				
@@ -89,14 +89,14 @@ namespace Aspose.Workflow.Xpdl21
 			}
 			else if(Item is Aspose.Workflow.Xpdl.Elements.Subflow)
 			{
-				WriteSerialized(me, Item);
+				WriteSerialized(implementation, Item);
 			}
 			else if(Item is Aspose.Workflow.Xpdl.Elements.No)
 			{
 				XmlElement no = parent.OwnerDocument.CreateElement("No");
-				me.AppendChild(no);
+				implementation.AppendChild(no);
 			}
-			parent.AppendChild(me);
+			parent.AppendChild(implementation);
 		}
 
 	}
