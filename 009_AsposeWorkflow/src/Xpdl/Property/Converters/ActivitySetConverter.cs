@@ -29,8 +29,8 @@ namespace Aspose.Workflow.Xpdl.Property.Converters
 		{
 			if ( value is Elements.ActivitySet && destType.Equals( typeof( string ) ) )
 			{
-				Xpdl.Elements.ActivitySet choice = value as Xpdl.Elements.ActivitySet;
-				return choice.ToString();
+				Xpdl.Elements.ActivitySet activitySet = value as Xpdl.Elements.ActivitySet;
+				return activitySet.ToString();
 			}
 			return base.ConvertTo( context, culture, value, destType );
 		}

@@ -29,8 +29,8 @@ namespace Aspose.Workflow.Xpdl.Property.Converters
             // expandable default.
             if ((value is Subflow) && destType.Equals(typeof(System.String)))
             {
-                Subflow f = value as Subflow;
-                return f.ToString();
+                Subflow subflow = value as Subflow;
+                return subflow.ToString();
             }
 
             return base.ConvertTo(context, culture, value, destType);

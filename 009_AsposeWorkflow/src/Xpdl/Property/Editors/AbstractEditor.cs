@@ -23,8 +23,8 @@ namespace Aspose.Workflow.Xpdl.Property.Editors
 		/// </summary>
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value) 
 		{
-			EditValue  funcValue =  EditorManager.GetDelegateEditor(this.GetType());
-			if(funcValue != null) return funcValue(context, provider, value);
+			EditValue  delegateEditor =  EditorManager.GetDelegateEditor(this.GetType());
+			if(delegateEditor != null) return delegateEditor(context, provider, value);
 			return base.EditValue(context,provider,value);
 		}
 
