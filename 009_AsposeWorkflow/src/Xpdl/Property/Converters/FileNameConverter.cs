@@ -26,7 +26,7 @@ namespace Aspose.Workflow.Xpdl.Property.Converters
 		{
 			if (value is string)
 			{
-				return (string) value;
+				return value;
 			}
 			return base.ConvertFrom(context, info, value);
 		}
@@ -35,7 +35,7 @@ namespace Aspose.Workflow.Xpdl.Property.Converters
 		{
 			if (destType == typeof(string) && value is string)
 			{
-				return (string) value;
+				return value;
 			}
 			return base.ConvertTo(context, culture, value, destType);
 		}

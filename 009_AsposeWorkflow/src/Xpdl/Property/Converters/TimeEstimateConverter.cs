@@ -39,7 +39,7 @@ namespace Aspose.Workflow.Xpdl.Property.Converters
 					} 
 				} 
 				catch{} 
-				throw new ArgumentException("Can not convert '" + (string)value + "' to type TimeEstimation"); 
+				throw new ArgumentException("Can not convert '" + value + "' to type TimeEstimation"); 
 			} 
 			return base.ConvertFrom(context, info, value); 
 		} 
