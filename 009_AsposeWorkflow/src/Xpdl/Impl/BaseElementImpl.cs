@@ -590,10 +590,10 @@ namespace Aspose.Workflow.Xpdl.Impl
 								// matched XmlElement type, whose constructor must take the owning
 								// element as its only argument.
 								if (o == null)o = Activator.CreateInstance(xa.Type, new object[] { this });
-								IXmlStorage o2 = o as IXmlStorage;
-								if (o2 != null)
+								IXmlStorage storage = o as IXmlStorage;
+								if (storage != null)
 								{
-									o2.ReadXml(en);
+									storage.ReadXml(en);
 									pp.SetValue(this, o, null);
 									break;
 								}

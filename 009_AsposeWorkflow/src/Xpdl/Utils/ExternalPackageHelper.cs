@@ -39,12 +39,12 @@ namespace Aspose.Workflow.Xpdl.Utils
 						
 						using(Stream stream = new FileStream(fi.FullName,FileMode.Open))
 						{
-							Package ep  = xmlS.Deserialize(stream) as Package;
-							if (ep != null)
+							Package package  = xmlS.Deserialize(stream) as Package;
+							if (package != null)
 							{
-								ep.PackagePath = fi.FullName;
-								ep.Normalize();
-								return ep;
+								package.PackagePath = fi.FullName;
+								package.Normalize();
+								return package;
 							}
 						}
 						
