@@ -49,8 +49,8 @@ namespace MiriDor
                 // since index 0 would throw on an empty list.
                 if (Package != null && Package.WorkflowProcesses.Count > 0)
                 {
-                    string c = _dataController.GetPackageContentAsBase64(this.Package);
-                    slController.Content = c;
+                    string pkg64 = _dataController.GetPackageContentAsBase64(this.Package);
+                    slController.Content = pkg64;
                     slController.ProcessId = Package.WorkflowProcesses[0].Id;
                 }
             }
@@ -139,9 +139,9 @@ namespace MiriDor
             // "<procId>$DataField$<id>" have three.
             TreeNode node = new TreeNode("DataFields", String.Format("{0}${1}", proc.Id, "DataField"));
             procNode.ChildNodes.Add(node);
-            foreach (DataField part in proc.DataFields)
+            foreach (DataField df in proc.DataFields)
             {
-                node.ChildNodes.Add(new TreeNode(part.Id, String.Format("{0}${1}${2}", proc.Id, "DataField", part.Id)));
+                node.ChildNodes.Add(new TreeNode(df.Id, String.Format("{0}${1}${2}", proc.Id, "DataField", df.Id)));
             }
         }
 
@@ -149,9 +149,9 @@ namespace MiriDor
         {
             TreeNode node = new TreeNode("Applications", String.Format("{0}${1}", proc.Id, "Application"));
             procNode.ChildNodes.Add(node);
-            foreach (WfmcApplication part in proc.Applications)
+            foreach (WfmcApplication app in proc.Applications)
             {
-                node.ChildNodes.Add(new TreeNode(part.Id, String.Format("{0}${1}${2}", proc.Id, "Application", part.Id)));
+                node.ChildNodes.Add(new TreeNode(app.Id, String.Format("{0}${1}${2}", proc.Id, "Application", app.Id)));
             }
         }
 
@@ -210,8 +210,8 @@ namespace MiriDor
                 // splits into 3, while its child nodes go deeper.
                 if (treeView.SelectedNode.ValuePath.Split('/').Length == 3)
                 {
-                    string c = _dataController.GetPackageContentAsBase64(_dataController.GetSelectedPackage());
-                    slController.Content = c;
+                    string pkg64 = _dataController.GetPackageContentAsBase64(_dataController.GetSelectedPackage());
+                    slController.Content = pkg64;
                     // The node value is the process id because process nodes store p.Id as value.
                     slController.ProcessId = treeView.SelectedNode.Value;
                 }
