@@ -97,11 +97,11 @@ namespace MiriDor.Editor
             // A one-part path skips the search and returns null.
             if (path.Length > 1)
             {
-                string participantName = path[2];
+                string participantId = path[2];
                 Aspose.Workflow.Xpdl.Elements.Participants.PerformerEnumerator participantsEnum = GetEnumerator();
                 while (participantsEnum.MoveNext())
                 {
-                    if (participantsEnum.Current.Id == participantName)
+                    if (participantsEnum.Current.Id == participantId)
                     {
                         returnParticipant = participantsEnum.Current;
                         break;
