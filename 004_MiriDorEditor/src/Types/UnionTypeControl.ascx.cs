@@ -12,7 +12,7 @@ namespace MiriDor.Editor.Types
     public class UnionTypeControl : BaseTypeControl
     {
         /// <summary>
-        /// List of records
+        /// List of declared types
         /// </summary>
         protected CheckBoxList chlTypes;
 
@@ -39,7 +39,7 @@ namespace MiriDor.Editor.Types
         {
             this.chlTypes.Items.Clear();
 
-            UnionType recordType = (UnionType) this._editedDataType;
+            UnionType unionType = (UnionType) this._editedDataType;
 
             Package package = CurrentPackage;
 
@@ -52,13 +52,13 @@ namespace MiriDor.Editor.Types
                 this.chlTypes.Items.Add(new ListItem(typeDecl.DataType.ToString(), typeDecl.DataType.ToString()));
             }
 
-            if (recordType != null)
+            if (unionType != null)
             {
                 // Counts repeated member texts so that equal-text items are selected no more times
                 // than they occur in the union.
                 Dictionary<string, int> counter = new Dictionary<string, int>();
 
-                Array.ForEach(recordType.Member,
+                Array.ForEach(unionType.Member,
                               type =>
                                   {
                                       if (counter.ContainsKey(type.ToString()))
@@ -71,7 +71,7 @@ namespace MiriDor.Editor.Types
                                       }
                                   });
 
-                foreach (DataType dataType in recordType.Member)
+                foreach (DataType dataType in unionType.Member)
                 {
                     foreach (ListItem item in this.chlTypes.Items)
                     {
@@ -130,15 +130,15 @@ namespace MiriDor.Editor.Types
 
                 while (enumerator.MoveNext())
                 {
-                    TypeDeclaration dataType = enumerator.Current;
+                    TypeDeclaration typeDecl = enumerator.Current;
 
                     for (int i = 0; i < typeNames.Count; i++)
                     {
                         // Removes the match and restarts, so a declaration is taken once per
                         // selected item and members follow package order.
-                        if (typeNames[i] == dataType.DataType.ToString())
+                        if (typeNames[i] == typeDecl.DataType.ToString())
                         {
-                            types.Add(dataType.DataType);
+                            types.Add(typeDecl.DataType);
 
                             typeNames.RemoveAt(i);
 
