@@ -39,15 +39,15 @@ namespace MiriDor.Editor
         /// </summary>
         public Aspose.Workflow.Xpdl.Elements.FormalParameter GetEditedValue()
         {
-            Aspose.Workflow.Xpdl.Elements.FormalParameter tmpParameter = new FormalParameter();
+            Aspose.Workflow.Xpdl.Elements.FormalParameter parameter = new FormalParameter();
             if (!String.IsNullOrEmpty(txtIndex.Text))
-                tmpParameter.Index = Convert.ToInt32(txtIndex.Text);
-            tmpParameter.Id = txtId.Text;
+                parameter.Index = Convert.ToInt32(txtIndex.Text);
+            parameter.Id = txtId.Text;
             // Throws if no mode is selected, since Enum.Parse rejects an empty string.
-            tmpParameter.Mode = (ParameterModeEnum) Enum.Parse(typeof(ParameterModeEnum), rblMode.SelectedValue);
-            tmpParameter.DataType = mnEditor.DataType;
-            SetAdditionalFields(tmpParameter);
-            return tmpParameter;
+            parameter.Mode = (ParameterModeEnum) Enum.Parse(typeof(ParameterModeEnum), rblMode.SelectedValue);
+            parameter.DataType = mnEditor.DataType;
+            SetAdditionalFields(parameter);
+            return parameter;
         }
 
         public void SetEditedValue(Aspose.Workflow.Xpdl.Elements.FormalParameter parameter)
@@ -87,16 +87,16 @@ namespace MiriDor.Editor
             // This splits collectionName_ rather than the name argument, while GetApplication uses
             // name; the two agree only when callers pass collectionName_.
             string[] path = collectionName_.Split('$');
-            WfmcApplication _application = GetApplication(package, name);
+            WfmcApplication application = GetApplication(package, name);
             Aspose.Workflow.Xpdl.Elements.FormalParameter resultParameter = null;
             if (path.Length == 3)
             {
-                string paramName = path[2];
+                string paramId = path[2];
                 // Matches on Id and returns the first hit, so duplicate ids beyond the first can't
                 // be reached.
-                foreach (FormalParameter formalParameter in _application.FormalParameters)
+                foreach (FormalParameter formalParameter in application.FormalParameters)
                 {
-                    if (formalParameter.Id == paramName)
+                    if (formalParameter.Id == paramId)
                     {
                         resultParameter = formalParameter;
                         break;
@@ -115,32 +115,32 @@ namespace MiriDor.Editor
             WfmcApplications.ApplicationEnumerator applicationEnumerator = applications.GetEnumerator();
             string[] path = name.Split('$');
 
-            WfmcApplication _application = null;
+            WfmcApplication application = null;
             if (path.Length == 3)
             {
-                string applicationName = path[1];
+                string appId = path[1];
                 while (applicationEnumerator.MoveNext())
                 {
-                    if (applicationEnumerator.Current.Id == applicationName)
+                    if (applicationEnumerator.Current.Id == appId)
                     {
-                        _application = applicationEnumerator.Current;
+                        application = applicationEnumerator.Current;
                         break;
                     }
                 }
-                for (int i = 0; _application == null && package.WorkflowProcesses != null && i < package.WorkflowProcesses.Count; i++)
+                for (int i = 0; application == null && package.WorkflowProcesses != null && i < package.WorkflowProcesses.Count; i++)
                 {
                     applicationEnumerator = package.WorkflowProcesses[i].Applications.GetEnumerator();
                     while (applicationEnumerator.MoveNext())
                     {
-                        if (applicationEnumerator.Current.Id == applicationName)
+                        if (applicationEnumerator.Current.Id == appId)
                         {
-                            _application = applicationEnumerator.Current;
+                            application = applicationEnumerator.Current;
                             break;
                         }
                     }
                 }
             }
-            return _application;
+            return application;
         }
 
         /// <summary>
@@ -149,19 +149,19 @@ namespace MiriDor.Editor
         public override void Save()
         {
             Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
-            FormalParameter tmpParameter = (FormalParameter) GetCollectionElement(package, collectionName_);
-            if (tmpParameter == null)
+            FormalParameter parameter = (FormalParameter) GetCollectionElement(package, collectionName_);
+            if (parameter == null)
             {
                 Add();
                 return;
             }
             // As in GetEditedValue, an empty index box leaves Index as it is.
             if (!String.IsNullOrEmpty(txtIndex.Text))
-                tmpParameter.Index = Convert.ToInt32(txtIndex.Text);
-            tmpParameter.Id = txtId.Text;
-            tmpParameter.Mode = (ParameterModeEnum)Enum.Parse(typeof(ParameterModeEnum), rblMode.SelectedValue);
-            tmpParameter.DataType = mnEditor.DataType;
-            SetAdditionalFields(tmpParameter);
+                parameter.Index = Convert.ToInt32(txtIndex.Text);
+            parameter.Id = txtId.Text;
+            parameter.Mode = (ParameterModeEnum)Enum.Parse(typeof(ParameterModeEnum), rblMode.SelectedValue);
+            parameter.DataType = mnEditor.DataType;
+            SetAdditionalFields(parameter);
             SaveData(package);
         }
 
@@ -173,14 +173,14 @@ namespace MiriDor.Editor
         {
             Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
             FormalParameter parameter = (FormalParameter)GetCollectionElement(package, collectionName_);
-            WfmcApplication _application = GetApplication(package, collectionName_);
+            WfmcApplication application = GetApplication(package, collectionName_);
 
             // The collection is replaced wholesale, so the property must be reassigned for the
             // change to reach the application.
             List<FormalParameter> newCollection = new List<FormalParameter>();
-            newCollection.AddRange(_application.FormalParameters);
+            newCollection.AddRange(application.FormalParameters);
             newCollection.Remove(parameter);
-            _application.FormalParameters = newCollection.ToArray();
+            application.FormalParameters = newCollection.ToArray();
             SaveData(package);
         }
 
@@ -191,21 +191,21 @@ namespace MiriDor.Editor
         public override void Add()
         {
             Aspose.Workflow.Xpdl.Elements.Package package = CurrentPackage;
-            WfmcApplication _application = GetApplication(package, collectionName_);
-            FormalParameter tmpParameter = DataController.Instance.XpdlFactory.CreateFormalParameter();
+            WfmcApplication application = GetApplication(package, collectionName_);
+            FormalParameter parameter = DataController.Instance.XpdlFactory.CreateFormalParameter();
             // With no mode chosen, or an empty index box, the factory default is kept.
             if (!String.IsNullOrEmpty(txtIndex.Text))
-                tmpParameter.Index = Convert.ToInt32(txtIndex.Text);
-            tmpParameter.Id = txtId.Text;
+                parameter.Index = Convert.ToInt32(txtIndex.Text);
+            parameter.Id = txtId.Text;
             if (!String.IsNullOrEmpty(rblMode.SelectedValue))
-                tmpParameter.Mode = (ParameterModeEnum)Enum.Parse(typeof(ParameterModeEnum), rblMode.SelectedValue);
-            tmpParameter.DataType = mnEditor.DataType;
-            SetAdditionalFields(tmpParameter);
+                parameter.Mode = (ParameterModeEnum)Enum.Parse(typeof(ParameterModeEnum), rblMode.SelectedValue);
+            parameter.DataType = mnEditor.DataType;
+            SetAdditionalFields(parameter);
 
             List<FormalParameter> newCollection = new List<FormalParameter>();
-            newCollection.AddRange(_application.FormalParameters);
-            newCollection.Add(tmpParameter);
-            _application.FormalParameters = newCollection.ToArray();
+            newCollection.AddRange(application.FormalParameters);
+            newCollection.Add(parameter);
+            application.FormalParameters = newCollection.ToArray();
 
             SaveData(package);
         }
