@@ -134,16 +134,16 @@ namespace MiriDor.Editor.Types
 
                 while (enumerator.MoveNext())
                 {
-                    TypeDeclaration dataType = enumerator.Current;
+                    TypeDeclaration typeDecl = enumerator.Current;
 
                     for (int i = 0; i < typeNames.Count; i++)
                     {
                         // A matched name is removed and the scan restarts, so each selected item
                         // yields at most one declaration and each declaration is added at most
                         // once. Members come out in package order, not in list order.
-                        if (typeNames[i] == dataType.DataType.ToString())
+                        if (typeNames[i] == typeDecl.DataType.ToString())
                         {
-                            types.Add(dataType.DataType);
+                            types.Add(typeDecl.DataType);
 
                             typeNames.RemoveAt(i);
 
