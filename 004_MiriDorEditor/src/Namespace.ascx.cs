@@ -33,13 +33,13 @@ namespace MiriDor.Editor
 
             if (path.Length == 3)
             {
-                string newNamespaceName = path[2];
+                string namespaceName = path[2];
 
                 while (nsEnumerator.MoveNext())
                 {
                     // Lookup is by Name, so renaming on save changes the key: the old path no
                     // longer finds this namespace.
-                    if (nsEnumerator.Current.Name == newNamespaceName)
+                    if (nsEnumerator.Current.Name == namespaceName)
                     {
                         currNamespace = nsEnumerator.Current;
                         break;
