@@ -98,13 +98,13 @@ namespace MiriDor.Editor
         public override void Add()
         {
             Package package = CurrentPackage;
-            TypeDeclaration dataField = new TypeDeclaration();
-            dataField.Name = txtName.Text;
-            dataField.Id = txtId.Text;
-            dataField.Description = txtDesc.Text;
+            TypeDeclaration def = new TypeDeclaration();
+            def.Name = txtName.Text;
+            def.Id = txtId.Text;
+            def.Description = txtDesc.Text;
             //save type
-            dataField.DataType = mnEditor.DataType;
-            package.TypeDeclarations.Add(dataField);
+            def.DataType = mnEditor.DataType;
+            package.TypeDeclarations.Add(def);
             SaveData(package);
         }
     }
