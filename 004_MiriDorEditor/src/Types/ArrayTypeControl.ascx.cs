@@ -98,8 +98,7 @@ namespace MiriDor.Editor.Types
             {
                 // Convert.ToInt32 throws FormatException on non-numeric text and OverflowException
                 // past Int32 range, so the validators must pass before this getter is read. An
-                // empty box gives 0 rather than throwing, since Convert.ToInt32 returns 0 for a
-                // null string only, and "" still throws.
+                // empty box throws too: Convert.ToInt32 returns 0 for a null string only.
                 return new ArrayType()
                            {
                                LowBound = Convert.ToInt32(txtLowerBound.Text),
