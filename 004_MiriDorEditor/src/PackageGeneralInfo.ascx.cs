@@ -28,30 +28,30 @@ namespace MiriDor.Editor
         /// </summary>
         public override void LoadData()
         {
-            Package tmpPackage = CurrentPackage;
-            txtID.Text = tmpPackage.Id;
-            txtName.Text = tmpPackage.Name;
-            txtScriptGrammar.Text = tmpPackage.Script.Grammar;
-            txtScriptVersion.Text = tmpPackage.Script.Version;
+            Package package = CurrentPackage;
+            txtID.Text = package.Id;
+            txtName.Text = package.Name;
+            txtScriptGrammar.Text = package.Script.Grammar;
+            txtScriptVersion.Text = package.Script.Version;
             cmbGraphConformance.SelectedValue = Enum.GetName(typeof (GraphConformanceEnum),
-                                                             tmpPackage.ConformanceClass.GraphConformance);
+                                                             package.ConformanceClass.GraphConformance);
             // Script type round-trips through TypeString, so the dropdown items, enum names, must
             // match the strings that property accepts.
-            cmbScriptType.SelectedValue = tmpPackage.Script.TypeString;
+            cmbScriptType.SelectedValue = package.Script.TypeString;
         }
 
         public override void Save()
         {
-            Package tmpPackage = CurrentPackage;
-            tmpPackage.Id = txtID.Text;
-            tmpPackage.Name = txtName.Text;
-            tmpPackage.Script.Grammar = txtScriptGrammar.Text;
-            tmpPackage.Script.Version = txtScriptVersion.Text;
+            Package package = CurrentPackage;
+            package.Id = txtID.Text;
+            package.Name = txtName.Text;
+            package.Script.Grammar = txtScriptGrammar.Text;
+            package.Script.Version = txtScriptVersion.Text;
             // Enum.Parse throws if nothing is selected in the dropdown.
-            tmpPackage.ConformanceClass.GraphConformance =
+            package.ConformanceClass.GraphConformance =
                 (GraphConformanceEnum) Enum.Parse(typeof (GraphConformanceEnum), cmbGraphConformance.SelectedValue);
-            tmpPackage.Script.TypeString = cmbScriptType.SelectedValue;
-            SaveData(tmpPackage);
+            package.Script.TypeString = cmbScriptType.SelectedValue;
+            SaveData(package);
         }
     }
 }

@@ -24,22 +24,22 @@ namespace MiriDor.Editor
         /// </summary>
         public override void LoadData()
         {
-            Package tmpPackage = CurrentPackage;
-            Aspose.Workflow.Xpdl.Elements.Process tmpProcess = tmpPackage.WorkflowProcesses[0];
-            txtID.Text = tmpProcess.Id;
-            txtName.Text = tmpProcess.Name;
-            cmbAccessLevel.SelectedValue = Enum.GetName(typeof (AccessLevelEnum), tmpProcess.AccessLevel);
+            Package package = CurrentPackage;
+            Aspose.Workflow.Xpdl.Elements.Process process = package.WorkflowProcesses[0];
+            txtID.Text = process.Id;
+            txtName.Text = process.Name;
+            cmbAccessLevel.SelectedValue = Enum.GetName(typeof (AccessLevelEnum), process.AccessLevel);
         }
 
         public override void Save()
         {
-            Package tmpPackage = CurrentPackage;
-            Aspose.Workflow.Xpdl.Elements.Process tmpProcess = tmpPackage.WorkflowProcesses[0];
-            tmpProcess.Id = txtID.Text;
-            tmpProcess.Name = txtName.Text;
+            Package package = CurrentPackage;
+            Aspose.Workflow.Xpdl.Elements.Process process = package.WorkflowProcesses[0];
+            process.Id = txtID.Text;
+            process.Name = txtName.Text;
             // Enum.Parse throws if no access level is selected.
-            tmpProcess.AccessLevel = (AccessLevelEnum) Enum.Parse(typeof (AccessLevelEnum), cmbAccessLevel.SelectedValue);
-            SaveData(tmpPackage);
+            process.AccessLevel = (AccessLevelEnum) Enum.Parse(typeof (AccessLevelEnum), cmbAccessLevel.SelectedValue);
+            SaveData(package);
         }
     }
 }

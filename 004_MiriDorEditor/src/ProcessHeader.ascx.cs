@@ -27,37 +27,37 @@ namespace MiriDor.Editor
         {
             Package package = CurrentPackage;
             Aspose.Workflow.Xpdl.Elements.Process process = package.WorkflowProcesses[0];
-            Aspose.Workflow.Xpdl.Elements.ProcessHeader tmpProcessHeader = process.ProcessHeader;
-            txtCreated.Text = tmpProcessHeader.Created;
-            txtDesc.Text = tmpProcessHeader.Description;
-            txtDuration.Text = tmpProcessHeader.TimeEstimation.Duration;
-            txtLimit.Text = tmpProcessHeader.Limit;
-            txtPriority.Text = tmpProcessHeader.Priority;
-            txtValidFrom.Text = tmpProcessHeader.ValidFrom;
-            txtValidTo.Text = tmpProcessHeader.ValidTo;
-            txtWaitingTime.Text = tmpProcessHeader.TimeEstimation.WaitingTime;
-            txtWorkingTime.Text = tmpProcessHeader.TimeEstimation.WorkingTime;
-            cmbDurationUnit.SelectedValue = Enum.GetName(typeof (DurationUnitEnum), tmpProcessHeader.DurationUnit);
+            Aspose.Workflow.Xpdl.Elements.ProcessHeader processHeader = process.ProcessHeader;
+            txtCreated.Text = processHeader.Created;
+            txtDesc.Text = processHeader.Description;
+            txtDuration.Text = processHeader.TimeEstimation.Duration;
+            txtLimit.Text = processHeader.Limit;
+            txtPriority.Text = processHeader.Priority;
+            txtValidFrom.Text = processHeader.ValidFrom;
+            txtValidTo.Text = processHeader.ValidTo;
+            txtWaitingTime.Text = processHeader.TimeEstimation.WaitingTime;
+            txtWorkingTime.Text = processHeader.TimeEstimation.WorkingTime;
+            cmbDurationUnit.SelectedValue = Enum.GetName(typeof (DurationUnitEnum), processHeader.DurationUnit);
         }
 
         public override void Save()
         {
             Package package = CurrentPackage;
             Aspose.Workflow.Xpdl.Elements.Process process = package.WorkflowProcesses[0];
-            Aspose.Workflow.Xpdl.Elements.ProcessHeader tmpProcessHeader = process.ProcessHeader;
+            Aspose.Workflow.Xpdl.Elements.ProcessHeader processHeader = process.ProcessHeader;
             // Every field is copied as raw text, with no date or number checks, so whatever was
             // typed is stored.
-            tmpProcessHeader.Created = txtCreated.Text;
-            tmpProcessHeader.Description = txtDesc.Text;
-            tmpProcessHeader.TimeEstimation.Duration = txtDuration.Text;
-            tmpProcessHeader.Limit = txtLimit.Text;
-            tmpProcessHeader.Priority = txtPriority.Text;
-            tmpProcessHeader.ValidFrom = txtValidFrom.Text;
-            tmpProcessHeader.ValidTo = txtValidTo.Text;
-            tmpProcessHeader.TimeEstimation.WaitingTime = txtWaitingTime.Text;
-            tmpProcessHeader.TimeEstimation.WorkingTime = txtWorkingTime.Text;
+            processHeader.Created = txtCreated.Text;
+            processHeader.Description = txtDesc.Text;
+            processHeader.TimeEstimation.Duration = txtDuration.Text;
+            processHeader.Limit = txtLimit.Text;
+            processHeader.Priority = txtPriority.Text;
+            processHeader.ValidFrom = txtValidFrom.Text;
+            processHeader.ValidTo = txtValidTo.Text;
+            processHeader.TimeEstimation.WaitingTime = txtWaitingTime.Text;
+            processHeader.TimeEstimation.WorkingTime = txtWorkingTime.Text;
             // Enum.Parse throws when no duration unit is selected.
-            tmpProcessHeader.DurationUnit = (DurationUnitEnum) Enum.Parse(typeof (DurationUnitEnum),
+            processHeader.DurationUnit = (DurationUnitEnum) Enum.Parse(typeof (DurationUnitEnum),
                                                                           cmbDurationUnit.SelectedValue);
             SaveData(package);
         }
