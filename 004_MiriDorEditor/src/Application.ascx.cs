@@ -318,8 +318,7 @@ namespace MiriDor.Editor
         {
             var app = GetCollectionElement(CurrentPackage, collectionName_) as WfmcApplication;
             var itemValue = app != null ? String.Format("Application${0}${1}", app.Id, parameter.Id) : parameter.Id;
-            var item = new ListItem(parameter.Id, itemValue);
-            return item;
+            return new ListItem(parameter.Id, itemValue);
         }
 
         /// <summary>
