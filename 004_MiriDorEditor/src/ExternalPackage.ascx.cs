@@ -56,9 +56,9 @@ namespace MiriDor.Editor
             // The attribute is only written back when there is exactly one.
             if (ext.ExtendedAttributes.Count == 1)
             {
-                var attrs = ext.ExtendedAttributes[0];
-                attrs.Name = txtName.Text;
-                attrs.Value = txtValue.Text;
+                var attr = ext.ExtendedAttributes[0];
+                attr.Name = txtName.Text;
+                attr.Value = txtValue.Text;
             }
             SaveData(package);
         }
@@ -71,10 +71,10 @@ namespace MiriDor.Editor
             // An attribute is created only when a name is given; the value alone is not kept.
             if (!String.IsNullOrEmpty(txtName.Text))
             {
-                Aspose.Workflow.Xpdl.Elements.ExtendedAttribute attrs = new Aspose.Workflow.Xpdl.Elements.ExtendedAttribute();
-                attrs.Name = txtName.Text;
-                attrs.Value = txtValue.Text;
-                ext.ExtendedAttributes.Add(attrs);
+                Aspose.Workflow.Xpdl.Elements.ExtendedAttribute attr = new Aspose.Workflow.Xpdl.Elements.ExtendedAttribute();
+                attr.Name = txtName.Text;
+                attr.Value = txtValue.Text;
+                ext.ExtendedAttributes.Add(attr);
             }
             package.ExternalPackages.Add(ext);
             SaveData(package);
