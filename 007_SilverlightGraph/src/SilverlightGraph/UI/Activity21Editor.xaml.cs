@@ -27,12 +27,12 @@ namespace SilverlightGraph.UI
 		private EditorMediator _mediator;
 		private TaskApplication _tapp;
 		private Task _task;
-		public Activity21Editor(Activity activity,EditorMediator meduator)
+		public Activity21Editor(Activity activity,EditorMediator mediator)
 		{
 			// Required to initialize variables
 			this.InitializeComponent();
 			this._activity = activity;
-			this._mediator = meduator;
+			this._mediator = mediator;
 			// Start from "No". Setting the application radio below fires rbApplication_Checked,
 			// which creates a blank TaskApplication and fills the panel from it before the real
 			// one is loaded.

@@ -27,12 +27,12 @@ namespace SilverlightGraph.UI
         /// ViewStrategy.Create and Run operate on the dialog's controls, so InitializeComponent has
         /// to come first.
         /// </summary>
-        public ActivityEditor(Activity activity, EditorMediator meduator)            
+        public ActivityEditor(Activity activity, EditorMediator mediator)            
         {
 
             InitializeComponent();
             _activity = activity;
-            _mediator = meduator;
+            _mediator = mediator;
 
             ViewStrategy strategy = ViewStrategy.Create(activity);
             strategy.Run(this); 
