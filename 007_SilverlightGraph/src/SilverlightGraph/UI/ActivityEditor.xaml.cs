@@ -49,23 +49,23 @@ namespace SilverlightGraph.UI
         /// </summary>
         private void LoadUnbindedData()
         {
-            this.cmbStartMode.ItemsSource = Utils.Utils.GetNames(_activity.StartMode); ;
-            this.cmbStartMode.SelectedItem = Utils.Utils.GetStringValue(_activity.StartMode); ;
+            this.cmbStartMode.ItemsSource = Utils.Utils.GetNames(_activity.StartMode);
+            this.cmbStartMode.SelectedItem = Utils.Utils.GetStringValue(_activity.StartMode);
 
-            this.cmbFinishMode.ItemsSource = Utils.Utils.GetNames(_activity.FinishMode); ;
-            this.cmbFinishMode.SelectedItem = Utils.Utils.GetStringValue(_activity.FinishMode); ;
+            this.cmbFinishMode.ItemsSource = Utils.Utils.GetNames(_activity.FinishMode);
+            this.cmbFinishMode.SelectedItem = Utils.Utils.GetStringValue(_activity.FinishMode);
 
             this.cmbPerformer.ItemsSource = _mediator.ProcessFactory.GetAllPerformers();
             this.cmbPerformer.SelectedItem = _activity.Performer;
 
-            this.cmbSplitType.ItemsSource = Utils.Utils.GetNames(_activity.SplitType); ;
-            this.cmbSplitType.SelectedItem = Utils.Utils.GetStringValue(_activity.SplitType); ;
+            this.cmbSplitType.ItemsSource = Utils.Utils.GetNames(_activity.SplitType);
+            this.cmbSplitType.SelectedItem = Utils.Utils.GetStringValue(_activity.SplitType);
 
-            this.cmbJoinType.ItemsSource = Utils.Utils.GetNames(_activity.JoinType); ;
-            this.cmbJoinType.SelectedItem = Utils.Utils.GetStringValue(_activity.JoinType); ;
+            this.cmbJoinType.ItemsSource = Utils.Utils.GetNames(_activity.JoinType);
+            this.cmbJoinType.SelectedItem = Utils.Utils.GetStringValue(_activity.JoinType);
 
-            this.cmbInstant.ItemsSource = Utils.Utils.GetNames(_activity.Instantiation); ;
-            this.cmbInstant.SelectedItem = Utils.Utils.GetStringValue(_activity.Instantiation); ;
+            this.cmbInstant.ItemsSource = Utils.Utils.GetNames(_activity.Instantiation);
+            this.cmbInstant.SelectedItem = Utils.Utils.GetStringValue(_activity.Instantiation);
         }
 
         /// <summary>
@@ -75,12 +75,12 @@ namespace SilverlightGraph.UI
         /// </summary>
         public void SaveUnbindedData()
         {
-            _activity.StartMode = (StartModeEnum)System.Enum.Parse(typeof(StartModeEnum), (string)cmbStartMode.SelectedItem, true); ;
-            _activity.FinishMode = (FinishModeEnum)System.Enum.Parse(typeof(FinishModeEnum), (string)cmbFinishMode.SelectedItem, true); ;
+            _activity.StartMode = (StartModeEnum)System.Enum.Parse(typeof(StartModeEnum), (string)cmbStartMode.SelectedItem, true);
+            _activity.FinishMode = (FinishModeEnum)System.Enum.Parse(typeof(FinishModeEnum), (string)cmbFinishMode.SelectedItem, true);
             _activity.Performer = (string)cmbPerformer.SelectedItem;
-            _activity.SplitType = (SplitTypeEnum)System.Enum.Parse(typeof(SplitTypeEnum), (string)cmbSplitType.SelectedItem, true); ;
-            _activity.JoinType = (JoinTypeEnum)System.Enum.Parse(typeof(JoinTypeEnum), (string)cmbJoinType.SelectedItem, true); ;
-            _activity.Instantiation = (InstantiationEnum)System.Enum.Parse(typeof(InstantiationEnum), (string)cmbInstant.SelectedItem, true); ;
+            _activity.SplitType = (SplitTypeEnum)System.Enum.Parse(typeof(SplitTypeEnum), (string)cmbSplitType.SelectedItem, true);
+            _activity.JoinType = (JoinTypeEnum)System.Enum.Parse(typeof(JoinTypeEnum), (string)cmbJoinType.SelectedItem, true);
+            _activity.Instantiation = (InstantiationEnum)System.Enum.Parse(typeof(InstantiationEnum), (string)cmbInstant.SelectedItem, true);
         }
         
         private void OKButton_Click(object sender, RoutedEventArgs e)
