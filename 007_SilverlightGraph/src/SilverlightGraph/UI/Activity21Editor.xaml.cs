@@ -43,10 +43,10 @@ namespace SilverlightGraph.UI
 			// The bindings for Id, Name, transitions, deadlines and assignments read from this
 			// context. Controls filled in code are set separately in LoadUnbindedData.
 			this.LayoutRoot.DataContext = this._activity;
-			var ami = _activity.Item as Aspose.Workflow.Xpdl21.Implementation;
-			if (ami != null && ami.Item is Aspose.Workflow.Xpdl21.Task)
+			var implementation = _activity.Item as Aspose.Workflow.Xpdl21.Implementation;
+			if (implementation != null && implementation.Item is Aspose.Workflow.Xpdl21.Task)
 			{
-				var task = (Aspose.Workflow.Xpdl21.Task)ami.Item;
+				var task = (Aspose.Workflow.Xpdl21.Task)implementation.Item;
 				if (task.Item is TaskApplication)
 				{
 					// The Checked handler runs first and installs a blank _tapp. FillTask(task)
@@ -74,11 +74,11 @@ namespace SilverlightGraph.UI
 			cmbApps.ItemsSource = apps;
 			// The combo selection and parameter grid are set only when an application with the
 			// stored Id exists. Otherwise both keep whatever the previous fill left.
-			var aa = from a in apps where a.Id == _tapp.Id select a;
-			if (aa.Count() > 0)
+			var matching = from a in apps where a.Id == _tapp.Id select a;
+			if (matching.Count() > 0)
 			{
-				cmbApps.SelectedItem = aa.First();
-				FillParams(aa.First());
+				cmbApps.SelectedItem = matching.First();
+				FillParams(matching.First());
 			}
 			txtAppDesc.Text = _tapp.Description ?? string.Empty;
 		}
@@ -315,9 +315,9 @@ namespace SilverlightGraph.UI
 		}
 		private string[] GetTargets()
 		{
-			var targetfileds = _mediator.ProcessFactory.GetAllDataFields();
+			var dataFields = _mediator.ProcessFactory.GetAllDataFields();
 			// Assignment targets are offered as data field Ids only.
-			return targetfileds.Select(target => target.Id).ToArray();
+			return dataFields.Select(target => target.Id).ToArray();
 		}
 		private void btnAddAssignment_Click(object sender, RoutedEventArgs e)
 		{
