@@ -16,7 +16,7 @@ namespace SilverlightGraph.DataLogic
     public class ProcessFactory
     {
         private Package _package;
-        private string _processId_;
+        private string _processId;
        private ShapeFactory _shapeFactory;
         private Process _process;
         public Process Process
@@ -34,7 +34,7 @@ namespace SilverlightGraph.DataLogic
        public ProcessFactory(Package package, string procId, ShapeFactory shapeFactory)
         {
             _package = package;
-           _processId_ = procId;
+           _processId = procId;
            _shapeFactory = shapeFactory;
         }
         private ActivityState CreateActivityState(Activity activity)
@@ -105,8 +105,8 @@ namespace SilverlightGraph.DataLogic
                // The search covers everything added so far, connectors included. First throws when
                // no entry has the id. If either end is not an ActivityState, the transition gets
                // no connector.
-               var from = arrList.Where(act => act.EntityId == t.From).First() as ActivityState;
-               var to = arrList.Where(act => act.EntityId == t.To).First() as ActivityState;
+               var from = arrList.Where(shape => shape.EntityId == t.From).First() as ActivityState;
+               var to = arrList.Where(shape => shape.EntityId == t.To).First() as ActivityState;
                if (from != null && to != null)
                    arrList.Add(CreateConnector(from, to, t));
            }
@@ -145,7 +145,7 @@ namespace SilverlightGraph.DataLogic
 
             while(procEnum.MoveNext())
             {
-                if(procEnum.Current.Id.Equals( _processId_))
+                if(procEnum.Current.Id.Equals( _processId))
                 {
                     return procEnum.Current;
                 }
