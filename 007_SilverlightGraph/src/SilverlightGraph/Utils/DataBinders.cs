@@ -132,9 +132,9 @@ namespace SilverlightGraph.Utils
     {
       ExpressionType expr= (ExpressionType)value;
       // Same copy as for LoopCondition, here into a new ComplexMI_FlowCondition.
-      ComplexMI_FlowCondition mis=new ComplexMI_FlowCondition() {ScriptGrammar = expr.ScriptGrammar,ScriptTypeSerialization = expr.ScriptTypeSerialization,ScriptVersion = expr.ScriptVersion,Text = expr.Text};
+      ComplexMI_FlowCondition flowCondition=new ComplexMI_FlowCondition() {ScriptGrammar = expr.ScriptGrammar,ScriptTypeSerialization = expr.ScriptTypeSerialization,ScriptVersion = expr.ScriptVersion,Text = expr.Text};
       if (_loopMulti != null)
-        _loopMulti.ComplexMI_FlowCondition = mis;
+        _loopMulti.ComplexMI_FlowCondition = flowCondition;
       return _loopMulti;
     }
   }
