@@ -59,11 +59,11 @@ namespace Aspose.Workflow.Xpdl21
             }
             set
             {
-                AssignmentsEnumerator en = value.GetEnumerator();
+                AssignmentsEnumerator enumerator = value.GetEnumerator();
                 var aList = new List<Assignment>();
-                while (en.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    aList.Add(en.Current);
+                    aList.Add(enumerator.Current);
                 }
                 // The setter copies the items into a new array, replacing any earlier assignments.
                 _assignments = aList.ToArray();
@@ -132,12 +132,12 @@ namespace Aspose.Workflow.Xpdl21
                 }
                 else if (ActivityType == ActivityTypeEnum.ActivityBlock)
                 {
-                    var ba = new BlockActivity();
+                    var blockActivity = new BlockActivity();
                     if (ActivitySet != null)
                     {
-                        ba.BlockId = ActivitySet.Id;
+                        blockActivity.BlockId = ActivitySet.Id;
                     }
-                    return ba;
+                    return blockActivity;
                 }
                 else if (this.Implementation != null)
                 {
@@ -192,10 +192,9 @@ namespace Aspose.Workflow.Xpdl21
                 // With no Implementation yet, one is made and stored as ImpItem does. The whole
                 // item is replaced by a new Task, dropping any earlier task or subflow.
                 var task = new Task();
-                var s = new TaskScript();
-                ExpressionType ex = value;
-                s.Script = ex;
-                task.Item = s;
+                var taskScript = new TaskScript();
+                taskScript.Script = value;
+                task.Item = taskScript;
                 if (this.Implementation == null) Item = this.Implementation = new Implementation();
                 this.Implementation.Item = task;
             }
@@ -255,16 +254,16 @@ namespace Aspose.Workflow.Xpdl21
                         task.ResetParent(impl);
                         if (task.Item is TaskApplication)
                         {
-                            var ta = (TaskApplication) task.Item;
-                            ta.Normalize();
-                            ta.ResetParent(task);
+                            var taskApplication = (TaskApplication) task.Item;
+                            taskApplication.Normalize();
+                            taskApplication.ResetParent(task);
 
-                            foreach (Aspose.Workflow.Xpdl.Elements.ActualParameter parm in ta.ActualParameters)
+                            foreach (Aspose.Workflow.Xpdl.Elements.ActualParameter actualParameter in taskApplication.ActualParameters)
                             {
                                 // Actual parameters are parented to what GetParent returns for
                                 // WorkflowProcess, not to the task application.
-                                parm.ResetParent(GetParent(typeof (WorkflowProcess)));
-                                parm.Normalize();
+                                actualParameter.ResetParent(GetParent(typeof (WorkflowProcess)));
+                                actualParameter.Normalize();
                             }
                         }
                     }
