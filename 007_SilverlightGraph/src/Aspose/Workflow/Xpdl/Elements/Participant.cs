@@ -125,18 +125,18 @@ namespace Aspose.Workflow.Xpdl.Elements
             {
                 if (ExternalReference != null)
                 {
-                    ExternalReference c = ExternalReference;
-                    if (c.Xref == null || c.Xref.Length == 0) return null;
+                    ExternalReference ext = ExternalReference;
+                    if (ext.Xref == null || ext.Xref.Length == 0) return null;
 
-                    if (c.Location == null || c.Location.Length == 0)
+                    if (ext.Location == null || ext.Location.Length == 0)
                     {
-                        c.Location = "http://";
+                        ext.Location = "http://";
                     }
-                    if (c.Namespace == null || c.Namespace.Length == 0)
+                    if (ext.Namespace == null || ext.Namespace.Length == 0)
                     {
-                        c.Namespace = "http://";
+                        ext.Namespace = "http://";
                     }
-                    return c;
+                    return ext;
                 }
                 else
                     return null;
@@ -177,10 +177,10 @@ namespace Aspose.Workflow.Xpdl.Elements
             // comparison.
             if (obj is Participant)
             {
-                Participant p = (Participant)obj;
-                if (Id == null) return p.Id == null;
-                if (p.Id == null) return false;
-                return Id.Equals(p.Id);
+                Participant participant = (Participant)obj;
+                if (Id == null) return participant.Id == null;
+                if (participant.Id == null) return false;
+                return Id.Equals(participant.Id);
             }
             else
                 return base.Equals(obj);
