@@ -77,9 +77,9 @@ namespace SilverlightGraph.Presentation.Commands
            }
            else
            {
-              var pf = _mediator.ProcessFactory;
-              pf.Process.Transitions.Add(_transition);
-              pf.Process.Normalize();
+              var processFactory = _mediator.ProcessFactory;
+              processFactory.Process.Transitions.Add(_transition);
+              processFactory.Process.Normalize();
               connector = new Connector(_mediator.MainCanvas, _from, _to, _transition);
            }
            
