@@ -80,18 +80,18 @@ namespace Aspose.Workflow.Xpdl.Elements
             // as it was.
             if (dataFieldId_ != null)
             {
-                DataField[] arr = null;
+                DataField[] dataFields = null;
                 if (GetParent() != null)
-                    arr = GetParent().GetChildren(typeof(DataField)) as DataField[];
+                    dataFields = GetParent().GetChildren(typeof(DataField)) as DataField[];
                 else
-                    arr = GetParent(typeof(WorkflowProcess)).GetChildren(typeof(DataField)) as DataField[];
-                if (arr != null)
+                    dataFields = GetParent(typeof(WorkflowProcess)).GetChildren(typeof(DataField)) as DataField[];
+                if (dataFields != null)
                 {
-                    foreach (DataField df in arr)
+                    foreach (DataField dataField in dataFields)
                     {
-                        if (df.Id.Equals(dataFieldId_))
+                        if (dataField.Id.Equals(dataFieldId_))
                         {
-                            DataField = df;
+                            DataField = dataField;
                             break;
                         }
                     }
